@@ -3,9 +3,6 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 
 using CashFlow;
-using CashFlow.DataObjects;
-using CashFlow.DataObjects.Data;
-using CashFlow.DataObjects.Objects;
 
 namespace CashFlow.BusinessLogic
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using CashFlow.BusinessLogic.JoinedTables;
-using CashFlow.BusinessLogic.StaticCollections;
 
 namespace CashFlow.BusinessLogic
 {
@@ -972,6 +970,58 @@ namespace CashFlow.BusinessLogic
 
 
 				sql = "UPDATE Settings set cValue = 69 where cName = 'DatabaseVersion'";
+				SqlHelpers.RunSql(sql);
+
+				SqlHelpers.CommitTransaction();
+			}
+			catch(Exception ex)
+			{
+				SqlHelpers.RollbackTransaction();
+				throw ex;
+			}
+		}
+
+
+		/// <summary>
+		/// Step to version 70. It adds the exchange rate of an English invoice to Invoice
+		/// (written by Invoice.SetEngInvoice and the import).
+		/// </summary>
+		private static void Update70()
+		{
+			try
+			{
+				string sql = string.Empty;
+				SqlHelpers.BeginTransaction();
+
+				sql = "ALTER TABLE Invoice ADD nCurrActPrice FLOAT";
+				SqlHelpers.RunSql(sql);
+
+				sql = "UPDATE Settings set cValue = 70 where cName = 'DatabaseVersion'";
+				SqlHelpers.RunSql(sql);
+
+				SqlHelpers.CommitTransaction();
+			}
+			catch(Exception ex)
+			{
+				SqlHelpers.RollbackTransaction();
+				throw ex;
+			}
+		}
+
+		/// <summary>
+		/// Step to version 71. It adds the short currency name of an English invoice to Invoice.
+		/// </summary>
+		private static void Update71()
+		{
+			try
+			{
+				string sql = string.Empty;
+				SqlHelpers.BeginTransaction();
+
+				sql = "ALTER TABLE Invoice ADD cCurrencyShort TEXT(5)";
+				SqlHelpers.RunSql(sql);
+
+				sql = "UPDATE Settings set cValue = 71 where cName = 'DatabaseVersion'";
 				SqlHelpers.RunSql(sql);
 
 				SqlHelpers.CommitTransaction();

@@ -2,8 +2,9 @@
 
 using System;
 using System.Data.OleDb;
+using System.IO;
+using System.Text.RegularExpressions;
 
-using CashFlow.DataStructs;
 
 #endregion
 
@@ -17,7 +18,7 @@ namespace CashFlow.BusinessLogic
 		/// The schema version this code upgrades to. Every value from 1 up to it needs a matching
 		/// case in Update.
 		/// </summary>
-		private static int m_ActDbVersion;
+		private static int m_ActDbVersion = 71;
 
 		#endregion
 
@@ -508,6 +509,64 @@ namespace CashFlow.BusinessLogic
 			catch ( Exception ex )
 			{
 				SqlHelpers.RollbackTransaction();
+				throw ex;
+			}
+		}
+
+		/// <summary>
+		/// Step to version 3. It creates the Agent table that Agent and the commission use.
+		/// </summary>
+		private static void Update3()
+		{
+			try
+			{
+				string sSql = String.Empty;
+
+				SqlHelpers.BeginTransaction();
+
+				sSql = "CREATE TABLE Agent (uID Text(50) PRIMARY KEY NOT NULL, cName Text(100), cRemark Text(255), bIsActive Text(1))";
+				SqlHelpers.RunSql( sSql );
+
+				sSql = "UPDATE SETTINGS set cValue=3 where cName=\"DatabaseVersion\"";
+				SqlHelpers.RunSql( sSql );
+
+				SqlHelpers.CommitTransaction();
+			}
+			catch ( Exception ex )
+			{
+				SqlHelpers.RollbackTransaction();
+				throw ex;
+			}
+		}
+
+		/// <summary>
+		/// Creates the database file with the base schema (sql/CashFlow.sql) when it is missing,
+		/// so that Update can bring it to the current version.
+		/// </summary>
+		public static void Create()
+		{
+			string file = Helpers.GetDatabaseFile();
+			if (File.Exists(file))
+				return;
+			File.WriteAllBytes(file, new byte[0]);
+			try
+			{
+				string script;
+				using (StreamReader reader = new StreamReader(typeof(Database).Assembly.GetManifestResourceStream("CashFlow.BusinessLogic.CashFlow.sql")))
+					script = reader.ReadToEnd();
+				SqlHelpers.BeginTransaction();
+				foreach (string statement in script.Split(';'))
+				{
+					string sSql = Regex.Replace(statement, "^--.*$", "", RegexOptions.Multiline).Trim();
+					if (sSql.Length > 0)
+						SqlHelpers.RunSql( sSql );
+				}
+				SqlHelpers.CommitTransaction();
+			}
+			catch ( Exception ex )
+			{
+				SqlHelpers.RollbackTransaction();
+				File.Delete(file);
 				throw ex;
 			}
 		}

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using QuickOrder.BusinessLogic.Helpers;
 
 
 namespace CashFlow.BusinessLogic
@@ -25,8 +24,6 @@ namespace CashFlow.BusinessLogic
 		public DataSet SelectByID(Guid ID)
 		{
 			DataSet ds = new DataSet();
-			// Unlike ProductGroup and ProductType, the keys in this class are matched without
-			// braces.
 			ds = SqlHelpers.RunSqlReturnDataSet(String.Format("select * from QuantitativeUnit where uID='{0}'", ID));
 			return ds;
 		}

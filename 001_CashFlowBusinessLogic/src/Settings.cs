@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using QuickOrder.BusinessLogic.Helpers;
 
 namespace CashFlow.BusinessLogic
 {

@@ -2,10 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using XPTable.Models;
 
-using QuickOrder.BusinessLogic;
-using QuickOrder.BusinessLogic.Helpers;
 
 namespace CashFlow.BusinessLogic
 {

@@ -410,5 +410,65 @@ namespace CashFlow.BusinessLogic
 			}
 			return n;
 		}
+
+		/// <summary>
+		/// Runs a query with ? placeholders filled from values, in order, on its own connection.
+		/// </summary>
+		public static DataSet RunSqlReturnDataSet(string Sql, params object[] values)
+		{
+			DataSet dsRetVal = new DataSet();
+			using (OleDbConnection con = new OleDbConnection(Helpers.GetConnectionStringMDB()))
+			{
+				con.Open();
+				OleDbDataAdapter adapter = new OleDbDataAdapter();
+				adapter.SelectCommand = CreateCommand(Sql, con, values);
+				adapter.Fill(dsRetVal);
+			}
+			return dsRetVal;
+		}
+
+		/// <summary>
+		/// Runs a statement with ? placeholders filled from values, in order, inside the open
+		/// transaction if there is one.
+		/// </summary>
+		public static int RunSql(string Sql, params object[] values)
+		{
+			if(m_IsTransaction)
+			{
+				OleDbCommand cmd = CreateCommand(Sql, m_oledbCon, values);
+				cmd.Transaction = m_oledbTrans;
+				return cmd.ExecuteNonQuery();
+			}
+			using (OleDbConnection con = new OleDbConnection(Helpers.GetConnectionStringMDB()))
+			{
+				con.Open();
+				return CreateCommand(Sql, con, values).ExecuteNonQuery();
+			}
+		}
+
+		/// <summary>
+		/// Runs a query on another database, named by its own connection string (the import
+		/// reads an unpacked backup this way).
+		/// </summary>
+		public static DataSet RunSqlReturnDataSetConn(string Sql, string ConnectionString)
+		{
+			DataSet dsRetVal = new DataSet();
+			using (OleDbConnection con = new OleDbConnection(ConnectionString))
+			{
+				con.Open();
+				OleDbDataAdapter adapter = new OleDbDataAdapter();
+				adapter.SelectCommand = new OleDbCommand(Sql, con);
+				adapter.Fill(dsRetVal);
+			}
+			return dsRetVal;
+		}
+
+		private static OleDbCommand CreateCommand(string Sql, OleDbConnection con, object[] values)
+		{
+			OleDbCommand cmd = new OleDbCommand(Sql, con);
+			foreach (object value in values)
+				cmd.Parameters.AddWithValue("?", value ?? DBNull.Value);
+			return cmd;
+		}
 	}
 }
