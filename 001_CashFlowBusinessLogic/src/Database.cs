@@ -553,11 +553,11 @@ namespace CashFlow.BusinessLogic
 			{
 				string script;
 				using (StreamReader reader = new StreamReader(typeof(Database).Assembly.GetManifestResourceStream("CashFlow.BusinessLogic.CashFlow.sql")))
-					script = reader.ReadToEnd();
+					script = Regex.Replace(reader.ReadToEnd(), "^--.*$", "", RegexOptions.Multiline);
 				SqlHelpers.BeginTransaction();
 				foreach (string statement in script.Split(';'))
 				{
-					string sSql = Regex.Replace(statement, "^--.*$", "", RegexOptions.Multiline).Trim();
+					string sSql = statement.Trim();
 					if (sSql.Length > 0)
 						SqlHelpers.RunSql( sSql );
 				}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.IO.Compression;
 using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -75,6 +76,10 @@ namespace CashFlow
         /// </summary>
         public static UserData actUser = new UserData();
         public static CashFlow.CashFlowWebService.CashFlowServices webSrv = new CashFlow.CashFlowWebService.CashFlowServices();
+        /// <summary>
+        /// The slave installation's client of the master's web service (the exit logs it out).
+        /// </summary>
+        public static CashFlow.CashFlowWebService.CashFlowServices m_Client = webSrv;
 
 		public Helpers()
 		{
@@ -1386,5 +1391,105 @@ namespace CashFlow
                 throw ex;
             }
         }
+            #region The business logic's helpers, as the program calls them
+        /// <summary>
+        /// The edition (INV, STORE, CASHPOINT, INV_STORE, DM).
+        /// </summary>
+        static public string ApplicationType
+        {
+            get { return BusinessLogic.Helpers.ApplicationType; }
+        }
+
+        /// <summary>
+        /// Demo version: the demo limits apply.
+        /// </summary>
+        static public bool IsDEMO
+        {
+            get { return BusinessLogic.Helpers.IsDEMO; }
+        }
+
+        static public bool IsSlave()
+        {
+            return BusinessLogic.Helpers.IsSlave();
+        }
+
+        static public string AddLeadingZero(string text)
+        {
+            return BusinessLogic.Helpers.AddLeadingZero(text);
+        }
+
+        static public string FormatInteger(string text)
+        {
+            return BusinessLogic.Helpers.FormatInteger(text);
+        }
+
+        static public double Round(double input)
+        {
+            return BusinessLogic.Helpers.Round(input);
+        }
+
+        static public int NewID(string counterName)
+        {
+            return BusinessLogic.Helpers.NewID(counterName);
+        }
+
+        static public void ExportToExcel(DataSet dataSet, string filePath)
+        {
+            BusinessLogic.Helpers.ExportToExcel(dataSet, filePath);
+        }
+
+        static public void CreateBackUp()
+        {
+            BusinessLogic.Helpers.CreateBackUp();
+        }
+        #endregion
+
+        #region Backup
+        /// <summary>
+        /// The auto-save timer's backup: made only when the AutoSave setting is on.
+        /// </summary>
+        static public void BackupDatabase()
+        {
+            try
+            {
+                CashFlow.BusinessLogic.Settings stt = new CashFlow.BusinessLogic.Settings();
+                if (stt.ReadInvoiceSetting("AutoSave") == "1")
+                    CreateBackUp();
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError("Hiba lépett fel az adatbázis automatikus mentése során.", ex);
+            }
+        }
+
+        /// <summary>
+        /// Unpacks a backup made by CreateBackUp to CashFlow_.idm beside the program. On a failure
+        /// the error is shown and false is returned.
+        /// </summary>
+        static public bool DecompressDB(string path)
+        {
+            try
+            {
+                string target = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CashFlow_.idm");
+                using (GZipStream zip = new GZipStream(File.OpenRead(path), CompressionMode.Decompress))
+                using (FileStream dest = File.Create(target))
+                    zip.CopyTo(dest);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError("A kiválasztott adatbázis mentés nem bontható ki.", ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Runs a query on another database given by its connection string.
+        /// </summary>
+        static public DataSet RunSqlConn(string sql, string connectionString)
+        {
+            return BusinessLogic.SqlHelpers.RunSqlReturnDataSetConn(sql, connectionString);
+        }
+        #endregion
     }
 }

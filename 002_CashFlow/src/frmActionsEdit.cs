@@ -907,6 +907,115 @@ namespace CashFlow
 
 		#endregion
 
+		#region frmActionsEdit_Load
+		/// <summary>
+		/// Fills the action types and the responsible persons (partners of type INCHARGE, as in
+		/// frmActionsAnalyze) and sets the five dates to the same moment, which the save refuses
+		/// until the user sets them. An offer gets its own captions and the calendar button. An
+		/// agreement made from an offer starts from the offer's data.
+		/// </summary>
+		private void frmActionsEdit_Load(object sender, System.EventArgs e)
+		{
+			try
+			{
+				ActionsTypeCombo();
+
+				CashFlow.BusinessLogic.Partner proPartner = new CashFlow.BusinessLogic.Partner();
+				DataSet proDs = proPartner.SelectAll("INCHARGE", "");
+				if(proDs.Tables.Count > 0)
+				{
+					foreach(DataRow proRow in proDs.Tables[0].Rows)
+						cmbFelelos.Items.Add(proRow["cName"].ToString());
+				}
+
+				DateTime now = DateTime.Now;
+				dtpActionsDate.Value = now;
+				dtpActionsBegin.Value = now;
+				dtpActionsEnd.Value = now;
+				dtpInvoiceStart.Value = now;
+				dtpInvoiceEnd.Value = now;
+
+				if(m_IsOffer)
+				{
+					this.Text = "Akciós ajánlat";
+					label7.Text = "Ajánlat :";
+					labAccomplish.Text = "Ajánlat kezdete :";
+					label12.Text = "Ajánlat vége :";
+					btnCalendar.Visible = true;
+				}
+
+				if(m_IsActionsFromOffer) LoadFromOffer();
+			}
+			catch(Exception vException)
+			{
+				ErrorHandler.DisplayError("Nem várt hiba lépett fel.",vException);
+			}
+		}
+
+		/// <summary>
+		/// Takes the partner, dates, responsible person, remark and items of the offer m_OfferID.
+		/// Its number goes with the new agreement (m_OfferNumber), and the save then links the
+		/// offer to the agreement.
+		/// </summary>
+		private void LoadFromOffer()
+		{
+			CashFlow.BusinessLogic.Actions proActions = new CashFlow.BusinessLogic.Actions();
+			DataSet proDs = proActions.LoadActions(m_OfferID);
+			if(proDs.Tables.Count == 0 || proDs.Tables[0].Rows.Count == 0) return;
+
+			DataRow proRow = proDs.Tables[0].Rows[0];
+			m_OfferNumber = proRow["cActionsNumber"].ToString();
+			m_PartnerID = new Guid(proRow["uPartnerID"].ToString());
+			m_PartnerName = proRow["cName"].ToString();
+			m_PartnerZip = proRow["cZip"].ToString();
+			m_PartnerCity = proRow["cCity"].ToString();
+			m_PartnerAddress = proRow["cAddress"].ToString();
+			m_PartnerTaxNumber = proRow["cTaxNumber"].ToString();
+
+			txtPartnerName.Text = m_PartnerName;
+			txtZipCode.Text = m_PartnerZip;
+			txtCity.Text = m_PartnerCity;
+			txtAddress.Text = m_PartnerAddress;
+			dtpActionsBegin.Value = Convert.ToDateTime(proRow["dActionsBegin"]);
+			dtpActionsEnd.Value = Convert.ToDateTime(proRow["dActionsEnd"]);
+			dtpInvoiceStart.Value = Convert.ToDateTime(proRow["dInvoiceStart"]);
+			dtpInvoiceEnd.Value = Convert.ToDateTime(proRow["dInvoiceEnd"]);
+			cmbFelelos.Text = proRow["cFelelos"].ToString();
+			txtRemark.Text = proRow["cRemark"].ToString();
+
+			DataSet proItems = proActions.LoadActionsItem(m_OfferID);
+			if(proItems.Tables.Count > 0)
+			{
+				foreach(DataRow row in proItems.Tables[0].Rows)
+				{
+					// cShowImage is stored as True/False, while the list and the print expect Igen/Nem.
+					CashFlow.BusinessLogic.Actions.ActionsItem proItem = new CashFlow.BusinessLogic.Actions.ActionsItem(
+						new Guid(row["uProductID"].ToString()),
+						row["ProductName"].ToString(),
+						Helpers.ConvertToDouble(row["nQuantity"].ToString()),
+						Helpers.ConvertToDouble(row["nNetto"].ToString()),
+						Helpers.ConvertToDouble(row["nBrutto"].ToString()),
+						Helpers.ConvertToDouble(row["nBruttoEnd"].ToString()),
+						new Guid(row["uActionsType"].ToString()),
+						row["ActionsTypeName"].ToString(),
+						Helpers.ConvertToInt(row["nPaymentEnd"].ToString()),
+						row["cProductReturn"].ToString(),
+						row["Imdm"].ToString(),
+						row["BarCode"].ToString(),
+						(row["cShowImage"].ToString() == "True" ? "Igen" : "Nem"));
+
+					m_ActionsItems.Add(proItem);
+					m_ItemsHash.Add(proItem.ItemID, proItem.ProductID);
+					ActionsItemAdd(proItem);
+				}
+			}
+
+			// The partner is already set, so the pickers must not open on the first activation:
+			// a cancelled partner pick would clear m_PartnerID.
+			m_FirstActivation = false;
+		}
+		#endregion
+
 		#region Actions Type Load
 		/// <summary>
 		/// Reloads the action types. When the query returns no rows the list is left unchanged.

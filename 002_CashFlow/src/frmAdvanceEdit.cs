@@ -647,5 +647,76 @@ namespace CashFlow
 				ErrorHandler.DisplayError("Nem várt hiba lépett fel.", ex);
 			}
 		}
+
+		/// <summary>
+		/// Repayment mode: the chosen advance fills the partner, the amount, the payer and the
+		/// base document (the advance's number), which the user cannot change here.
+		/// </summary>
+		private void cmbAdvance_SelectedValueChanged(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if(m_Updating)
+					return;
+
+				m_AdvanceID = System.Guid.Empty;
+				if(cmbAdvance.SelectedValue == null || cmbAdvance.SelectedValue.ToString().Length == 0)
+					return;
+				m_AdvanceID = new System.Guid(cmbAdvance.SelectedValue.ToString());
+
+				DataSet ds = CashFlow.BusinessLogic.CashPoint.GetACashPoint(m_AdvanceID);
+				if(ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
+				{
+					DataRow dr = ds.Tables[0].Rows[0];
+					m_PartnerID = dr["uPartnerID"].ToString().Length > 0 ? new System.Guid(dr["uPartnerID"].ToString()) : System.Guid.Empty;
+					txtPartner.Text = dr["PartnerName"].ToString();
+					txtBrutto.Text = dr["nBrutto"].ToString();
+					txtBiz.Text = dr["cCashPointNumber"].ToString();
+					m_AtvevoID = dr["cAtvevoID"].ToString().Length > 0 ? new System.Guid(dr["cAtvevoID"].ToString()) : System.Guid.Empty;
+					txtAtvevo.Text = dr["cBizAtvevo"].ToString();
+					txtSzemIg.Text = dr["cBizAtvevoSzemIg"].ToString();
+				}
+			}
+			catch(System.Exception ex)
+			{
+				ErrorHandler.DisplayError("Nem várt hiba lépett fel.", ex);
+			}
+		}
+
+		/// <summary>
+		/// Saves the advance, the repayment, the income or the expense as one cash-point row of
+		/// the cash-point day; CashPointID then holds the new row's ID. An empty amount, or a
+		/// repayment without a chosen advance, keeps the dialog open.
+		/// </summary>
+		private void btnSave_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if(m_IsAdvanceReturn && m_AdvanceID == System.Guid.Empty)
+				{
+					MessageBox.Show("Kérem válassza ki az előleget!", "Figyelmeztetés", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					DialogResult = DialogResult.None;
+					return;
+				}
+				double brutto = Helpers.ConvertToDouble(txtBrutto.Text);
+				if(brutto <= 0)
+				{
+					MessageBox.Show("Kérem adja meg a végösszeget!", "Figyelmeztetés", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					DialogResult = DialogResult.None;
+					return;
+				}
+
+				m_CashPointID = CashFlow.BusinessLogic.CashPoint.SaveAdvance(m_IsInCash, m_IsAdvance, m_IsAdvanceReturn,
+					m_CashPointDate, m_PartnerID, System.Guid.Empty, dtpDate.Value, brutto, txtRemark.Text,
+					Helpers.actUser.UserName, m_AdvanceID, false, m_IsFFType, txtBiz.Text, "",
+					txtAtvevo.Text, txtSzemIg.Text, false, m_AtvevoID);
+				DialogResult = DialogResult.OK;
+			}
+			catch(System.Exception ex)
+			{
+				DialogResult = DialogResult.None;
+				ErrorHandler.DisplayError("Nem várt hiba lépett fel.", ex);
+			}
+		}
 	}
 }

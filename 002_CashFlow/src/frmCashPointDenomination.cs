@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using CashFlow.BusinessLogic;
-using CashFlow.Classes;
 using System.Data;
 
 namespace CashFlow

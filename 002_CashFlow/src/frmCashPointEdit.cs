@@ -564,6 +564,128 @@ namespace CashFlow
 		
 
 		/// <summary>
+		/// Titles follow IsInCash. The item date starts at the cash-point day. In edit mode the
+		/// stored row becomes the single item, and its voucher number and recipient are kept.
+		/// </summary>
+		private void frmCashPointEdit_Load(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (m_IsInCash)
+				{
+					Text = "Pénztári bevételek rögzítése";
+					labAtvevo.Text = "Befizető :";
+				}
+				labFF.Visible = m_IsFFType;
+				dtpDate.Value = m_CashPointDate;
+
+				System.Data.DataTable dtExpense = CashPoint.GetExpense().Tables[0];
+				cmbExpense.BreakSort = true;
+				cmbExpense.LoadListItem(dtExpense, "uID", "cName", false);
+
+				if (m_IsEdit)
+				{
+					System.Data.DataSet ds = CashPoint.GetCashPointForEditing(m_CashPointID);
+					if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
+					{
+						System.Data.DataRow dr = ds.Tables[0].Rows[0];
+						m_CashPointNumber = dr["uBiz"].ToString();
+						if (dr["cAtvevoID"].ToString().Length > 0)
+							m_AtvevoID = new Guid(dr["cAtvevoID"].ToString());
+						txtAtvevo.Text = dr["cBizAtvevo"].ToString();
+						txtSzemIg.Text = dr["cBizAtvevoSzemIg"].ToString();
+
+						Guid partnerID = dr["uPartnerID"].ToString().Length > 0 ? new Guid(dr["uPartnerID"].ToString()) : Guid.Empty;
+						Guid expenseID = dr["uExpenseID"].ToString().Length > 0 ? new Guid(dr["uExpenseID"].ToString()) : Guid.Empty;
+						Guid advanceID = dr["uCashPointID"].ToString().Length > 0 ? new Guid(dr["uCashPointID"].ToString()) : Guid.Empty;
+						string expenseName = "";
+						foreach (System.Data.DataRow er in dtExpense.Rows)
+							if (er["uID"].ToString() == expenseID.ToString())
+								expenseName = er["cName"].ToString();
+
+						m_CashPointItems.Add(new CashPointItem(m_CashPointID, partnerID, dr["cPartnerName"].ToString(),
+							expenseID, expenseName, Convert.ToDateTime(dr["dDate"]), Helpers.ConvertToDouble(dr["nBrutto"].ToString()),
+							dr["cBizInvoice"].ToString(), advanceID, "", dr["cRemark"].ToString()));
+					}
+				}
+				FillDatagrid(Guid.Empty);
+			}
+			catch(System.Exception err) 
+			{
+				ErrorHandler.DisplayError("Nem várt hiba lépett fel.", err);
+			} 
+		}
+
+		/// <summary>
+		/// Adds the entered item to the list; an empty amount is refused.
+		/// </summary>
+		private void btnAdd_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				double brutto = Helpers.ConvertToDouble(txtBrutto.Text);
+				if (brutto <= 0)
+				{
+					MessageBox.Show("Kérem adja meg a végösszeget!",
+						"Figyelmeztetés", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					txtBrutto.Focus();
+					return;
+				}
+
+				m_ExpenseID = Guid.Empty;
+				if (cmbExpense.SelectedValue != null && cmbExpense.SelectedValue.ToString().Length > 0)
+					m_ExpenseID = new Guid(cmbExpense.SelectedValue.ToString());
+
+				CashPointItem item = new CashPointItem(Guid.NewGuid(), m_PartnerID, txtPartner.Text,
+					m_ExpenseID, m_ExpenseID == Guid.Empty ? "" : cmbExpense.Text, dtpDate.Value.Date, brutto,
+					txtBiz.Text, Guid.Empty, "", txtRemark.Text);
+				m_CashPointItems.Add(item);
+				FillDatagrid(item.ItemID);
+				ClearData();
+			}
+			catch(System.Exception err) 
+			{
+				ErrorHandler.DisplayError("Nem várt hiba lépett fel.", err);
+			} 
+		}
+
+		/// <summary>
+		/// Takes the double-clicked item out of the list and back into the entry fields.
+		/// </summary>
+		private void table_DoubleClick(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Guid id = GetSelectedItemID();
+				if (id == Guid.Empty)
+					return;
+				for (int l = 0; l < m_CashPointItems.Count; l++)
+				{
+					CashPointItem item = (CashPointItem)m_CashPointItems[l];
+					if (item.ItemID != id)
+						continue;
+					m_PartnerID = item.PartnerID;
+					txtPartner.Text = item.PartnerName;
+					m_ExpenseID = item.ExpenseID;
+					if (item.ExpenseID != Guid.Empty)
+						cmbExpense.SelectedValue = item.ExpenseID.ToString();
+					dtpDate.Value = item.Date;
+					txtBiz.Text = item.BizInvoice;
+					txtBrutto.Text = item.Brutto.ToString();
+					txtRemark.Text = item.Remark;
+					m_CashPointItems.RemoveAt(l);
+					break;
+				}
+				RemoveSelectedItemID();
+				FillDatagrid(Guid.Empty);
+			}
+			catch(System.Exception err) 
+			{
+				ErrorHandler.DisplayError("Nem várt hiba lépett fel.", err);
+			} 
+		}
+
+		/// <summary>
 		/// Rebuilds columns and rows from m_CashPointItems and totals their Brutto into txtSum.
 		/// Items of 1200.5 and 300 give a total of 1500.5, printed in the current culture's format.
 		/// </summary>

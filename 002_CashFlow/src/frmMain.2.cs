@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Security.Policy;
 using CashFlow.BusinessLogic;
-using CashFlow.Common;   
 using CashFlow.Windows.Controls;    
-using CashFlow.Windows.Controls.Reports;    
 using System.Data.SqlClient;                                         
 using Pabo.MozBar;
     
@@ -71,7 +69,7 @@ namespace CashFlow {
                 case "INV_STORE":
 
                     // SZAMLAZO + RAKTARKEZELO BEALLITASI FORMJA
-                    frmSettingsInvStore formInvStore_ = new Windows.Controls.frmSettingsInvStore();
+                    frmSettingsInvStore formInvStore_ = new frmSettingsInvStore();
                     formInvStore_.ShowDialog();
                     break;
 
@@ -929,6 +927,704 @@ namespace CashFlow {
             }
             catch { } // Ha nem sikerült elindítani akkor nem baj                   
         }        
+
+        #region frmMain_Load
+        /// <summary>
+        /// The menus follow the logged-in user's rights; the timers start as the settings say (the
+        /// info banner's only when this is not a slave installation); the status bar shows the own
+        /// company (the title takes it over) and the user.
+        /// </summary>
+        private void frmMain_Load(object sender, System.EventArgs e)
+        {
+            try
+            {
+                EnableMenus();
+
+                // AutoSavePeriod is in minutes; 0 leaves the auto-save timer off, as after the
+                // settings dialog.
+                CashFlow.BusinessLogic.Settings st = new CashFlow.BusinessLogic.Settings();
+                int period_ = Helpers.ConvertToInt(st.ReadInvoiceSetting("AutoSavePeriod"));
+                if (period_ > 0)
+                {
+                    this.timerAutoSave.Interval = 60000 * period_;
+                    this.timerAutoSave.Enabled = true;
+                }
+                this.timerBannerCheck.Enabled = true;
+
+                // The negative cash balance alert is for the users of the cash point.
+                if (Helpers.actUser.CashPointAccess)
+                {
+                    this.timerCP.Enabled = true;
+                    this.timerCP_Tick(null, null);
+                }
+
+                ShowSettingsInfoFile();
+                if (!Helpers.IsSlave())
+                {
+                    InfoTimerContext ctx = new InfoTimerContext(this);
+                    m_infoTmr = new System.Threading.Timer(new TimerCallback(OnInfoDataExchange), ctx, Timeout.Infinite, INFOPERIOD);
+                    ctx.m_tmr = m_infoTmr;
+                    m_infoTmr.Change(0, INFOPERIOD);
+                }
+
+                DataSet dsOwn_ = new OwnData().Read();
+                if ((dsOwn_.Tables.Count > 0) && (dsOwn_.Tables[0].Rows.Count > 0))
+                    this.statusBarPanel1.Text = dsOwn_.Tables[0].Rows[0]["cName"].ToString();
+                this.statusBarPanel2.Text = "Felhasználó: " + Helpers.actUser.UserName;
+
+                String strText = String.Empty;
+                switch (st.ReadInvoiceSetting("ProgramType"))
+                {
+                    case "Office":
+                        strText = "- (IRODA)";
+                        break;
+                    case "WareHouse":
+                        strText = "- (RAKTÁR)";
+                        break;
+                }
+                this.Text = string.Format("CF - {1} - Számlázó és raktárkezelő program - (Verzió: 2.3.1.{0}) - {2}", st.ReadInvoiceSetting("DatabaseVersion"), this.statusBarPanel1.Text.ToUpper(), strText);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError("Nem várt hiba lépett fel.", ex);
+            }
+        }
+
+        #endregion
+        #region Dialogs and lists
+        /// <summary>
+        /// Shows a dialog opened from a menu, a task item or the side bar.
+        /// </summary>
+        private void OpenDialog( Form form )
+        {
+            try
+            {
+                form.ShowDialog(this);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError("Nem várt hiba lépett fel.", ex);
+            }
+        }
+
+        /// <summary>
+        /// The lists that have no close button of their own live in pnlMain, each under its own
+        /// name (IsActiveWindow finds it); the one asked for comes to the front. False when it is
+        /// not open yet.
+        /// </summary>
+        private bool ShowList( String name )
+        {
+            Form win_ = (Form)IsActiveWindow( name );
+            if (win_ == null)
+                return false;
+            win_.BringToFront();
+            return true;
+        }
+
+        /// <summary>
+        /// Puts a new list into pnlMain under the given name, filling the panel.
+        /// </summary>
+        private void AddList( Form form, String name )
+        {
+            try
+            {
+                form.Name = name;
+                form.TopLevel = false;
+                form.FormBorderStyle = FormBorderStyle.None;
+                form.Dock = DockStyle.Fill;
+                this.pnlMain.Controls.Add( form );
+                form.Show();
+                form.BringToFront();
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError("Nem várt hiba lépett fel.", ex);
+            }
+        }
+
+        #endregion
+        #region Documents
+        private void expInvoiceEdit_Click(object sender, System.EventArgs e)
+        {
+            frmInvoiceEdit form_ = new frmInvoiceEdit();
+            OpenDialog(form_);
+        }
+
+        private void mnuInvoiceEdit_Click(object sender, System.EventArgs e)
+        {
+            this.expInvoiceEdit_Click(null, null);
+        }
+
+        private void expMenuInvoiceSelect_Click(object sender, System.EventArgs e)
+        {
+            if (!ShowList("frmInvoiceSelect"))
+            {
+                frmInvoiceSelect form_ = new frmInvoiceSelect();
+                AddList(form_, "frmInvoiceSelect");
+            }
+        }
+
+        private void mnuInvoiceSelect_Click(object sender, System.EventArgs e)
+        {
+            this.expMenuInvoiceSelect_Click(null, null);
+        }
+
+        private void expInvoiceCarryEdit_Click(object sender, System.EventArgs e)
+        {
+            frmInvoiceEdit form_ = new frmInvoiceEdit();
+            form_.IsCarry = true;
+            OpenDialog(form_);
+        }
+
+        private void mnuCarryEdit_Click(object sender, System.EventArgs e)
+        {
+            this.expInvoiceCarryEdit_Click(null, null);
+        }
+
+        private void expInvoiceCarrySelect_Click(object sender, System.EventArgs e)
+        {
+            if (!ShowList("frmInvoiceSelectCarry"))
+            {
+                frmInvoiceSelect form_ = new frmInvoiceSelect();
+                form_.IsCarry = true;
+                AddList(form_, "frmInvoiceSelectCarry");
+            }
+        }
+
+        private void mnuCarrySelect_Click(object sender, System.EventArgs e)
+        {
+            this.expInvoiceCarrySelect_Click(null, null);
+        }
+
+        private void mnuOrderEdit_Click(object sender, System.EventArgs e)
+        {
+            frmInvoiceEdit form_ = new frmInvoiceEdit();
+            form_.IsOrder = true;
+            OpenDialog(form_);
+        }
+
+        private void expInvoiceOrderEdit_Click(object sender, System.EventArgs e)
+        {
+            this.mnuOrderEdit_Click(null, null);
+        }
+
+        private void expInvoiceOrderSelect_Click(object sender, System.EventArgs e)
+        {
+            if (!ShowList("frmInvoiceSelectOrder"))
+            {
+                frmInvoiceSelect form_ = new frmInvoiceSelect();
+                form_.IsOrder = true;
+                AddList(form_, "frmInvoiceSelectOrder");
+            }
+        }
+
+        private void mnuOrderSelect_Click(object sender, System.EventArgs e)
+        {
+            this.expInvoiceOrderSelect_Click(null, null);
+        }
+
+        private void mnuInvoiceEngEdit_Click(object sender, System.EventArgs e)
+        {
+            frmInvoiceEdit form_ = new frmInvoiceEdit();
+            form_.IsEngInvoice = true;
+            OpenDialog(form_);
+        }
+
+        private void mnuInvoiceEngSelect_Click(object sender, System.EventArgs e)
+        {
+            if (!ShowList("frmInvoiceSelectEng"))
+            {
+                frmInvoiceSelect form_ = new frmInvoiceSelect();
+                form_.IsEngInvoice = true;
+                AddList(form_, "frmInvoiceSelectEng");
+            }
+        }
+
+        private void mnuDiff_Click(object sender, System.EventArgs e)
+        {
+            if (!ShowList("frmInvoiceSelectDiff"))
+            {
+                frmInvoiceSelect form_ = new frmInvoiceSelect();
+                form_.IsDiff = true;
+                AddList(form_, "frmInvoiceSelectDiff");
+            }
+        }
+
+        private void expInvoiceInProgress_Click(object sender, System.EventArgs e)
+        {
+            if (!ShowList("frmInvoiceInProgress"))
+            {
+                frmInvoiceInProgress form_ = new frmInvoiceInProgress();
+                AddList(form_, "frmInvoiceInProgress");
+            }
+        }
+
+        private void mnuInvoiceInProgress_Click(object sender, System.EventArgs e)
+        {
+            this.expInvoiceInProgress_Click(null, null);
+        }
+
+        /// <summary>
+        /// The liquidation starts with the transfer proposal (SUGG).
+        /// </summary>
+        private void expInvoiceTransfer_Click(object sender, System.EventArgs e)
+        {
+            frmTransferEdit form_ = new frmTransferEdit();
+            form_.TransferType = "SUGG";
+            OpenDialog(form_);
+        }
+
+        private void mnuInvoiceTransfer_Click(object sender, System.EventArgs e)
+        {
+            this.expInvoiceTransfer_Click(null, null);
+        }
+
+        private void expInvoiceCheck_Click(object sender, System.EventArgs e)
+        {
+            if (!ShowList("frmInvoiceCheck"))
+            {
+                frmInvoiceCheck form_ = new frmInvoiceCheck();
+                AddList(form_, "frmInvoiceCheck");
+            }
+        }
+
+        private void menuInvoiceCheck_Click(object sender, System.EventArgs e)
+        {
+            this.expInvoiceCheck_Click(null, null);
+        }
+
+        #endregion
+        #region Stock
+        private void expStockInOutSelect_Click(object sender, System.EventArgs e)
+        {
+            if (!ShowList("frmStockInOutSelect"))
+            {
+                frmStockInOutSelect form_ = new frmStockInOutSelect();
+                AddList(form_, "frmStockInOutSelect");
+            }
+        }
+
+        private void mnuStockInOutSelect_Click(object sender, System.EventArgs e)
+        {
+            this.expStockInOutSelect_Click(null, null);
+        }
+
+        private void expStockInEdit_Click(object sender, System.EventArgs e)
+        {
+            frmStockInOutEdit form_ = new frmStockInOutEdit();
+            form_.InvoiceType = "RAKBE";
+            OpenDialog(form_);
+        }
+
+        private void mnuStockInEdit_Click(object sender, System.EventArgs e)
+        {
+            this.expStockInEdit_Click(null, null);
+        }
+
+        private void expStockOutEdit_Click(object sender, System.EventArgs e)
+        {
+            frmStockInOutEdit form_ = new frmStockInOutEdit();
+            form_.InvoiceType = "RAKKI";
+            OpenDialog(form_);
+        }
+
+        private void mnuStockOutEdit_Click(object sender, System.EventArgs e)
+        {
+            this.expStockOutEdit_Click(null, null);
+        }
+
+        private void expInventory_Click(object sender, System.EventArgs e)
+        {
+            frmInventorySelect form_ = new frmInventorySelect();
+            OpenDialog(form_);
+        }
+
+        private void mnuInventorySelect_Click(object sender, System.EventArgs e)
+        {
+            this.expInventory_Click(null, null);
+        }
+
+        #endregion
+        #region Cash point
+        private void expMenuCashPoint_Click(object sender, System.EventArgs e)
+        {
+            frmCashPoint form_ = new frmCashPoint();
+            OpenDialog(form_);
+        }
+
+        private void mnuCashPoint_Click(object sender, System.EventArgs e)
+        {
+            this.expMenuCashPoint_Click(null, null);
+        }
+
+        private void expMenuCashPointClosed_Click(object sender, System.EventArgs e)
+        {
+            frmCashPointClosed form_ = new frmCashPointClosed();
+            OpenDialog(form_);
+        }
+
+        private void mnuCashPointClosed_Click(object sender, System.EventArgs e)
+        {
+            this.expMenuCashPointClosed_Click(null, null);
+        }
+
+        private void expMenuAdvance_Click(object sender, System.EventArgs e)
+        {
+            frmAdvance form_ = new frmAdvance();
+            OpenDialog(form_);
+        }
+
+        private void mnuAdvance_Click(object sender, System.EventArgs e)
+        {
+            this.expMenuAdvance_Click(null, null);
+        }
+
+        private void mnuExpenses_Click(object sender, System.EventArgs e)
+        {
+            frmExpense form_ = new frmExpense();
+            form_.IsSelected = false;
+            OpenDialog(form_);
+        }
+
+        private void mnuCashPointAnalize_Click(object sender, System.EventArgs e)
+        {
+            if (!ShowList("frmCashPointAnalyze"))
+            {
+                frmCashPointAnalyze form_ = new frmCashPointAnalyze();
+                AddList(form_, "frmCashPointAnalyze");
+            }
+        }
+
+        #endregion
+        #region Shipping
+        private void mnuSpeditorOutEdit_Click(object sender, System.EventArgs e)
+        {
+            frmSpeditorEdit form_ = new frmSpeditorEdit();
+            form_.SpeditorOut = true;
+            OpenDialog(form_);
+        }
+
+        private void mnuSpeditorInEdit_Click(object sender, System.EventArgs e)
+        {
+            frmSpeditorEdit form_ = new frmSpeditorEdit();
+            form_.SpeditorOut = false;
+            OpenDialog(form_);
+        }
+
+        private void mnuSpeditorCondInEdit_Click(object sender, System.EventArgs e)
+        {
+            frmSpeditorEdit form_ = new frmSpeditorEdit();
+            form_.SpeditorOut = false;
+            form_.IsCondition = true;
+            OpenDialog(form_);
+        }
+
+        private void mnuSpeditorSelect_Click(object sender, System.EventArgs e)
+        {
+            frmSpeditorSelect form_ = new frmSpeditorSelect();
+            OpenDialog(form_);
+        }
+
+        private void mnuSpeditorInOutSelect_Click(object sender, System.EventArgs e)
+        {
+            frmSpeditorSelect form_ = new frmSpeditorSelect();
+            OpenDialog(form_);
+        }
+
+        #endregion
+        #region Actions
+        private void mnuActionsCreate_Click(object sender, System.EventArgs e)
+        {
+            frmActionsEdit form_ = new frmActionsEdit();
+            form_.IsOffer = false;
+            OpenDialog(form_);
+        }
+
+        private void mnuAActionsCreate_Click(object sender, System.EventArgs e)
+        {
+            frmActionsEdit form_ = new frmActionsEdit();
+            form_.IsOffer = true;
+            OpenDialog(form_);
+        }
+
+        private void mnuActionsAnalyze_Click(object sender, System.EventArgs e)
+        {
+            if (!ShowList("frmActionsAnalyze"))
+            {
+                frmActionsAnalyze form_ = new frmActionsAnalyze();
+                form_.IsOffer = false;
+                AddList(form_, "frmActionsAnalyze");
+            }
+        }
+
+        private void mnuAActionsAnalyze_Click(object sender, System.EventArgs e)
+        {
+            if (!ShowList("frmActionsAnalyzeOffer"))
+            {
+                frmActionsAnalyze form_ = new frmActionsAnalyze();
+                form_.IsOffer = true;
+                AddList(form_, "frmActionsAnalyzeOffer");
+            }
+        }
+
+        private void mnuActionsStock_Click(object sender, System.EventArgs e)
+        {
+            if (!ShowList("frmActionsWarnings"))
+            {
+                frmActionsWarnings form_ = new frmActionsWarnings();
+                AddList(form_, "frmActionsWarnings");
+            }
+        }
+
+        private void mnuActionsCalendar_Click(object sender, System.EventArgs e)
+        {
+            frmActionsCalendarEdit form_ = new frmActionsCalendarEdit();
+            form_.IsSelected = false;
+            OpenDialog(form_);
+        }
+
+        private void mnuClassing_Click(object sender, System.EventArgs e)
+        {
+            frmActionsTypeSelect form_ = new frmActionsTypeSelect();
+            form_.Classing = true;
+            OpenDialog(form_);
+        }
+
+        private void mnuActionsPeriod_Click(object sender, System.EventArgs e)
+        {
+            frmActionsTypeSelect form_ = new frmActionsTypeSelect();
+            form_.ActionsPeriod = true;
+            OpenDialog(form_);
+        }
+
+        private void mnuSections_Click(object sender, System.EventArgs e)
+        {
+            frmActionsTypeSelect form_ = new frmActionsTypeSelect();
+            form_.Sections = true;
+            OpenDialog(form_);
+        }
+
+        private void mnuAgentLevel_Click(object sender, System.EventArgs e)
+        {
+            frmAgentSelect form_ = new frmAgentSelect();
+            form_.IsAgentLevel = true;
+            OpenDialog(form_);
+        }
+
+        private void mnuCommission_Click(object sender, System.EventArgs e)
+        {
+            frmCommission form_ = new frmCommission();
+            OpenDialog(form_);
+        }
+
+        private void mnuCommissionData_Click(object sender, System.EventArgs e)
+        {
+            frmCommissionData form_ = new frmCommissionData();
+            OpenDialog(form_);
+        }
+
+        #endregion
+        #region Code tables
+        private void expPartnerSelect_Click(object sender, System.EventArgs e)
+        {
+            frmPartnerSelect form_ = new frmPartnerSelect();
+            OpenDialog(form_);
+        }
+
+        private void mnuPartnerSelect_Click(object sender, System.EventArgs e)
+        {
+            this.expPartnerSelect_Click(null, null);
+        }
+
+        private void expProductSelect_Click(object sender, System.EventArgs e)
+        {
+            frmProductSelect form_ = new frmProductSelect();
+            OpenDialog(form_);
+        }
+
+        private void mnuProductSelect_Click(object sender, System.EventArgs e)
+        {
+            this.expProductSelect_Click(null, null);
+        }
+
+        private void expProductGroupSelect_Click(object sender, System.EventArgs e)
+        {
+            frmProductGroupSelect form_ = new frmProductGroupSelect();
+            OpenDialog(form_);
+        }
+
+        private void mnuProductGroup_Click(object sender, System.EventArgs e)
+        {
+            this.expProductGroupSelect_Click(null, null);
+        }
+
+        private void expQuantitativeUnitSelect_Click(object sender, System.EventArgs e)
+        {
+            frmQuantitativeUnitSelect form_ = new frmQuantitativeUnitSelect();
+            OpenDialog(form_);
+        }
+
+        private void mnuQuantityUnit_Click(object sender, System.EventArgs e)
+        {
+            this.expQuantitativeUnitSelect_Click(null, null);
+        }
+
+        private void expKshSelect_Click(object sender, System.EventArgs e)
+        {
+            frmVtszKshSelect form_ = new frmVtszKshSelect();
+            OpenDialog(form_);
+        }
+
+        private void mnuKsh_Click(object sender, System.EventArgs e)
+        {
+            this.expKshSelect_Click(null, null);
+        }
+
+        private void expStockSelect_Click(object sender, System.EventArgs e)
+        {
+            frmStockSelect form_ = new frmStockSelect();
+            OpenDialog(form_);
+        }
+
+        private void mnuStock_Click(object sender, System.EventArgs e)
+        {
+            this.expStockSelect_Click(null, null);
+        }
+
+        private void mnuAgent_Click(object sender, System.EventArgs e)
+        {
+            frmAgentSelect form_ = new frmAgentSelect();
+            form_.IsAgentLevel = false;
+            OpenDialog(form_);
+        }
+
+        private void mnuCurrency_Click(object sender, System.EventArgs e)
+        {
+            frmCurrency form_ = new frmCurrency();
+            OpenDialog(form_);
+        }
+
+        private void mnuRemark_Click(object sender, System.EventArgs e)
+        {
+            frmRemarkSelect form_ = new frmRemarkSelect();
+            form_.IsSelectedMode = false;
+            OpenDialog(form_);
+        }
+
+        #endregion
+        #region Reports
+        private void expProfit_Click(object sender, System.EventArgs e)
+        {
+            frmTrade form_ = new frmTrade();
+            OpenDialog(form_);
+        }
+
+        private void mnuProfit_Click(object sender, System.EventArgs e)
+        {
+            this.expProfit_Click(null, null);
+        }
+
+        private void mnuProfitDetail_Click(object sender, System.EventArgs e)
+        {
+            frmProfit form_ = new frmProfit();
+            OpenDialog(form_);
+        }
+
+        private void mnuStockList_Click(object sender, System.EventArgs e)
+        {
+            frmStockActReport form_ = new frmStockActReport();
+            OpenDialog(form_);
+        }
+
+        private void mnuCustomPriceCode_Click(object sender, System.EventArgs e)
+        {
+            if (!ShowList("frmCustomList"))
+            {
+                frmCustomList form_ = new frmCustomList();
+                form_.IsPartnerList = false;
+                AddList(form_, "frmCustomList");
+            }
+        }
+
+        private void mnuCustomPriceCodePartners_Click(object sender, System.EventArgs e)
+        {
+            if (!ShowList("frmCustomListPartner"))
+            {
+                frmCustomList form_ = new frmCustomList();
+                form_.IsPartnerList = true;
+                AddList(form_, "frmCustomListPartner");
+            }
+        }
+
+        #endregion
+        #region Settings and database
+        private void mnuPasswordChange_Click(object sender, System.EventArgs e)
+        {
+            frmPasswordChange form_ = new frmPasswordChange();
+            OpenDialog(form_);
+        }
+
+        private void mnuUserAdmin_Click(object sender, System.EventArgs e)
+        {
+            frmUserAdminSelect form_ = new frmUserAdminSelect();
+            OpenDialog(form_);
+        }
+
+        private void mnuDBSave_Click(object sender, System.EventArgs e)
+        {
+            this.mozDBSave_Click(null, null);
+        }
+
+        /// <summary>
+        /// The backup chosen with fileDialog (made by CreateBackUp) replaces the database file
+        /// after a confirmation, unpacked as the import unpacks it; an older backup is then brought
+        /// to the current version.
+        /// </summary>
+        private void mnuDBRestore_Click(object sender, System.EventArgs e)
+        {
+            try
+            {
+                if (fileDialog.ShowDialog() != DialogResult.OK)
+                    return;
+
+                if (MessageBox.Show("Biztos, hogy visszaállítja az adatbázist a kiválasztott mentésből?\nA jelenlegi adatok elvesznek!", "", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
+                    return;
+
+                if (!Helpers.DecompressDB(fileDialog.FileName))
+                    return;
+
+                string file_ = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CashFlow_.idm");
+                File.Copy(file_, BusinessLogic.Helpers.GetDatabaseFile(), true);
+                File.Delete(file_);
+                BusinessLogic.Database.Update();
+
+                MessageBox.Show("Az adatbázist sikeresen visszaállítottuk!", "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError("Hiba lépett fel az adatbázis visszaállítása során.", ex);
+            }
+        }
+
+        private void mnuImport_Click(object sender, System.EventArgs e)
+        {
+            frmImportData form_ = new frmImportData();
+            OpenDialog(form_);
+        }
+
+        private void mnuDBSync_Click(object sender, System.EventArgs e)
+        {
+            frmImportFromDB form_ = new frmImportFromDB();
+            OpenDialog(form_);
+        }
+
+        private void mnuInvoiceExport_Click(object sender, System.EventArgs e)
+        {
+            frmExport form_ = new frmExport();
+            OpenDialog(form_);
+        }
+
+        #endregion
     }                                  
     /// <summary>
     /// Holds the threading timer and the form for OnInfoDataExchange. m_tmr starts null and must be

@@ -190,6 +190,74 @@ namespace CashFlow
         }
 		#endregion
 
+        /// <summary>
+        /// Builds rptActions for the mode the caller set: a new agreement or offer from
+        /// ActionsItems (frmActionsEdit), a saved one by ActionsID (IsList), or a stock notice by
+        /// WarningsNumber (IsWarnings). The footer text of the settings goes with the items as the
+        /// Footer table. IsView shows the report without the print button.
+        /// </summary>
+        private void frmReportViewerActions_Load(object sender, System.EventArgs e)
+        {
+            try
+            {
+                CashFlow.BusinessLogic.Actions actions = new CashFlow.BusinessLogic.Actions();
+                DataSet data = m_ActionsItems;
+
+                if (m_IsWarnings)
+                {
+                    this.Text = (m_IsCreateWarning ? "Gyártási" : "Szállítási") + " értesítő nyomtatási képe";
+                    read_head(actions.LoadWarningsHeaderData(m_WarningsNumber));
+                    data = actions.LoadWarningsItemsData(m_WarningsNumber);
+                }
+                else if (m_IsList)
+                {
+                    read_head(actions.LoadHeadData(m_ActionsID));
+                    data = actions.LoadItemsData(m_ActionsID, m_PartnerID);
+                }
+                if (!m_IsWarnings && m_IsOffer) this.Text = "Akciós ajánlat nyomtatási képe";
+
+                DataTable footer = actions.LoadFooter().Tables[0].Copy();
+                footer.TableName = "Footer";
+                data.Tables.Add(footer);
+
+                m_Report = new CashFlow.Report.rptActions();
+                set_params();
+                m_Report.SetDataSource(data);
+                reportViewer.ReportSource = m_Report;
+                btnPrint.Visible = !m_IsView;
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError("Nem várt hiba lépett fel.", ex);
+            }
+        }
+
+        /// <summary>
+        /// Takes the number, partner, dates, responsible person and remark of a saved agreement or
+        /// offer (LoadHeadData) or of a notice (LoadWarningsHeaderData: its own number, the
+        /// creation date, no remark).
+        /// </summary>
+        private void read_head(DataSet head)
+        {
+            if (head.Tables.Count == 0 || head.Tables[0].Rows.Count == 0) return;
+
+            DataRow row = head.Tables[0].Rows[0];
+            bool isWarning = head.Tables[0].Columns.Contains("cWarningsNumber");
+
+            m_ActionsNumber = row[isWarning ? "cWarningsNumber" : "cActionsNumber"].ToString();
+            m_PartnerID = new Guid(row["uPartnerID"].ToString());
+            m_PartnerName = row["cName"].ToString();
+            m_PartnerZipCity = row["cZip"].ToString() + ", " + row["cCity"].ToString();
+            m_PartnerAddress = row["cAddress"].ToString();
+            m_PartnerTaxNumber = row["cTaxNumber"].ToString();
+            m_Felelos = row["cFelelos"].ToString();
+            if (!isWarning) m_Remark = row["cRemark"].ToString();
+            m_ActionsDate = Convert.ToDateTime(row[isWarning ? "dCreated" : "dActionsDate"]);
+            m_ActionsBegin = Convert.ToDateTime(row["dActionsBegin"]);
+            m_ActionsEnd = Convert.ToDateTime(row["dActionsEnd"]);
+            m_InvoiceStart = Convert.ToDateTime(row["dInvoiceStart"]);
+            m_InvoiceEnd = Convert.ToDateTime(row["dInvoiceEnd"]);
+        }
 
         /// <summary>
         /// Fills the report parameters in m_Report, so the report must be assigned to it before

@@ -355,6 +355,46 @@ namespace CashFlow
 				throw ex;
 			}
 		} // End of set_base_data
+		/// <summary>
+		/// Fills the cash voucher (rptCPBiz): the items handed over in CashPointItems
+		/// (IsMultipleData), or else the saved entry CashPointID read again (so the print after
+		/// SaveData shows its voucher number); then the seller, the title, the voucher number, date,
+		/// receiver and total. A preview (IsView) cannot be saved and printed from here.
+		/// </summary>
+		private void set_base_ptarbiz_data()
+		{
+			try
+			{
+				DataSet bizData;
+				if (m_IsMultipleData)
+					bizData = m_CashPointItems;
+				else
+					bizData = CashFlow.BusinessLogic.CashPoint.GetACashPoint(m_CashPointID);
+				m_Brutto = 0;
+				m_Date = m_CashPointDate;
+				if (bizData.Tables.Count > 0)
+				{
+					foreach (DataRow row in bizData.Tables[0].Rows)
+						m_Brutto = m_Brutto + Helpers.ConvertToDouble(row["nBrutto"].ToString());
+					if (!m_IsMultipleData && bizData.Tables[0].Rows.Count > 0)
+						m_Date = Convert.ToDateTime(bizData.Tables[0].Rows[0]["dDate"]);
+				}
+				m_Report.SetDataSource(bizData);
+				set_base_data();
+				Helpers.SetParameter(m_Report, "Title", m_IsInCash ? "Bevételi pénztárbizonylat" : "Kiadási pénztárbizonylat");
+				Helpers.SetParameter(m_Report, "ffFlag", m_IsFFType ? "FF" : "");
+				Helpers.SetParameter(m_Report, "CashPointNumber", m_CashPointNumber);
+				Helpers.SetParameter(m_Report, "Date", m_Date.ToString().Substring(0,10));
+				Helpers.SetParameter(m_Report, "Atvevo", m_AtvevoName);
+				Helpers.SetParameter(m_Report, "AtvevoSzemIg", m_AtvevoSzemIg);
+				Helpers.SetParameter(m_Report, "Brutto", m_Brutto.ToString());
+				btnPrint.Visible = !m_IsView;
+			}
+			catch (Exception ex)
+			{
+				throw ex;
+			}
+		} // End of set_base_ptarbiz_data
 		private void btnBack_Click(object sender, System.EventArgs e)
 		{
 			try

@@ -12,7 +12,7 @@ using System.Threading;
 
 using CashFlow.Report;
 using CashFlow.BusinessLogic;
-using CashFlow.BusinessLogic.Speditor;
+using static CashFlow.BusinessLogic.Speditor;
 
 namespace CashFlow
 {

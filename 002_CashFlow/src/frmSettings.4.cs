@@ -3,8 +3,6 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using CashFlow.BusinessLogic ;
-using CashFlow.BusinessLogic.Model;
-using CashFlow.UI;
 using CashFlow.Windows.Controls;
 
 namespace CashFlow

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using XPTable.Models;
 using XPTable.Renderers;
 using CashFlow.BusinessLogic;
-using CashFlow.BusinessLogic.Speditor;
+using static CashFlow.BusinessLogic.Speditor;
 
 namespace CashFlow
 {
@@ -973,6 +973,63 @@ namespace CashFlow
 					txtCity.Text = m_PartnerCity;
 					txtAddress.Text = m_PartnerAddress;
 				}
+			}
+			catch(Exception exc)
+			{
+				ErrorHandler.DisplayError("Nem várt hiba lépett fel.",exc);
+			}
+		}
+		#endregion
+
+		#region Carry select
+		/// <summary>
+		/// Picks a delivery note in the invoice list's select mode and fills the carry fields
+		/// that AddToCarryItemList reads: number, buyer, address, item count, sums and the status
+		/// of its live outgoing sheet item (0 when it has none). Nothing changes when no note is
+		/// picked.
+		/// </summary>
+		private void btnProduct_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				frmInvoiceSelect form = new frmInvoiceSelect();
+				form.IsSelect = true;
+				form.SpeditorOut = m_SpeditorOut;
+				form.IsCondition = m_IsCondition;
+				form.SpeditorPartnerID = m_PartnerID;
+				form.ShowDialog();
+
+				if(form.InvoiceID == Guid.Empty)
+					return;
+
+				Invoice invoice = new Invoice();
+				DataSet ds = invoice.SelectByID(form.InvoiceID);
+				if(ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
+					return;
+				DataRow dr = ds.Tables[0].Rows[0];
+
+				m_InvoiceID = form.InvoiceID;
+				txtCarryNumber.Text = dr["cInvoiceNumber"].ToString();
+				m_CarryPartnerID = dr["uBuyerPartnerID"].ToString().Length > 0 ? new Guid(dr["uBuyerPartnerID"].ToString()) : Guid.Empty;
+				m_CarryPartnerName = dr["cBuyerName"].ToString();
+				m_CarryFullAddress = dr["cBuyerZip"].ToString() + " " + dr["cBuyerCity"].ToString() + " " + dr["cBuyerAddress"].ToString();
+				DataSet dsCount = SqlHelpers.RunSqlReturnDataSet("SELECT COUNT(*) AS CNT FROM InvoiceItem WHERE uInvoiceID = ?", m_InvoiceID.ToString());
+				m_Count = Helpers.ConvertToInt(dsCount.Tables[0].Rows[0]["CNT"].ToString());
+				txtNetto.Text = dr["nNettoSum"].ToString();
+				txtBrutto.Text = dr["nBruttoSum"].ToString();
+
+				m_SelectedCarryStatus = 0;
+				DataSet dsStatus = SqlHelpers.RunSqlReturnDataSet("SELECT nStatus FROM SpeditorItem WHERE uInvoiceID = ? AND cType = 'OUT' AND bIsDeleted = 'False'", m_InvoiceID.ToString());
+				if(dsStatus.Tables.Count > 0 && dsStatus.Tables[0].Rows.Count > 0)
+					m_SelectedCarryStatus = Helpers.ConvertToInt(dsStatus.Tables[0].Rows[0]["nStatus"].ToString());
+
+				if(m_SpeditorOut)
+				{
+					if(txtBoxNumber.CanFocus)
+						txtBoxNumber.Focus();
+				}
+				else if(cmbInspector.CanFocus)
+					cmbInspector.Focus();
 			}
 			catch(Exception exc)
 			{

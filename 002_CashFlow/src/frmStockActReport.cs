@@ -427,6 +427,41 @@ namespace CashFlow
                 ErrorHandler.DisplayError("Nem várt hiba lépett fel.",ex);
             }
 		}
+        /// <summary>
+        /// Keeps the group filter and reloads the type combo with the chosen group's types; an
+        /// empty group loads the types of no group.
+        /// </summary>
+        private void cmbProductGroup_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            try{
+                ProductType productType = new ProductType();
+                DataSet ds = new DataSet();
+
+                this.m_ProductGroupID = Guid.Empty;
+                if (this.cmbProductGroup.SelectedValue != null && this.cmbProductGroup.SelectedValue.ToString().Length > 0)
+                    this.m_ProductGroupID = new Guid(this.cmbProductGroup.SelectedValue.ToString());
+
+                ds = productType.SelectAll(this.m_ProductGroupID);
+                if (ds.Tables.Count > 0)
+                    this.cmbProductType.LoadListItem(ds.Tables[0],"uID","cName",false);
+            }
+            catch(Exception ex){
+                this.DialogResult = DialogResult.None;
+                ErrorHandler.DisplayError("Nem várt hiba lépett fel.",ex);
+            }
+        }
+        private void cmbProductType_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            try{
+                this.m_ProductTypeID = Guid.Empty;
+                if (this.cmbProductType.SelectedValue != null && this.cmbProductType.SelectedValue.ToString().Length > 0)
+                    this.m_ProductTypeID = new Guid(this.cmbProductType.SelectedValue.ToString());
+            }
+            catch(Exception ex){
+                this.DialogResult = DialogResult.None;
+                ErrorHandler.DisplayError("Nem várt hiba lépett fel.",ex);
+            }
+        }
 		#endregion
 		#region Methodes
         private void LoadCombos()

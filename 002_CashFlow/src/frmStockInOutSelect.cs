@@ -572,7 +572,7 @@ namespace CashFlow
                 frm.FormBorderStyle = FormBorderStyle.Sizable;
 
                 //Load SelectedID
-                _SelectedID = CashFlow.BusinessLogic.Helpers.GetSelectedID(table);
+                _SelectedID = Helpers.GetSelectedID(table);
                 // Nothing is shown when there is no selected row.
                 if (_SelectedID != Guid.Empty)
                 {

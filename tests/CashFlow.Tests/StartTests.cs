@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using CashFlow.BusinessLogic;
+using Xunit;
+
+namespace CashFlow.Tests
+{
+	/// <summary>
+	/// The start: the login, the menus by the group's rights, the own data, the backup.
+	/// </summary>
+	[Collection("db")]
+	public class StartTests
+	{
+		[Fact]
+		public void LoginAcceptsTheUserAndRefusesAWrongPassword()
+		{
+			Guid groupID = Guid.NewGuid();
+			new UserGroup().Insert(groupID, "Pénztárosok", "", false, false);
+			Guid userID = Guid.NewGuid();
+			new User().Insert(userID, "kata", "Kovács Kata", "titok", groupID, false, false, true, "", false, false, "");
+
+			frmLogin login = new frmLogin();
+			Assert.False(login.Login("kata", "rossz"));
+			Assert.True(login.Login("kata", "titok"));
+
+			Assert.Equal(userID.ToString(), CashFlow.Helpers.actUser.UserID);
+			Assert.Equal("kata", CashFlow.Helpers.actUser.UserLogin);
+			Assert.Equal("Kovács Kata", CashFlow.Helpers.actUser.UserName);
+			Assert.Equal(groupID, CashFlow.Helpers.actUser.UserGroupID);
+			Assert.False(CashFlow.Helpers.actUser.UserIsAdmin);
+			Assert.True(CashFlow.Helpers.actUser.CashPointAccess);
+		}
+
+		[Fact]
+		public void EnableMenusEnablesExactlyTheRightsOfTheGroup()
+		{
+			HashSet<string> none = EnabledItemsFor();
+			HashSet<string> some = EnabledItemsFor("InvoiceSelect", "DBSave");
+
+			some.ExceptWith(none);
+			Assert.Equal(new HashSet<string> { "mnuInvoiceSelect", "expMenuInvoiceSelect", "mnuDBSave", "mozDBSave" }, some);
+		}
+
+		/// <summary>
+		/// The enabled menu, task and side bar items of the main window for a user of a new group
+		/// with the given rights.
+		/// </summary>
+		private static HashSet<string> EnabledItemsFor(params string[] rights)
+		{
+			Guid groupID = Guid.NewGuid();
+			new UserGroup().Insert(groupID, "Csoport " + groupID, "", false, false);
+			foreach (string right in rights)
+				new UserGroupRight().Insert(groupID.ToString(), right);
+			Guid userID = Guid.NewGuid();
+			new User().Insert(userID, "u" + userID.ToString("N"), "Felhasználó", "x", groupID, false, false, false, "", false, false, "");
+			CashFlow.Helpers.actUser.UserID = userID.ToString();
+			CashFlow.Helpers.actUser.UserIsAdmin = false;
+
+			HashSet<string> enabled = new HashSet<string>();
+			using (frmMain main = new frmMain())
+			{
+				main.EnableMenus();
+				foreach (FieldInfo field in typeof(frmMain).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				{
+					object item = field.GetValue(main);
+					if ((item is MenuItem && ((MenuItem)item).Enabled) || (item is Control && ((Control)item).Enabled))
+						enabled.Add(field.Name);
+				}
+			}
+			return enabled;
+		}
+
+		[Fact]
+		public void CheckDataRefusesAnEmptyRequiredField()
+		{
+			using (frmOwnData form = new frmOwnData())
+			{
+				Assert.False(CashFlow.Helpers.CheckData(form));
+				form.Controls["txtName"].Text = "Minta Kft.";
+				Assert.True(CashFlow.Helpers.CheckData(form));
+			}
+		}
+
+		[Fact]
+		public void OwnDataIsSavedAndReadBack()
+		{
+			using (frmOwnData form = new frmOwnData())
+			{
+				form.Show();
+				form.Controls["txtName"].Text = "Minta Kft.";
+				form.Controls["txtCity"].Text = "Győr";
+				form.Controls["txtTaxNumber"].Text = "12345678-2-08";
+				((Button)form.Controls["panel1"].Controls["btnSave"]).PerformClick();
+			}
+			using (frmOwnData form = new frmOwnData())
+			{
+				form.Show();
+				Assert.Equal("Minta Kft.", form.Controls["txtName"].Text);
+				Assert.Equal("Győr", form.Controls["txtCity"].Text);
+				Assert.Equal("12345678-2-08", form.Controls["txtTaxNumber"].Text);
+			}
+		}
+
+		[Fact]
+		public void BackupIsUnpackedForTheImport()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "cf-mentes-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			Settings settings = new Settings();
+			settings.SaveInvoiceSetting("AutoSavePath", folder);
+			try
+			{
+				BusinessLogic.Helpers.CreateBackUp();
+				string[] backups = Directory.GetFiles(folder, "CashFlow_*.dat");
+				Assert.Single(backups);
+
+				Assert.True(CashFlow.Helpers.DecompressDB(backups[0]));
+				string unpacked = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CashFlow_.idm");
+				DataSet ds = CashFlow.Helpers.RunSqlConn("SELECT cValue FROM Settings WHERE cName = 'AutoSavePath'",
+					"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + unpacked + ";Persist Security Info=False");
+				Assert.Equal(folder, ds.Tables[0].Rows[0]["cValue"].ToString());
+				File.Delete(unpacked);
+			}
+			finally
+			{
+				settings.SaveInvoiceSetting("AutoSavePath", "");
+				Directory.Delete(folder, true);
+			}
+		}
+	}
+}

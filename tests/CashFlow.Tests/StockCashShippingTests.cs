@@ -1,0 +1,441 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using CashFlow.BusinessLogic;
+using Xunit;
+using SqlHelpers = CashFlow.BusinessLogic.SqlHelpers;
+
+namespace CashFlow.Tests
+{
+	/// <summary>
+	/// Stock count, cash point, shipping and the Paradox import, each driven through its forms:
+	/// fields filled and buttons clicked on the shown (modeless) form, the dialogs they open
+	/// answered from a timer.
+	/// </summary>
+	[Collection("db")]
+	public class StockCashShippingTests
+	{
+		#region helpers
+		static T Find<T>(Control form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true)[0];
+		}
+
+		static XPTable.Models.Table Table(Control form, string name)
+		{
+			return Find<XPTable.Models.Table>(form, name);
+		}
+
+		static string One(string sql, params object[] values)
+		{
+			DataSet ds = SqlHelpers.RunSqlReturnDataSet(sql, values);
+			return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString();
+		}
+
+		/// <summary>
+		/// Clicks the button; each modal form it opens goes to onModal (when that returns false,
+		/// or without it, the form is answered Yes when it has such a button, else closed). The
+		/// texts of the forms seen are returned.
+		/// </summary>
+		static string[] Click(Form form, string name, Func<Form, bool> onModal = null)
+		{
+			List<string> seen = new List<string>();
+			HashSet<Form> handled = new HashSet<Form>();
+			using (Timer timer = new Timer())
+			{
+				timer.Interval = 100;
+				timer.Tick += delegate
+				{
+					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+					{
+						if (!f.Modal || !f.Visible || handled.Contains(f))
+							continue;
+						handled.Add(f);
+						// Mono's message box keeps its text in a field, not in a control
+						System.Reflection.FieldInfo message = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+						seen.Add(f.Text + ": " + (message != null ? message.GetValue(f) + " " : "") + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+						if (onModal != null && onModal(f))
+							continue;
+						// (Mono's message box buttons carry only their text)
+						Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes || b.Text == "Yes" || b.Text == "Igen");
+						if (yes != null)
+							yes.PerformClick();
+						else
+							f.Close();
+					}
+				};
+				timer.Start();
+				Find<Button>(form, name).PerformClick();
+				timer.Stop();
+			}
+			return seen.ToArray();
+		}
+
+		/// <summary>
+		/// A product group with one type and the given products (code, stock); their IDs.
+		/// </summary>
+		static Guid[] Products(out Guid groupID, params object[] codeAndStock)
+		{
+			groupID = Guid.NewGuid();
+			Guid typeID = Guid.NewGuid(), vtszID = Guid.NewGuid(), unitID = Guid.NewGuid();
+			new ProductGroup().Insert(groupID, "Leltár csoport " + groupID.ToString().Substring(0, 4), "");
+			new VtszKsh().Insert(vtszID, "27", "8471" + groupID.ToString().Substring(0, 4), "");
+			new ProductType().Insert(typeID, groupID.ToString(), vtszID.ToString(), "Leltár fajta", "");
+			new QuantitativeUnit().Insert(unitID, "db", "", 0);
+			List<Guid> ids = new List<Guid>();
+			for (int i = 0; i < codeAndStock.Length; i += 2)
+			{
+				Guid id = Guid.NewGuid();
+				SqlHelpers.RunSql("INSERT INTO Product (uID, cProductCode, cName, uProductGroupID, uProductTypeID, uQuantitativeUnitID, " +
+					"nSalePriceNetto1, nSalePriceNetto2, nSalePriceNetto3, nSalePriceNetto4, nBuyPriceNetto, nMinimalCount, nTotalNumber, " +
+					"bIsActive, bIsActiveProduct, bIsTransportable, cPlace) VALUES (?, ?, ?, ?, ?, ?, 100, 100, 100, 100, 50, 0, ?, ?, ?, ?, 'A1')",
+					id.ToString(), codeAndStock[i], "Termék " + codeAndStock[i], groupID.ToString(), typeID.ToString(), unitID.ToString(),
+					codeAndStock[i + 1], true, true, true);
+				ids.Add(id);
+			}
+			return ids.ToArray();
+		}
+
+		static void AppSetting(string key, string value)
+		{
+			System.Collections.Specialized.NameValueCollection settings = System.Configuration.ConfigurationManager.AppSettings;
+			if (settings[key] != null)
+				return;
+			typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly",
+				System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(settings, false);
+			settings[key] = value;
+		}
+
+		static Guid Partner(string name)
+		{
+			Guid id = Guid.NewGuid();
+			SqlHelpers.RunSql("INSERT INTO Partner (uID, cName, cZip, cCity, cAddress, cTaxNumber, bIsActive) VALUES (?, ?, '1011', 'Budapest', 'Fő utca 1.', '12345678-2-41', '1')",
+				id.ToString(), name);
+			return id;
+		}
+		#endregion
+
+		[Fact]
+		public void InventoryWizardStartsACountThatClosesIntoTheStock()
+		{
+			Guid groupID;
+			Guid[] products = Products(out groupID, "LT-1", 10, "LT-2", 4);
+			using (frmInventoryWizard wizard = new frmInventoryWizard())
+			{
+				wizard.Show();
+				Find<ComboBox>(wizard, "cmbProductGroup").SelectedValue = groupID.ToString();
+				Assert.Equal(2, Table(wizard, "table").TableModel.Rows.Count);
+
+				Click(wizard, "btnNext", f =>
+				{
+					if (!(f is frmInventoryEdit))
+						return false;
+					Find<TextBox>(f, "txtName").Text = "Wizard leltár";
+					foreach (XPTable.Models.Row row in Table(f, "table").TableModel.Rows)
+						row.Cells[7].Text = row.Cells[0].Text == products[0].ToString() ? "8" : "4";
+					Find<Button>(f, "btnClose").PerformClick();
+					return true;
+				});
+				Assert.Equal(DialogResult.OK, wizard.DialogResult);
+			}
+			Assert.Equal("8", One("SELECT nTotalNumber FROM Product WHERE uID = ?", products[0].ToString()));
+			Assert.Equal("4", One("SELECT nTotalNumber FROM Product WHERE uID = ?", products[1].ToString()));
+			Assert.Equal("4", One("SELECT nStateID FROM Inventory WHERE cDescription = 'Wizard leltár'"));
+			Assert.Equal("10", One("SELECT ii.nItemNumberBefore FROM InventoryItem ii INNER JOIN Inventory i ON i.uID = ii.uInventoryID " +
+				"WHERE i.cDescription = 'Wizard leltár' AND ii.uProductID = ?", products[0].ToString()));
+		}
+
+		[Fact]
+		public void StockReportGroupLoadsItsTypesIntoTheMinimumStockFilter()
+		{
+			Guid groupID;
+			Products(out groupID, "MS-1", 0);
+			using (frmStockActReport frm = new frmStockActReport())
+			{
+				frm.Show();
+				Find<RadioButton>(frm, "radStockMin").Checked = true;
+				Find<ComboBox>(frm, "cmbProductGroup").SelectedValue = groupID.ToString();
+				ComboBox types = Find<ComboBox>(frm, "cmbProductType");
+				Assert.Equal(2, types.Items.Count);
+				types.SelectedIndex = 1;
+				Assert.Equal(groupID, typeof(frmStockActReport).GetField("m_ProductGroupID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(frm));
+				Assert.NotEqual(Guid.Empty, typeof(frmStockActReport).GetField("m_ProductTypeID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(frm));
+			}
+		}
+
+		[Fact]
+		public void AdvanceAndItsReturnSettleTheAdvanceWithNumbersPerType()
+		{
+			DateTime day = new DateTime(2031, 3, 10);
+			Guid advanceID;
+			using (frmAdvanceEdit frm = new frmAdvanceEdit())
+			{
+				frm.IsAdvance = true;
+				frm.CashPointDate = day;
+				frm.Show();
+				Assert.StartsWith("Figyelmeztetés", Assert.Single(Click(frm, "btnSave")));
+				Assert.Equal(Guid.Empty, frm.CashPointID);
+				Find<TextBox>(frm, "txtBrutto").Text = "1500";
+				Find<TextBox>(frm, "txtRemark").Text = "Utazás";
+				Assert.Empty(Click(frm, "btnSave"));
+				advanceID = frm.CashPointID;
+			}
+			Assert.Equal("2031/PK00001", One("SELECT cCashPointNumber FROM CashPoint WHERE uID = ?", advanceID.ToString()));
+			using (frmAdvance list = new frmAdvance())
+			{
+				list.IsSelect = true;
+				list.IsAdvanceRet = false;
+				list.Show();
+				Find<DateTimePicker>(list, "dtpTo").Value = day;
+				Assert.Contains(Table(list, "table").TableModel.Rows.Cast<XPTable.Models.Row>(), r => r.Cells[0].Text == advanceID.ToString());
+			}
+			using (frmAdvanceEdit frm = new frmAdvanceEdit())
+			{
+				frm.IsAdvanceReturn = true;
+				frm.IsInCash = true;
+				frm.CashPointDate = day;
+				frm.Show();
+				Find<ComboBox>(frm, "cmbAdvance").SelectedValue = advanceID.ToString();
+				Assert.Equal("1500", Find<TextBox>(frm, "txtBrutto").Text);
+				Assert.Equal("2031/PK00001", Find<TextBox>(frm, "txtBiz").Text);
+				Assert.Empty(Click(frm, "btnSave"));
+			}
+			Assert.Equal("True", One("SELECT bIsAdvanceRet FROM CashPoint WHERE uID = ?", advanceID.ToString()));
+			Assert.Equal("2031/PB00001", One("SELECT cAdvanceRetNumber FROM CashPoint WHERE uID = ?", advanceID.ToString()));
+			Assert.Equal(0, CashPoint.GetAdvance(day, true, day, Guid.Empty, false).Tables[0].Rows.Count);
+		}
+
+		[Fact]
+		public void CashPointDayListsTwoVouchersClosesAndKeepsTheJournalNumber()
+		{
+			DateTime day = new DateTime(2032, 5, 20);
+			Guid partnerID = Partner("Pénztár Partner");
+			using (frmCashPointEdit frm = new frmCashPointEdit())
+			{
+				frm.IsInCash = false;
+				frm.CashPointDate = day;
+				frm.Show();
+				Assert.StartsWith("Figyelmeztetés", Assert.Single(Click(frm, "btnAdd")));
+				Assert.Equal(0, Table(frm, "table").TableModel.Rows.Count);
+				Find<TextBox>(frm, "txtBrutto").Text = "1200";
+				Find<TextBox>(frm, "txtRemark").Text = "Posta";
+				Assert.Empty(Click(frm, "btnAdd"));
+				Assert.Equal(1, Table(frm, "table").TableModel.Rows.Count);
+				Assert.Equal("1200", Find<TextBox>(frm, "txtSum").Text);
+			}
+			// the two vouchers as the voucher print saves them
+			Guid inID = CashPoint.SaveAdvance(true, false, false, day, partnerID, Guid.Empty, day, 5000, "Befizetés", "teszt", Guid.Empty,
+				false, false, "", "2032/B00001", "Kiss Anna", "123456AB", true, Guid.Empty);
+			CashPoint.SaveAdvance(false, false, false, day, partnerID, Guid.Empty, day, 1200, "Posta", "teszt", Guid.Empty,
+				false, false, "", "2032/K00001", "Kiss Anna", "123456AB", true, Guid.Empty);
+			using (frmCashPointEdit frm = new frmCashPointEdit())
+			{
+				frm.IsInCash = true;
+				frm.IsEdit = true;
+				frm.CashPointID = inID;
+				frm.CashPointDate = day;
+				frm.Show();
+				Assert.Equal("Pénztár Partner", Table(frm, "table").TableModel.Rows[0].Cells[1].Text);
+				Assert.Equal("Kiss Anna", Find<TextBox>(frm, "txtAtvevo").Text);
+			}
+
+			using (frmCashPoint frm = new frmCashPoint())
+			{
+				frm.Show();
+				Find<DateTimePicker>(frm, "dtpCashPointDate").Value = day;
+				Assert.Equal(2, Table(frm, "table").TableModel.Rows.Count);
+				Assert.Contains("Záró egyenleg: " + Helpers.FormatDoubleStr(CashPoint.GetCashPointOpenValue(day, false) + 3800, 0) + " Ft",
+					Find<Label>(frm, "labBalance").Text);
+
+				string[] seen = Click(frm, "btnClose", f =>
+				{
+					if (!(f is frmCashPointDenomination))
+						return false;
+					Find<NumericUpDown>(f, "n1000").Value = 3;
+					Find<NumericUpDown>(f, "n200").Value = 4;
+					Find<Button>(f, "btnSave").PerformClick();
+					return true;
+				});
+				Assert.Contains(seen, s => s.StartsWith("Kérdés"));
+				Assert.Equal(0, Table(frm, "table").TableModel.Rows.Count);
+			}
+			DataRow closed = CashPoint.GetClosedCashPoints(day, true, day).Tables[0].Rows[0];
+			Assert.Equal(5000, Helpers.ConvertToDouble(closed["BSUM"].ToString()));
+			Assert.Equal(1200, Helpers.ConvertToDouble(closed["KSUM"].ToString()));
+			Assert.Equal(3800, CashPoint.GetDenominationValue(day, false));
+
+			using (frmCashPointClosed list = new frmCashPointClosed())
+			{
+				list.Show();
+				Find<DateTimePicker>(list, "dtpTo").Value = day;
+				Assert.Contains(Table(list, "table").TableModel.Rows.Cast<XPTable.Models.Row>(), r => (DateTime)r.Cells[0].Data == day);
+			}
+			Assert.Equal("2032/PN00001", CashPoint.GetNaploNumber(day));
+		}
+
+		[Fact]
+		public void ShippingListClosesOnlyADeliveredSheetAndCancelsOne()
+		{
+			Guid partnerID = Partner("Futár Kft.");
+			Guid buyerID = Partner("Vevő Bt.");
+			Guid invoiceID = Guid.NewGuid(), sheetID = Guid.NewGuid(), itemID = Guid.NewGuid();
+			DateTime today = DateTime.Today;
+			SqlHelpers.RunSql("INSERT INTO Invoice (uID, cInvoiceNumber, cType, uBuyerPartnerID, cBuyerName, nNettoSum, nBruttoSum, dCreationDate) VALUES (?, 'SZ-2099-1', 'SZALKI', ?, 'Vevő Bt.', 1000, 1270, ?)",
+				invoiceID.ToString(), buyerID.ToString(), today);
+			SqlHelpers.RunSql("INSERT INTO Speditor (uID, cSpeditorNumber, uPartnerID, dCargoDate, dAccomplishDate, dReturnDate, bClosed, nNettoSum, nBruttoSum, cType, bIsDeleted) " +
+				"VALUES (?, 'F-2099-1', ?, ?, ?, ?, 'False', 1000, 1270, 'OUT', 'False')", sheetID.ToString(), partnerID.ToString(), today, today, today);
+			SqlHelpers.RunSql("INSERT INTO SpeditorItem (uID, uSpeditorID, nStatus, uInvoiceID, cInvoiceNumber, uPartnerID, cInspector, nInvoiceCount, nBoxNumber, nNettoSum, nBruttoSum, cType, bIsDeleted) " +
+				"VALUES (?, ?, 1, ?, 'SZ-2099-1', ?, 'Ellenőr', 2, 3, 1000, 1270, 'OUT', 'False')", itemID.ToString(), sheetID.ToString(), invoiceID.ToString(), buyerID.ToString());
+
+			using (frmSpeditorSelect frm = new frmSpeditorSelect())
+			{
+				frm.Show();
+				XPTable.Models.Table sheets = Table(frm, "table");
+				int row = sheets.TableModel.Rows.Cast<XPTable.Models.Row>().ToList().FindIndex(r => r.Cells[0].Text == sheetID.ToString());
+				sheets.TableModel.Selections.SelectCell(row, 1);
+				Assert.Equal("SZ-2099-1", Table(frm, "tableItem").TableModel.Rows[0].Cells[1].Text);
+
+				Assert.Single(Click(frm, "btnClose"));
+				Assert.Equal("False", One("SELECT bClosed FROM Speditor WHERE uID = ?", sheetID.ToString()));
+				SqlHelpers.RunSql("UPDATE SpeditorItem SET nStatus = 2 WHERE uID = ?", itemID.ToString());
+				Assert.Empty(Click(frm, "btnClose"));
+				Assert.Equal("True", One("SELECT bClosed FROM Speditor WHERE uID = ?", sheetID.ToString()));
+
+				row = sheets.TableModel.Rows.Cast<XPTable.Models.Row>().ToList().FindIndex(r => r.Cells[0].Text == sheetID.ToString());
+				sheets.TableModel.Selections.SelectCell(row, 1);
+				Click(frm, "btnStorno");
+				Assert.DoesNotContain(sheets.TableModel.Rows.Cast<XPTable.Models.Row>(), r => r.Cells[0].Text == sheetID.ToString());
+			}
+			Assert.Equal("True", One("SELECT bIsDeleted FROM SpeditorItem WHERE uID = ?", itemID.ToString()));
+		}
+
+		/// <summary>
+		/// Needs the matrix.dll stand-in beside the tests and MONO_IOMAP=all (the label form looks
+		/// for BaseDirectory + "\matrix.dll").
+		/// </summary>
+		[Fact]
+		public void LabelsOfOneDeliveryNoteArePrintedOnePerBox()
+		{
+			Guid buyerID = Partner("Címke Vevő");
+			Guid invoiceID = Guid.NewGuid(), sheetID = Guid.NewGuid(), itemID = Guid.NewGuid();
+			DateTime day = new DateTime(2033, 1, 15);
+			SqlHelpers.RunSql("INSERT INTO Invoice (uID, cInvoiceNumber, cType, uBuyerPartnerID, cBuyerName, cExtOrder1) VALUES (?, 'SZ-2033-7', 'SZALKI', ?, 'Címke Vevő', 'R-77')",
+				invoiceID.ToString(), buyerID.ToString());
+			SqlHelpers.RunSql("INSERT INTO Speditor (uID, cSpeditorNumber, uPartnerID, dCargoDate, dAccomplishDate, dReturnDate, cType, bIsDeleted) VALUES (?, 'F-2033-7', ?, ?, ?, ?, 'OUT', 'False')",
+				sheetID.ToString(), buyerID.ToString(), day, day, day);
+			SqlHelpers.RunSql("INSERT INTO SpeditorItem (uID, uSpeditorID, nStatus, uInvoiceID, cInvoiceNumber, uPartnerID, nBoxNumber, cType, bIsDeleted) VALUES (?, ?, 1, ?, 'SZ-2033-7', ?, 2, 'OUT', 'False')",
+				itemID.ToString(), sheetID.ToString(), invoiceID.ToString(), buyerID.ToString());
+			// the program's App.config keys, when the test host has not read them
+			AppSetting("MatrixLabel1Width", "30");
+			AppSetting("MatrixLabel2Width", "30");
+			AppSetting("MatrixLabel3Width", "30");
+			AppSetting("MatrixLabelWidthDistance", "3");
+			AppSetting("MatrixLabelHeightDistance", "2");
+			string printed = Path.Combine(Path.GetTempPath(), "matrix_print_" + Guid.NewGuid().ToString("N") + ".txt");
+			Environment.SetEnvironmentVariable("MATRIX_PRINT_FILE", printed);
+			int before = int.Parse(One("SELECT COUNT(*) FROM Labels"));
+			using (frmPrintLabel frm = new frmPrintLabel())
+			{
+				frm.SpeditorID = sheetID;
+				frm.SpeditorItemID = itemID;
+				frm.CarryNumber = "SZ-2033-7";
+				frm.Show();
+								Assert.StartsWith(": Sikerült a nyomtatás", Assert.Single(Click(frm, "btnPrint")));
+			}
+			string[] lines = File.ReadAllLines(printed, Encoding.UTF8);
+			Assert.Contains(lines, l => l.Contains("Szállítószám: SZ-2033-7") && l.IndexOf("Szállítószám", 5) > 0);
+			Assert.Contains(lines, l => l.Contains("Dobozszám: 2/1") && l.Contains("Dobozszám: 2/2"));
+			Assert.Contains(lines, l => l.Contains("Rendelés: R-77"));
+			Assert.Equal(before + 2, int.Parse(One("SELECT COUNT(*) FROM Labels")));
+			File.Delete(printed);
+		}
+
+		[Fact]
+		public void ParadoxPartnersAreImportedThroughTheXmlExport()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "cash_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			ParadoxFile.Write(Path.Combine(dir, "PART.DB"), new[] { "partaz:I", "pnev:A40", "pir:A4", "varos:A30", "utca:A40", "arcsoport:A1" },
+				new object[] { 9101, "Első Árvíztűrő Kft.", "6720", "Szeged", "Fő tér 2.", "2" },
+				new object[] { 9102, "Második Bt.", "4024", "Debrecen", "Piac u. 3.", "1" });
+			string xmlFile = Path.Combine(dir, "part.xml");
+			Assert.True(Native.Db2Xml.ExportParadoxToXml(Path.Combine(dir, "PART.DB"), xmlFile));
+			XmlDocument xml = new XmlDocument();
+			xml.Load(xmlFile);
+			using (frmImportData frm = new frmImportData())
+				Assert.Equal(2, frm.ImportPartner(xml));
+			Assert.Equal("Első Árvíztűrő Kft.", One("SELECT cName FROM Partner WHERE nCashID = 9101"));
+			Assert.Equal("RESELLER", One("SELECT cPartnerType FROM Partner WHERE nCashID = 9101"));
+			Assert.Equal("Debrecen", One("SELECT cCity FROM Partner WHERE nCashID = 9102"));
+			Assert.False(Native.Db2Xml.ExportParadoxToXml(Path.Combine(dir, "TERM.DB"), Path.Combine(dir, "prod.xml")));
+			Directory.Delete(dir, true);
+		}
+
+		/// <summary>
+		/// Writes a small Paradox table (code page 852) through pxlib, as the old program's files.
+		/// Columns are "name:I" (long), "name:N" (number) or "name:A&lt;len&gt;" (text).
+		/// </summary>
+		static class ParadoxFile
+		{
+			const string PX = "libpx.so.0";
+			[DllImport(PX)] static extern IntPtr PX_new();
+			[DllImport(PX)] static extern int PX_create_file(IntPtr pxdoc, IntPtr fields, int numfields, string filename, int type);
+			[DllImport(PX)] static extern int PX_set_value(IntPtr pxdoc, string name, float value);
+			[DllImport(PX)] static extern int PX_set_inputencoding(IntPtr pxdoc, string encoding);
+			[DllImport(PX)] static extern int PX_set_targetencoding(IntPtr pxdoc, string encoding);
+			[DllImport(PX)] static extern void PX_put_data_alpha(IntPtr pxdoc, IntPtr data, int len, byte[] value);
+			[DllImport(PX)] static extern void PX_put_data_double(IntPtr pxdoc, IntPtr data, int len, double value);
+			[DllImport(PX)] static extern void PX_put_data_long(IntPtr pxdoc, IntPtr data, int len, int value);
+			[DllImport(PX)] static extern int PX_put_record(IntPtr pxdoc, IntPtr data);
+			[DllImport(PX)] static extern void PX_close(IntPtr pxdoc);
+			[DllImport(PX)] static extern void PX_delete(IntPtr pxdoc);
+
+			public static void Write(string file, string[] columns, params object[][] rows)
+			{
+				int n = columns.Length;
+				char[] types = columns.Select(c => c.Split(':')[1][0]).ToArray();
+				int[] lengths = columns.Select(c => c.Split(':')[1]).Select(t => t[0] == 'A' ? int.Parse(t.Substring(1)) : t[0] == 'N' ? 8 : 4).ToArray();
+				// struct px_field { char *px_fname; char px_ftype; int px_flen; int px_fdc; }
+				IntPtr fields = Marshal.AllocHGlobal(24 * n);
+				for (int i = 0; i < n; i++)
+				{
+					IntPtr f = IntPtr.Add(fields, 24 * i);
+					Marshal.WriteIntPtr(f, Marshal.StringToHGlobalAnsi(columns[i].Split(':')[0]));
+					Marshal.WriteByte(f, 8, types[i] == 'A' ? (byte)0x01 : types[i] == 'N' ? (byte)0x06 : (byte)0x04);
+					Marshal.WriteInt32(f, 12, lengths[i]);
+					Marshal.WriteInt32(f, 16, 0);
+				}
+				IntPtr doc = PX_new();
+				Assert.True(PX_create_file(doc, fields, n, file, 2) >= 0);
+				PX_set_value(doc, "codepage", 852);
+				// pxlib recodes written text only while a target encoding is set as well
+				PX_set_inputencoding(doc, "UTF-8");
+				PX_set_targetencoding(doc, "UTF-8");
+				IntPtr data = Marshal.AllocHGlobal(lengths.Sum());
+				foreach (object[] row in rows)
+				{
+					for (int i = 0, offset = 0; i < n; offset += lengths[i], i++)
+					{
+						IntPtr at = IntPtr.Add(data, offset);
+						if (types[i] == 'A')
+							PX_put_data_alpha(doc, at, lengths[i], Encoding.UTF8.GetBytes((string)row[i] + "\0"));
+						else if (types[i] == 'N')
+							PX_put_data_double(doc, at, lengths[i], Convert.ToDouble(row[i]));
+						else
+							PX_put_data_long(doc, at, lengths[i], Convert.ToInt32(row[i]));
+					}
+					Assert.True(PX_put_record(doc, data) >= 0);
+				}
+				PX_close(doc);
+				PX_delete(doc);
+				Marshal.FreeHGlobal(data);
+			}
+		}
+	}
+}
