@@ -69,8 +69,9 @@ namespace CashFlow.BusinessLogic
 		/// first. PaymentMode is a PaymentMode code or "" for all; an empty partner ID does not
 		/// filter. IsEngInvoice keeps the foreign-currency invoices, otherwise they are left out.
 		/// IsSelect with SelectTransfer is the picker of the cash point: only unpaid documents
-		/// that are not cancelled. SpeditorOut, IsCondition and SpeditorPartnerID belong to the
-		/// delivery-sheet picker, which no form opens any more; they do not filter.
+		/// that are not cancelled. IsSelect without SelectTransfer is the picker of the shipping
+		/// sheets: SpeditorOut keeps the documents not yet on a loading sheet, otherwise those
+		/// loaded on a sheet of the SpeditorPartnerID courier (IsCondition: conditionally accepted).
 		/// </summary>
 		public DataSet SelectAll(string InvoiceType, string PaymentMode, DateTime DateFrom, DateTime DateTo, Guid BuyerID, Guid SellerID,
 			bool IsSelect, bool SpeditorOut, bool IsCondition, Guid SpeditorPartnerID, bool SelectTransfer, bool IsEngInvoice)
@@ -88,6 +89,14 @@ namespace CashFlow.BusinessLogic
 					sql += " AND (bIsEngInvoice IS NULL OR bIsEngInvoice <> '1')";
 				if (IsSelect && SelectTransfer)
 					sql += " AND (bIsPaid IS NULL OR bIsPaid <> '1') AND (cStornoInvoiceNumber IS NULL OR cStornoInvoiceNumber = '')";
+				if (IsSelect && !SelectTransfer && SpeditorOut)
+					sql += " AND uID NOT IN (SELECT uInvoiceID FROM SpeditorItem WHERE cType = 'OUT' AND bIsDeleted = 'False')";
+				else if (IsSelect && !SelectTransfer && SpeditorPartnerID != Guid.Empty)
+				{
+					sql += " AND uID IN (SELECT I.uInvoiceID FROM SpeditorItem I INNER JOIN Speditor S ON S.uID = I.uSpeditorID"
+						+ " WHERE I.cType = 'OUT' AND I.bIsDeleted = 'False' AND S.uPartnerID = ?" + (IsCondition ? " AND I.nStatus = 4" : "") + ")";
+					values.Add(SpeditorPartnerID.ToString());
+				}
 				sql += " ORDER BY dCreationDate DESC, cInvoiceNumber DESC";
 				return SqlHelpers.RunSqlReturnDataSet(sql, values.ToArray());
 			}

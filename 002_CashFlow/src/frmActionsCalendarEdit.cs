@@ -256,7 +256,7 @@ namespace CashFlow
 			// btnSelect
 			// 
 			this.btnSelect.DefaultScheme = true;
-			this.btnSelect.Location = new System.Drawing.Point(8, 12);
+			this.btnSelect.Location = new System.Drawing.Point(184, 12);
 			this.btnSelect.Name = "btnSelect";
 			this.btnSelect.Size = new System.Drawing.Size(80, 24);
 			this.btnSelect.TabIndex = 0;
@@ -267,7 +267,7 @@ namespace CashFlow
 			// btnInsert
 			// 
 			this.btnInsert.DefaultScheme = true;
-			this.btnInsert.Location = new System.Drawing.Point(96, 12);
+			this.btnInsert.Location = new System.Drawing.Point(8, 12);
 			this.btnInsert.Name = "btnInsert";
 			this.btnInsert.Size = new System.Drawing.Size(80, 24);
 			this.btnInsert.TabIndex = 1;
@@ -277,7 +277,7 @@ namespace CashFlow
 			// btnDelete
 			// 
 			this.btnDelete.DefaultScheme = true;
-			this.btnDelete.Location = new System.Drawing.Point(184, 12);
+			this.btnDelete.Location = new System.Drawing.Point(96, 12);
 			this.btnDelete.Name = "btnDelete";
 			this.btnDelete.Size = new System.Drawing.Size(80, 24);
 			this.btnDelete.TabIndex = 2;

@@ -144,7 +144,7 @@ namespace CashFlow
 			// btnSelect
 			// 
 			this.btnSelect.DefaultScheme = true;
-			this.btnSelect.Location = new System.Drawing.Point(16, 12);
+			this.btnSelect.Location = new System.Drawing.Point(176, 12);
 			this.btnSelect.Name = "btnSelect";
 			this.btnSelect.Size = new System.Drawing.Size(72, 24);
 			this.btnSelect.TabIndex = 0;
@@ -155,7 +155,7 @@ namespace CashFlow
 			// btnInsert
 			// 
 			this.btnInsert.DefaultScheme = true;
-			this.btnInsert.Location = new System.Drawing.Point(96, 12);
+			this.btnInsert.Location = new System.Drawing.Point(16, 12);
 			this.btnInsert.Name = "btnInsert";
 			this.btnInsert.Size = new System.Drawing.Size(72, 24);
 			this.btnInsert.TabIndex = 1;
@@ -165,7 +165,7 @@ namespace CashFlow
 			// btnModify
 			// 
 			this.btnModify.DefaultScheme = true;
-			this.btnModify.Location = new System.Drawing.Point(176, 12);
+			this.btnModify.Location = new System.Drawing.Point(96, 12);
 			this.btnModify.Name = "btnModify";
 			this.btnModify.Size = new System.Drawing.Size(72, 24);
 			this.btnModify.TabIndex = 2;

@@ -187,7 +187,6 @@ namespace CashFlow
 			// btnSave
 			// 
 			this.btnSave.DefaultScheme = true;
-			this.btnSave.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnSave.Location = new System.Drawing.Point(224, 12);
 			this.btnSave.Name = "btnSave";
 			this.btnSave.Size = new System.Drawing.Size(72, 24);
@@ -219,7 +218,7 @@ namespace CashFlow
 			this.MinimizeBox = false;
 			this.Name = "frmAgentEdit";
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Ügynök törzs";
 			this.Load += new System.EventHandler(this.frmAgentEdit_Load);
 			this.groupBox1.ResumeLayout(false);
@@ -286,11 +285,7 @@ namespace CashFlow
 		{
 			try
 			{
-				if(!Helpers.CheckData(this))
-				{
-					this.DialogResult = DialogResult.None;
-					return;
-				}
+				if(!Helpers.CheckData(this)) return;
 
 				Agent cAgent = new Agent();
 				if(m_IsAgentLevel)
@@ -308,6 +303,8 @@ namespace CashFlow
 					else
 						cAgent.Update(m_CurrentID, txtName.Text, txtRemark.Text);
 				}
+				// Set only after the save: a refused save must leave the dialog open.
+				this.DialogResult = DialogResult.OK;
 			}
 			catch (Exception ex)
 			{

@@ -157,7 +157,7 @@ namespace CashFlow
 			// 
 			this.btnSelect.DefaultScheme = true;
 			this.btnSelect.Enabled = false;
-			this.btnSelect.Location = new System.Drawing.Point(8, 12);
+			this.btnSelect.Location = new System.Drawing.Point(360, 12);
 			this.btnSelect.Name = "btnSelect";
 			this.btnSelect.Size = new System.Drawing.Size(80, 24);
 			this.btnSelect.TabIndex = 0;
@@ -168,7 +168,7 @@ namespace CashFlow
 			// btnInsertMain
 			// 
 			this.btnInsertMain.DefaultScheme = true;
-			this.btnInsertMain.Location = new System.Drawing.Point(96, 12);
+			this.btnInsertMain.Location = new System.Drawing.Point(8, 12);
 			this.btnInsertMain.Name = "btnInsertMain";
 			this.btnInsertMain.Size = new System.Drawing.Size(80, 24);
 			this.btnInsertMain.TabIndex = 1;
@@ -179,7 +179,7 @@ namespace CashFlow
 			// 
 			this.btnInsertSub.DefaultScheme = true;
 			this.btnInsertSub.Enabled = false;
-			this.btnInsertSub.Location = new System.Drawing.Point(184, 12);
+			this.btnInsertSub.Location = new System.Drawing.Point(96, 12);
 			this.btnInsertSub.Name = "btnInsertSub";
 			this.btnInsertSub.Size = new System.Drawing.Size(80, 24);
 			this.btnInsertSub.TabIndex = 2;
@@ -189,7 +189,7 @@ namespace CashFlow
 			// btnModify
 			// 
 			this.btnModify.DefaultScheme = true;
-			this.btnModify.Location = new System.Drawing.Point(272, 12);
+			this.btnModify.Location = new System.Drawing.Point(184, 12);
 			this.btnModify.Name = "btnModify";
 			this.btnModify.Size = new System.Drawing.Size(80, 24);
 			this.btnModify.TabIndex = 3;
@@ -200,7 +200,7 @@ namespace CashFlow
 			// 
 			this.btnDelete.DefaultScheme = true;
 			this.btnDelete.Enabled = false;
-			this.btnDelete.Location = new System.Drawing.Point(360, 12);
+			this.btnDelete.Location = new System.Drawing.Point(272, 12);
 			this.btnDelete.Name = "btnDelete";
 			this.btnDelete.Size = new System.Drawing.Size(80, 24);
 			this.btnDelete.TabIndex = 4;

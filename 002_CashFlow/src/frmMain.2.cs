@@ -1322,12 +1322,14 @@ namespace CashFlow {
         private void mnuSpeditorSelect_Click(object sender, System.EventArgs e)
         {
             frmSpeditorSelect form_ = new frmSpeditorSelect();
+            form_.SpeditorOut = true;
             OpenDialog(form_);
         }
 
         private void mnuSpeditorInOutSelect_Click(object sender, System.EventArgs e)
         {
             frmSpeditorSelect form_ = new frmSpeditorSelect();
+            form_.SpeditorOut = false;
             OpenDialog(form_);
         }
 

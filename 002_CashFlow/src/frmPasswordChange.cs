@@ -122,7 +122,7 @@ namespace CashFlow
 			this.txtOldPassword.Name = "txtOldPassword";
 			this.txtOldPassword.NullErrorMessage = "A jelszó megadása kötelező";
 			this.txtOldPassword.PasswordChar = '*';
-			this.txtOldPassword.Size = new System.Drawing.Size(192, 20);
+			this.txtOldPassword.Size = new System.Drawing.Size(176, 20);
 			this.txtOldPassword.TabIndex = 1;
 			// 
 			// label2
@@ -140,7 +140,7 @@ namespace CashFlow
 			this.txtPassword.Name = "txtPassword";
 			this.txtPassword.NullErrorMessage = "A jelszó megadása kötelező";
 			this.txtPassword.PasswordChar = '*';
-			this.txtPassword.Size = new System.Drawing.Size(192, 20);
+			this.txtPassword.Size = new System.Drawing.Size(176, 20);
 			this.txtPassword.TabIndex = 2;
 			// 
 			// label3
@@ -158,7 +158,7 @@ namespace CashFlow
 			this.txtPasswordAgain.Name = "txtPasswordAgain";
 			this.txtPasswordAgain.NullErrorMessage = "A jelszó megadása kötelező";
 			this.txtPasswordAgain.PasswordChar = '*';
-			this.txtPasswordAgain.Size = new System.Drawing.Size(192, 20);
+			this.txtPasswordAgain.Size = new System.Drawing.Size(176, 20);
 			this.txtPasswordAgain.TabIndex = 3;
 			// 
 			// panel1
@@ -211,7 +211,7 @@ namespace CashFlow
 			this.MinimizeBox = false;
 			this.Name = "frmPasswordChange";
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Jelszó változtatás";
 			this.panel1.ResumeLayout(false);
 			this.ResumeLayout(false);

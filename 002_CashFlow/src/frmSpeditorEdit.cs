@@ -994,6 +994,7 @@ namespace CashFlow
 			{
 				frmInvoiceSelect form = new frmInvoiceSelect();
 				form.IsSelect = true;
+				form.IsCarry = true;
 				form.SpeditorOut = m_SpeditorOut;
 				form.IsCondition = m_IsCondition;
 				form.SpeditorPartnerID = m_PartnerID;

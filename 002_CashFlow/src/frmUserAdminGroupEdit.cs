@@ -111,17 +111,15 @@ namespace CashFlow
 		{
 			try
 			{
-				if(!Helpers.CheckData(this))
-				{
-					this.DialogResult = DialogResult.None;
-					return;
-				}
+				if(!Helpers.CheckData(this)) return;
 
 				UserGroup group = new UserGroup();
 				if(m_bNewEntity)
 					group.Insert(m_CurrentID, txtName.Text, txtDescription.Text, chkIsOffice.Checked, chkIsStock.Checked);
 				else
 					group.Update(m_CurrentID, txtName.Text, txtDescription.Text, chkIsOffice.Checked, chkIsStock.Checked);
+				// Set only after the save: a refused save must leave the dialog open.
+				this.DialogResult = DialogResult.OK;
 			}
 			catch (Exception ex)
 			{
@@ -173,7 +171,7 @@ namespace CashFlow
 			this.txtName.MaxLength = 100;
 			this.txtName.Name = "txtName";
 			this.txtName.NullErrorMessage = "A csoport nevének megadása kötelező!";
-			this.txtName.Size = new System.Drawing.Size(192, 20);
+			this.txtName.Size = new System.Drawing.Size(176, 20);
 			this.txtName.TabIndex = 1;
 			// 
 			// label2
@@ -190,7 +188,7 @@ namespace CashFlow
 			this.txtDescription.Location = new System.Drawing.Point(144, 96);
 			this.txtDescription.MaxLength = 255;
 			this.txtDescription.Name = "txtDescription";
-			this.txtDescription.Size = new System.Drawing.Size(192, 20);
+			this.txtDescription.Size = new System.Drawing.Size(176, 20);
 			this.txtDescription.TabIndex = 2;
 			// 
 			// chkIsOffice
@@ -200,7 +198,7 @@ namespace CashFlow
 			this.chkIsOffice.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
 			this.chkIsOffice.Size = new System.Drawing.Size(144, 16);
 			this.chkIsOffice.TabIndex = 3;
-			this.chkIsOffice.Text = "? Irodai";
+			this.chkIsOffice.Text = "Irodai";
 			this.chkIsOffice.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// chkIsStock
@@ -210,7 +208,7 @@ namespace CashFlow
 			this.chkIsStock.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
 			this.chkIsStock.Size = new System.Drawing.Size(144, 16);
 			this.chkIsStock.TabIndex = 4;
-			this.chkIsStock.Text = "? Raktár";
+			this.chkIsStock.Text = "Raktár";
 			this.chkIsStock.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// panel1
@@ -225,7 +223,6 @@ namespace CashFlow
 			// btnSave
 			// 
 			this.btnSave.DefaultScheme = true;
-			this.btnSave.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnSave.Location = new System.Drawing.Point(185, 12);
 			this.btnSave.Name = "btnSave";
 			this.btnSave.Scheme = PinkieControls.ButtonXP.Schemes.Blue;
@@ -262,7 +259,7 @@ namespace CashFlow
 			this.MinimizeBox = false;
 			this.Name = "frmUserAdminGroupEdit";
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Jogosultsági csoport";
 			this.Load += new System.EventHandler(this.frmUserAdminGroupEdit_Load);
 			this.panel1.ResumeLayout(false);
