@@ -504,6 +504,8 @@ namespace CashFlow
 
 				try
 				{
+					// A Custom format without a pattern shows the short date on Windows, nothing under Mono.
+					dtpDate.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
 					dtpDate.Value = DateTime.Now;
 					labFF.Visible = m_IsFFType;
 

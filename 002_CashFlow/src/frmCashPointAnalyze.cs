@@ -826,7 +826,7 @@ namespace CashFlow
 							if (new Guid(dsIn.Tables[0].Rows[i]["uID"].ToString()) == ID) nRowPosition = i;
 
 							// The order of cells here differs from the expense table; the Excel
-							// export reads both by position.
+							// export maps the expense cells back to its columns.
 							rowIn = new XPTable.Models.Row(new XPTable.Models.Cell[]{new XPTable.Models.Cell(dsIn.Tables[0].Rows[i]["uID"].ToString()),
 																				   new XPTable.Models.Cell(dsIn.Tables[0].Rows[i]["cCashPointNumber"].ToString()),
 																				   new XPTable.Models.Cell(dsIn.Tables[0].Rows[i]["dCashPointDate"].ToString().Substring(0,10)),
@@ -1094,6 +1094,9 @@ namespace CashFlow
 					dr[5] = Helpers.ConvertToInt(row.Cells[6].Text.Replace(" ",""));					
 					dr[6] = row.Cells[7].Text;					
 					dr[7] = row.Cells[8].Text;					
+					// The expense table shows the recipient, partner and remark in cells 4, 7 and 8.
+					if (tabControl.SelectedIndex == 0)
+					{ dr[3] = row.Cells[7].Text; dr[6] = row.Cells[8].Text; dr[7] = row.Cells[4].Text; }
 					dtAccount.Rows.Add(dr);
 				}
 				

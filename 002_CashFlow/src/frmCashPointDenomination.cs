@@ -604,6 +604,11 @@ namespace CashFlow
 			try
 			{
 				labFF.Visible = m_IsFFType;
+				// Mono lays an up-down's text box under its buttons, which hides right-aligned
+				// digits; docking the buttons first gives the text box the rest of the width.
+				foreach (Control c in Controls)
+					if (c is NumericUpDown)
+						c.Controls.SetChildIndex(c.Controls[0], c.Controls.Count - 1);
 		
 		
 				this.labSum.Text = "0 Ft";

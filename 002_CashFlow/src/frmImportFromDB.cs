@@ -1586,6 +1586,7 @@ namespace CashFlow
 				}
 				catch (Exception ex)
 				{
+					SqlHelpers.RollbackTransaction();
 					ErrorHandler.DisplayError("Hiba lépett fel az partnerek szinkronizáció során.", ex);
 					btnImport.Enabled = true;
 					return;

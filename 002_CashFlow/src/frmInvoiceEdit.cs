@@ -945,9 +945,9 @@ namespace CashFlow
 		}
 
 		/// <summary>
-		/// Takes partner, payment mode, remarks and items of the InProgressID document. A
-		/// suspended document also keeps its accomplish date; a correction remembers the number of
-		/// the document it corrects.
+		/// Takes partner, payment mode, currency and rate, remarks and items of the InProgressID
+		/// document. A suspended document also keeps its accomplish date; a correction remembers
+		/// the number of the document it corrects.
 		/// </summary>
 		private void LoadDocument()
 		{
@@ -968,6 +968,11 @@ namespace CashFlow
 			txtExtOrder1.Text		= dr["cExtOrder1"].ToString();
 			txtExtOrder2.Text		= dr["cExtOrder2"].ToString();
 			cmbPaymentMode.SelectedValue = dr["cPaymentModeCode"].ToString();
+			if (m_IsEngInvoice && dr["uCurrencyRef"].ToString().Length > 0)
+			{
+				cmbCurrency.SelectedValue = dr["uCurrencyRef"].ToString();
+				txtCurrPrice.Text	= dr["nCurrActPrice"].ToString();
+			}
 			if (!m_IsCorrection && !m_ItemFromOrder && !m_ItemFromCarry && dr["dAccomplishDate"] != DBNull.Value)
 				dtpAccomplish.Value	= Convert.ToDateTime(dr["dAccomplishDate"]);
 			if (m_IsCorrection)
@@ -1173,8 +1178,8 @@ namespace CashFlow
 			m_updating = true;
 			try
 			{
-				txtBrutto.Text		= CashFlow.BusinessLogic.Helpers.Round(brutto).ToString();
-				txtBruttoTotal.Text	= CashFlow.BusinessLogic.Helpers.Round(brutto * Helpers.ConvertToDouble(txtProdQuantity.Text)).ToString();
+				txtBrutto.Text		= Amount(brutto);
+				txtBruttoTotal.Text	= Amount(brutto * Helpers.ConvertToDouble(txtProdQuantity.Text));
 			}
 			finally
 			{
@@ -1355,22 +1360,31 @@ namespace CashFlow
 											  new XPTable.Models.Cell(CashFlow.BusinessLogic.Helpers.FormatDouble(ipi.SaleNetto, 2).ToString()),
 											  new XPTable.Models.Cell(String.Format("{0} %", (VatRate(ipi.Vat) * 100).ToString())),
 											  new XPTable.Models.Cell(String.Format("{0} %", ipi.Discount.ToString())),
-											  new XPTable.Models.Cell(CashFlow.BusinessLogic.Helpers.Round(dNetto).ToString()),
-											  new XPTable.Models.Cell(CashFlow.BusinessLogic.Helpers.Round(dBrutto).ToString())};
+											  new XPTable.Models.Cell(Amount(dNetto)),
+											  new XPTable.Models.Cell(Amount(dBrutto))};
 				tmProducts.Rows.Add(new XPTable.Models.Row(cells));
 			}
 			dBruttoSum = dNettoSum;
 			foreach (double rate in vatBases.Keys)
 				dBruttoSum += m_IsEngInvoice ? CashFlow.BusinessLogic.Helpers.FormatDouble((double)vatBases[rate] * rate, 2)
 					: CashFlow.BusinessLogic.Helpers.Round((double)vatBases[rate] * rate);
-			txtNettoSum.Text	= (m_IsEngInvoice ? CashFlow.BusinessLogic.Helpers.FormatDouble(dNettoSum, 2) : CashFlow.BusinessLogic.Helpers.Round(dNettoSum)).ToString();
-			txtBruttoSum.Text	= (m_IsEngInvoice ? CashFlow.BusinessLogic.Helpers.FormatDouble(dBruttoSum, 2) : CashFlow.BusinessLogic.Helpers.Round(dBruttoSum)).ToString();
+			txtNettoSum.Text	= Amount(dNettoSum);
+			txtBruttoSum.Text	= Amount(dBruttoSum);
 
 			table.TableModel = tmProducts;
 			table.HeaderRenderer = new XPTable.Renderers.GradientHeaderRenderer();
 			table.TableModel.RowHeight += 3;
 			table.FullRowSelect = true;
 			table.EndUpdate();
+		}
+
+		/// <summary>
+		/// An amount as the document shows it: whole forints, or cents on a foreign-currency
+		/// invoice.
+		/// </summary>
+		private string Amount(double value)
+		{
+			return (m_IsEngInvoice ? CashFlow.BusinessLogic.Helpers.FormatDouble(value, 2) : CashFlow.BusinessLogic.Helpers.Round(value)).ToString();
 		}
 
 		/// <summary>

@@ -271,7 +271,7 @@ namespace CashFlow
                 // The ReadOnly and Enabled flags are set only in this method. Users with the
                 // checker flag can edit the four mail templates. All other users keep the
                 // templates in their designer state and lose the field-insert menu items.
-                if (Convert.ToBoolean(Helpers.SQLOneValue("bIsInvChecker", "[User]", "uID = '" + Helpers.actUser.UserID + "'")))
+                if (Helpers.SQLOneValue("bIsInvChecker", "[User]", "uID = '" + Helpers.actUser.UserID + "'") == Boolean.TrueString)
                 {
                     this.txtPriceControllerMailTxt.ReadOnly = false;
                     this.txtQuantityControllerMailTxt.ReadOnly = false;

@@ -1023,6 +1023,8 @@ namespace CashFlow
 				DataSet dsStatus = SqlHelpers.RunSqlReturnDataSet("SELECT nStatus FROM SpeditorItem WHERE uInvoiceID = ? AND cType = 'OUT' AND bIsDeleted = 'False'", m_InvoiceID.ToString());
 				if(dsStatus.Tables.Count > 0 && dsStatus.Tables[0].Rows.Count > 0)
 					m_SelectedCarryStatus = Helpers.ConvertToInt(dsStatus.Tables[0].Rows[0]["nStatus"].ToString());
+				// the "+" (disabled in the designer) takes the picked note
+				btnAddCarryItem.Enabled = true;
 
 				if(m_SpeditorOut)
 				{

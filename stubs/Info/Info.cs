@@ -1,6 +1,8 @@
 // Stand-in for the vendor's news channel (an outside service, not available here), compiled into
 // CashFlow.BusinessLogic: the news are the files put into the folder named by the InfoFolder key
-// of the program's app.config (relative to the program's folder when not rooted).
+// of the program's app.config (relative to the program's folder when not rooted). The channel
+// hands each news over once: the one reported is noted in seen.txt in that folder, so a later
+// start shows the settings' InfoFile again.
 using System;
 using System.Configuration;
 using System.IO;
@@ -9,7 +11,8 @@ namespace CashFlow.BusinessLogic
 {
 	/// <summary>
 	/// The latest info of the news channel: the newest htm, html, gif, jpg or jpeg file of the
-	/// info folder. NewArrived is true only the first time a file (or a rewrite of it) is seen.
+	/// info folder. NewArrived is true only the first time a file (or a rewrite of it) is seen,
+	/// in this run or an earlier one.
 	/// </summary>
 	public class Info
 	{
@@ -17,7 +20,6 @@ namespace CashFlow.BusinessLogic
 		private static string m_File = string.Empty;
 		private static string m_Message = string.Empty;
 		private static bool m_NewArrived = false;
-		private static DateTime m_FileTime = DateTime.MinValue;
 
 		/// <summary>
 		/// The kind of the info: its file extension (htm, html, gif, jpg, jpeg).
@@ -69,9 +71,12 @@ namespace CashFlow.BusinessLogic
 			if (newest == null)
 				return false;
 
-			m_NewArrived = newest != m_File || newestTime != m_FileTime;
+			string seenFile = Path.Combine(folder, "seen.txt");
+			string seen = Path.GetFileName(newest) + " " + newestTime.Ticks;
+			m_NewArrived = !System.IO.File.Exists(seenFile) || System.IO.File.ReadAllText(seenFile) != seen;
+			if (m_NewArrived)
+				System.IO.File.WriteAllText(seenFile, seen);
 			m_File = newest;
-			m_FileTime = newestTime;
 			m_Type = Path.GetExtension(newest).TrimStart('.').ToLower();
 			m_Message = Path.GetFileNameWithoutExtension(newest);
 			return true;

@@ -108,7 +108,7 @@ namespace CashFlow.Tests
 			string year = DateTime.Today.Year + "/";
 			Assert.StartsWith(year, first);
 			Assert.Equal(Serial(first) + 1, Serial(second));
-			Assert.StartsWith(year + "SZ", carry);
+			Assert.StartsWith(year + new Settings().ReadInvoiceSetting("PrefixCarryOut"), carry);
 			Assert.Equal(next, stockIn);
 			Assert.StartsWith(year + "RB", stockIn);
 			Assert.NotEqual(next, invoice.GetNextStockInNumber());

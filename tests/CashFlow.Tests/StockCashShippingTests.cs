@@ -381,7 +381,7 @@ namespace CashFlow.Tests
 		/// Writes a small Paradox table (code page 852) through pxlib, as the old program's files.
 		/// Columns are "name:I" (long), "name:N" (number) or "name:A&lt;len&gt;" (text).
 		/// </summary>
-		static class ParadoxFile
+		internal static class ParadoxFile
 		{
 			const string PX = "libpx.so.0";
 			[DllImport(PX)] static extern IntPtr PX_new();
