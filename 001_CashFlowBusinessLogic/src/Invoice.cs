@@ -351,9 +351,13 @@ namespace CashFlow.BusinessLogic
 			return FormatNumber("FB", Helpers.ConvertToInt(Setting("SpeditorInLastNumber")) + 1);
 		}
 
+		/// <summary>
+		/// Conditional receipts have "FS" in their number: the database synchronisation takes the
+		/// sheets with "FS" from the office's database and the others from the warehouse's.
+		/// </summary>
 		public string GetNextSpeditorCondInNumber()
 		{
-			return FormatNumber("FF", Helpers.ConvertToInt(Setting("SpeditorCondInLastNumber")) + 1);
+			return FormatNumber("FS", Helpers.ConvertToInt(Setting("SpeditorCondInLastNumber")) + 1);
 		}
 
 		public string GetNextStockInNumber()

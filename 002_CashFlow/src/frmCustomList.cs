@@ -752,9 +752,9 @@ namespace CashFlow
 						dRow[4] = rw.Cells[4].Text;
 						// Spaces are stripped before conversion so that the three numeric columns
 						// are stored as numbers rather than text.
-						dRow[5] = Helpers.ConvertToInt(rw.Cells[5].Text.Replace(" ", ""));
-						dRow[6] = Helpers.ConvertToInt(rw.Cells[6].Text.Replace(" ", ""));
-						dRow[7] = Helpers.ConvertToInt(rw.Cells[7].Text.Replace(" ", ""));
+						dRow[5] = Helpers.ConvertToDouble(rw.Cells[5].Text.Replace(" ", ""));
+						dRow[6] = Helpers.ConvertToDouble(rw.Cells[6].Text.Replace(" ", ""));
+						dRow[7] = Helpers.ConvertToDouble(rw.Cells[7].Text.Replace(" ", ""));
 						dRow[8] = rw.Cells[8].Text;
 						dRow[9] = rw.Cells[9].Text;
 

@@ -470,6 +470,8 @@ namespace CashFlow
 					radOrder.Top = radSzalKi.Top;
 					radSzalKi.Top = radSzlakiEng.Top;
 				}
+				// A Custom format without a pattern shows the short date on Windows, nothing under Mono.
+				dtpFrom.CustomFormat = dtpTo.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
 				// Column 1 is the first visible column, because column 0 holds the hidden ID.
 				Refresh(1);
 			}
@@ -744,8 +746,7 @@ namespace CashFlow
 					if (CashFlow.BusinessLogic.Helpers.IsDEMO == true && Helpers.DemoInvoiceAccess("ORDER") == false)
 						return;
 				}
-
-				if (radSzlakiEng.Checked == true)
+				else if (radSzlakiEng.Checked == true)
 				{
 					frm.IsEngInvoice = true;
 					if (CashFlow.BusinessLogic.Helpers.IsDEMO == true && Helpers.DemoInvoiceAccess("SZLAKI") == false)

@@ -684,6 +684,8 @@ namespace CashFlow
 				}
 
 				dtpFrom.Value = new DateTime(DateTime.Now.Year,DateTime.Now.Month,1);
+				// A Custom format without a pattern shows the short date on Windows, nothing under Mono.
+				dtpFrom.CustomFormat = dtpTo.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
 				System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(frmInvoiceSelect));
 
 				// The modes are checked in this precedence: select, diff, order, carry, outgoing

@@ -1018,6 +1018,19 @@ namespace CashFlow {
             if (win_ == null)
                 return false;
             win_.BringToFront();
+            try
+            {
+                // A document list shown again reloads as its Load does, so the documents saved
+                // since (from a menu or another list) appear in it.
+                if (win_ is frmInvoiceSelect)
+                    ((frmInvoiceSelect)win_).Refresh(1);
+                else if (win_ is frmInvoiceInProgress)
+                    ((frmInvoiceInProgress)win_).Refresh(1);
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError("Nem várt hiba lépett fel.", ex);
+            }
             return true;
         }
 
@@ -1165,12 +1178,16 @@ namespace CashFlow {
         }
 
         /// <summary>
-        /// The liquidation starts with the transfer proposal (SUGG).
+        /// The liquidation has two steps behind the one item: the transfer proposal (SUGG) and
+        /// the transfer allowance (ALLOW) of the proposed invoices; the user picks the step.
         /// </summary>
         private void expInvoiceTransfer_Click(object sender, System.EventArgs e)
         {
+            DialogResult answer = MessageBox.Show("Utalási javaslatot készít?\n(Nem: utalási engedély)", "Számla likvidáció",
+                MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            if (answer == DialogResult.Cancel) return;
             frmTransferEdit form_ = new frmTransferEdit();
-            form_.TransferType = "SUGG";
+            form_.TransferType = answer == DialogResult.Yes ? "SUGG" : "ALLOW";
             OpenDialog(form_);
         }
 

@@ -9,7 +9,7 @@ namespace CashFlow
 
 	/// <summary>
 	/// A bejelentkezett felhasználó (Helpers.actUser) jelszavának cseréje: a régi jelszó és az új
-	/// kétszer. A belépési név, a név és az engedélyezési kód változatlan marad.
+	/// kétszer; mellette a számlaellenőrzési kód (cPermCode), üresen hagyva a régi marad.
 	/// </summary>
 	public class frmPasswordChange : System.Windows.Forms.Form
 	{
@@ -17,9 +17,11 @@ namespace CashFlow
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Label label4;
 		private CashFlow.Windows.Controls.McTextBox txtOldPassword;
 		private CashFlow.Windows.Controls.McTextBox txtPassword;
 		private CashFlow.Windows.Controls.McTextBox txtPasswordAgain;
+		private CashFlow.Windows.Controls.McTextBox txtPermCode;
 		private System.Windows.Forms.Panel panel1;
 		private PinkieControls.ButtonXP btnSave;
 		private PinkieControls.ButtonXP btnCancel;
@@ -69,7 +71,8 @@ namespace CashFlow
 					return;
 				}
 
-				login.Update(userID, row["cName"].ToString(), row["cUserName"].ToString(), txtPassword.Text, row["cPermCode"].ToString());
+				login.Update(userID, row["cName"].ToString(), row["cUserName"].ToString(), txtPassword.Text,
+					txtPermCode.Text.Length > 0 ? txtPermCode.Text : row["cPermCode"].ToString());
 				this.DialogResult = DialogResult.OK;
 			}
 			catch (Exception ex)
@@ -86,9 +89,11 @@ namespace CashFlow
 			this.label1 = new System.Windows.Forms.Label();
 			this.label2 = new System.Windows.Forms.Label();
 			this.label3 = new System.Windows.Forms.Label();
+			this.label4 = new System.Windows.Forms.Label();
 			this.txtOldPassword = new CashFlow.Windows.Controls.McTextBox();
 			this.txtPassword = new CashFlow.Windows.Controls.McTextBox();
 			this.txtPasswordAgain = new CashFlow.Windows.Controls.McTextBox();
+			this.txtPermCode = new CashFlow.Windows.Controls.McTextBox();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.btnSave = new PinkieControls.ButtonXP();
 			this.btnCancel = new PinkieControls.ButtonXP();
@@ -161,6 +166,24 @@ namespace CashFlow
 			this.txtPasswordAgain.Size = new System.Drawing.Size(176, 20);
 			this.txtPasswordAgain.TabIndex = 3;
 			// 
+			// label4
+			// 
+			this.label4.Location = new System.Drawing.Point(16, 160);
+			this.label4.Name = "label4";
+			this.label4.Size = new System.Drawing.Size(120, 16);
+			this.label4.Text = "Ellenőrzési kód :";
+			// 
+			// txtPermCode
+			// 
+			this.txtPermCode.AllowNull = true;
+			this.txtPermCode.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.txtPermCode.Location = new System.Drawing.Point(144, 160);
+			this.txtPermCode.MaxLength = 25;
+			this.txtPermCode.Name = "txtPermCode";
+			this.txtPermCode.PasswordChar = '*';
+			this.txtPermCode.Size = new System.Drawing.Size(176, 20);
+			this.txtPermCode.TabIndex = 4;
+			// 
 			// panel1
 			// 
 			this.panel1.Controls.Add(this.btnSave);
@@ -168,7 +191,7 @@ namespace CashFlow
 			this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.panel1.Name = "panel1";
 			this.panel1.Size = new System.Drawing.Size(352, 48);
-			this.panel1.TabIndex = 4;
+			this.panel1.TabIndex = 5;
 			// 
 			// btnSave
 			// 
@@ -197,13 +220,15 @@ namespace CashFlow
 			this.AcceptButton = this.btnSave;
 			this.CancelButton = this.btnCancel;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(352, 216);
+			this.ClientSize = new System.Drawing.Size(352, 248);
 			this.Controls.Add(this.txtOldPassword);
 			this.Controls.Add(this.txtPassword);
 			this.Controls.Add(this.txtPasswordAgain);
+			this.Controls.Add(this.txtPermCode);
 			this.Controls.Add(this.label1);
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.label3);
+			this.Controls.Add(this.label4);
 			this.Controls.Add(this.panel1);
 			this.Controls.Add(this.infoBarLite);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

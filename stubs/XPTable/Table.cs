@@ -42,7 +42,7 @@ namespace XPTable.Models
 			hScroll.ValueChanged += (s, e) => Invalidate();
 			Controls.Add(hScroll);
 			Controls.Add(vScroll);
-			UnfocusedSelectionBackColor = SystemColors.Control;
+			UnfocusedSelectionBackColor = Color.FromArgb(193, 210, 238);
 			SortedColumnBackColor = Color.Transparent;
 			HeaderStyle = ColumnHeaderStyle.Clickable;
 			CustomEditKey = Keys.None;

@@ -22,17 +22,17 @@ namespace CashFlow.Tests
 	public class StockCashShippingTests
 	{
 		#region helpers
-		static T Find<T>(Control form, string name) where T : Control
+		internal static T Find<T>(Control form, string name) where T : Control
 		{
 			return (T)form.Controls.Find(name, true)[0];
 		}
 
-		static XPTable.Models.Table Table(Control form, string name)
+		internal static XPTable.Models.Table Table(Control form, string name)
 		{
 			return Find<XPTable.Models.Table>(form, name);
 		}
 
-		static string One(string sql, params object[] values)
+		internal static string One(string sql, params object[] values)
 		{
 			DataSet ds = SqlHelpers.RunSqlReturnDataSet(sql, values);
 			return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString();
@@ -43,7 +43,15 @@ namespace CashFlow.Tests
 		/// or without it, the form is answered Yes when it has such a button, else closed). The
 		/// texts of the forms seen are returned.
 		/// </summary>
-		static string[] Click(Form form, string name, Func<Form, bool> onModal = null)
+		internal static string[] Click(Form form, string name, Func<Form, bool> onModal = null)
+		{
+			return Run(Find<Button>(form, name).PerformClick, onModal);
+		}
+
+		/// <summary>
+		/// Runs the action (a click, a menu item) with its modal forms answered as Click does.
+		/// </summary>
+		internal static string[] Run(Action action, Func<Form, bool> onModal = null)
 		{
 			List<string> seen = new List<string>();
 			HashSet<Form> handled = new HashSet<Form>();
@@ -71,7 +79,7 @@ namespace CashFlow.Tests
 					}
 				};
 				timer.Start();
-				Find<Button>(form, name).PerformClick();
+				action();
 				timer.Stop();
 			}
 			return seen.ToArray();
@@ -102,7 +110,7 @@ namespace CashFlow.Tests
 			return ids.ToArray();
 		}
 
-		static void AppSetting(string key, string value)
+		internal static void AppSetting(string key, string value)
 		{
 			System.Collections.Specialized.NameValueCollection settings = System.Configuration.ConfigurationManager.AppSettings;
 			if (settings[key] != null)
@@ -112,7 +120,7 @@ namespace CashFlow.Tests
 			settings[key] = value;
 		}
 
-		static Guid Partner(string name)
+		internal static Guid Partner(string name)
 		{
 			Guid id = Guid.NewGuid();
 			SqlHelpers.RunSql("INSERT INTO Partner (uID, cName, cZip, cCity, cAddress, cTaxNumber, bIsActive) VALUES (?, ?, '1011', 'Budapest', 'Fő utca 1.', '12345678-2-41', '1')",
