@@ -923,7 +923,8 @@ namespace CashFlow
 		/// <summary>
 		/// Gives the partner number used in both output files, so an invoice's buyer number matches
 		/// its partner line only while both go through this method. A stored nCashID wins; "0"
-		/// means none and falls back to the checksum below.
+		/// or none (partners entered in the program have no cash register ID) falls back to the
+		/// checksum below.
 		/// </summary>
 		private string CreatePartnerNumberId(string PartnerId, Guid partnerId)
 		{
@@ -936,7 +937,7 @@ namespace CashFlow
 			{
 				DataRow row=ds.Tables[0].Rows[0];
 
-				if(row["nCashID"].ToString()!="0")
+				if(row["nCashID"].ToString()!="0" && row["nCashID"].ToString()!="")
 				{
 					return row["nCashID"].ToString();
 				}

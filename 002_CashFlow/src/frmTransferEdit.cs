@@ -909,8 +909,8 @@ namespace CashFlow
 							// already paid out against it. A gross of 100000 with 30000 in Payout
 							// gives 70000. An empty sum means no earlier payouts, so the full
 							// gross is proposed.
-							int iNetto = int.Parse(txtBrutto.Text);
-							if (sSum.Length > 0) iNetto = int.Parse(txtBrutto.Text) - int.Parse(sSum);
+							int iNetto = int.Parse(txtBrutto.Text.Replace(" ", ""));
+							if (sSum.Length > 0) iNetto = int.Parse(txtBrutto.Text.Replace(" ", "")) - int.Parse(sSum);
 							txtBruttoTr.Text = iNetto.ToString();
 							// The transfer amount and item remark are editable only while an
 							// invoice is pending.

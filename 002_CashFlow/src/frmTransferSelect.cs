@@ -741,9 +741,10 @@ namespace CashFlow
 							// Cell order must match the column model built in FillDatagrid.
 							// RecalculateSum reads cells 6, 7 and 9, GetSelectedID reads cell 0,
 							// the search reads cell 2, and the Excel export reads cells 2 to 10.
+							// The image list's art is not in the repository (the list is empty): no image then.
 							dr = new XPTable.Models.Row( new XPTable.Models.Cell[] {
 																						   new XPTable.Models.Cell(ds.Tables[0].Rows[i]["uID"].ToString()),
-																						   new XPTable.Models.Cell("", this.imageList1.Images[10]),
+																						   new XPTable.Models.Cell("", this.imageList1.Images.Count > 10 ? this.imageList1.Images[10] : null),
 																						   new XPTable.Models.Cell(ds.Tables[0].Rows[i]["cInvoiceNumber"].ToString()),
 																						   new XPTable.Models.Cell(ds.Tables[0].Rows[i]["cSellerName"].ToString()),
 																						   new XPTable.Models.Cell(ds.Tables[0].Rows[i]["dCreationDate"].ToString().Replace(" ","").Substring(0,10)),

@@ -12,7 +12,8 @@ using System.Web.Hosting;
 namespace CashFlow.Master
 {
 	/// <summary>
-	/// mono CashFlowMaster.exe [address] [port]: serves CashFlowServices.asmx until killed.
+	/// mono CashFlowMaster.exe [address] [port] [pid]: serves CashFlowServices.asmx until killed,
+	/// or until the process pid ends (the tests give theirs, so that no master outlives them).
 	/// </summary>
 	public class MasterHost : MarshalByRefObject
 	{
@@ -20,6 +21,17 @@ namespace CashFlow.Master
 		{
 			string address = args.Length > 0 ? args[0] : "127.0.0.1";
 			string port = args.Length > 1 ? args[1] : "8080";
+			if (args.Length > 2)
+			{
+				int owner = int.Parse(args[2]);
+				new Thread(delegate()
+				{
+					// (Mono cannot wait for a process it did not start: /proc is looked at every two seconds)
+					while (Directory.Exists("/proc/" + owner))
+						Thread.Sleep(2000);
+					Environment.Exit(0);
+				}) { IsBackground = true }.Start();
+			}
 			MasterHost host = (MasterHost)ApplicationHost.CreateApplicationHost(typeof(MasterHost), "/", AppDomain.CurrentDomain.BaseDirectory);
 			HttpListener listener = new HttpListener();
 			listener.Prefixes.Add("http://" + address + ":" + port + "/");
