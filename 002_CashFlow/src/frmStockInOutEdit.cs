@@ -829,6 +829,8 @@ namespace CashFlow
 		{
 			try
 			{
+				// A Custom format without a pattern shows the short date on Windows, nothing under Mono.
+				dtpCreation.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
 				Invoice InvoiceBL = new Invoice();
 
 				if (m_InvoiceType == "RAKBE")

@@ -707,6 +707,8 @@ namespace CashFlow
 		{
 			try
 			{
+				// A Custom format without a pattern shows the short date on Windows, nothing under Mono.
+				dtpPaymentEnd.CustomFormat = dtpCreation.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
 				//Form beállítása
 				txtNettoSum.Text = "0";
 				txtBruttoSum.Text = "0";

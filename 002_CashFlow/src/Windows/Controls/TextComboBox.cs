@@ -94,8 +94,8 @@ namespace CashFlow.Windows.Controls
 				items.Sort(delegate(ListItem a, ListItem b) { return string.Compare(a.Text, b.Text, StringComparison.CurrentCulture); });
 			if (!noEmptyItem)
 				items.Insert(0, new ListItem("", ""));
-			DataSource = null;
-			Items.Clear();
+			// The new list replaces the old one at once: emptying it first would raise
+			// SelectedIndexChanged with items still listed but no SelectedValue.
 			DisplayMember = "Text";
 			ValueMember = "Value";
 			DataSource = items;
