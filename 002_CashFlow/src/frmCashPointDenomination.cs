@@ -606,9 +606,14 @@ namespace CashFlow
 				labFF.Visible = m_IsFFType;
 				// Mono lays an up-down's text box under its buttons, which hides right-aligned
 				// digits; docking the buttons first gives the text box the rest of the width.
+				// Mono also takes a typed count into Value only on Enter, not when the field is left
+				// (Tab, a click on Mentés) as Windows does; leaving the field takes it in here.
 				foreach (Control c in Controls)
 					if (c is NumericUpDown)
+					{
 						c.Controls.SetChildIndex(c.Controls[0], c.Controls.Count - 1);
+						c.Leave += delegate(object s, EventArgs a) { NumericUpDown n = (NumericUpDown)s; n.Value = Math.Min(n.Maximum, Math.Max(n.Minimum, Helpers.ConvertToInt(n.Text))); };
+					}
 		
 		
 				this.labSum.Text = "0 Ft";
