@@ -32,16 +32,6 @@ namespace CashFlow.Tests
 		}
 
 		#region helpers
-		static T Field<T>(object owner, string name)
-		{
-			for (Type type = owner.GetType(); ; type = type.BaseType)
-			{
-				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-				if (field != null)
-					return (T)field.GetValue(owner);
-			}
-		}
-
 		/// <summary>
 		/// Calls a protected method of a control (a key, a leave or a double click as the user
 		/// gives it).
@@ -171,7 +161,7 @@ namespace CashFlow.Tests
 		/// <summary>
 		/// A name saved through the list's editor; flag picks the list (none: the action types).
 		/// </summary>
-		static Guid NewName(Action<frmActionsTypeEdit> flag, string name)
+		internal static Guid NewName(Action<frmActionsTypeEdit> flag, string name)
 		{
 			using (frmActionsTypeEdit frm = new frmActionsTypeEdit())
 			{
@@ -349,7 +339,14 @@ namespace CashFlow.Tests
 				{
 					if (f is frmActionsEdit)
 					{
+						// the agreement starts with the offer's data
 						Assert.Equal("Átváltó Kft.", Find<Control>(f, "txtPartnerName").Text);
+						Assert.Equal("Felelős Ferenc", Find<Control>(f, "cmbFelelos").Text);
+						Assert.Equal(DateTime.Today.AddDays(7), Find<DateTimePicker>(f, "dtpActionsEnd").Value.Date);
+						XPTable.Models.Table items = Table(f, "table");
+						Assert.Equal(1, items.RowCount);
+						Assert.Equal("Akciós szörp", items.TableModel.Rows[0].Cells[3].Text);
+						Assert.Equal("Nem", items.TableModel.Rows[0].Cells[13].Text);
 						f.BeginInvoke((MethodInvoker)delegate
 						{
 							Find<Button>(f, "btnSave").PerformClick();
@@ -373,6 +370,30 @@ namespace CashFlow.Tests
 				string[] seen = Run(Field<MenuItem>(frm, "mnuActions").PerformClick);
 				Assert.Single(seen);
 				Assert.Contains("már elkészült a " + agreement, seen[0]);
+			}
+		}
+
+		[Fact]
+		public void SavedOfferIsShownWithItsHeadAndItems()
+		{
+			Guid partner = NewPartner("Teszt Bolt Kft.", "", Guid.Empty);
+			string number = SaveActions(true, partner, NewProduct("K-1", "Kávé 250 g"), NewName(f => { }, "Polc akció"));
+
+			using (frmReportViewerActions frm = new frmReportViewerActions())
+			{
+				frm.IsOffer = true;
+				frm.IsList = true;
+				frm.ActionsID = ActionsID(number);
+				Assert.Empty(Run(frm.Show));
+
+				CrystalDecisions.Windows.Forms.CrystalReportViewer viewer = Find<CrystalDecisions.Windows.Forms.CrystalReportViewer>(frm, "reportViewer");
+				Assert.IsType<Report.rptActions>(viewer.ReportSource);
+				List<string> shown = Cells(viewer);
+				Assert.Contains("ActionsNumber|" + number, shown);
+				Assert.Contains("PartnerName|Teszt Bolt Kft.", shown);
+				Assert.Contains("Title|Akciós ajánlat", shown);
+				Assert.Contains(shown, r => r.Split('|').Contains("Kávé 250 g"));
+				Assert.True(Find<Button>(frm, "btnPrint").Visible);
 			}
 		}
 

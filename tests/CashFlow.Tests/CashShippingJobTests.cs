@@ -24,27 +24,6 @@ namespace CashFlow.Tests
 	public class CashShippingJobTests
 	{
 		#region helpers
-		static T Field<T>(object owner, string name)
-		{
-			for (Type type = owner.GetType(); type != null; type = type.BaseType)
-			{
-				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
-				if (field != null)
-					return (T)field.GetValue(owner);
-			}
-			throw new MissingFieldException(owner.GetType().Name, name);
-		}
-
-		/// <summary>
-		/// The value the form handed to its report for the parameter.
-		/// </summary>
-		static string Param(CrystalDecisions.CrystalReports.Engine.ReportDocument report, string name)
-		{
-			object values = report.DataDefinition.ParameterFields[name].CurrentValues;
-			IList items = (IList)values.GetType().GetProperty("Items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(values);
-			return ((CrystalDecisions.Shared.ParameterDiscreteValue)items[0]).Value.ToString();
-		}
-
 		/// <summary>
 		/// Tries the step every 100 ms until it succeeds (at most 10 s): a modal form may still be
 		/// loading (its list filled with DoEvents) when the modal handler first sees it.
@@ -373,7 +352,7 @@ namespace CashFlow.Tests
 					if (!(f is frmReportViewerCashPoint))
 						return false;
 					CrystalDecisions.CrystalReports.Engine.ReportDocument report = Field<CrystalDecisions.CrystalReports.Engine.ReportDocument>(f, "m_Report");
-					DataSet data = (DataSet)typeof(CrystalDecisions.CrystalReports.Engine.ReportDocument).GetProperty("Data", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(report);
+					DataSet data = ReportData(report);
 					printed["rows"] = data.Tables[0].Rows.Count.ToString();
 					printed["seller"] = Param(report, "sellerName");
 					return ClickLater(f, "btnPrint");

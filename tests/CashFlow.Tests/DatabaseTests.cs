@@ -22,15 +22,6 @@ namespace CashFlow.Tests
 		}
 
 		[Fact]
-		public void SettingIsSavedAndReadBack()
-		{
-			Settings settings = new Settings();
-			Assert.Equal(1, settings.SaveInvoiceSetting("AutoSavePath", "/tmp/mentés"));
-			Assert.Equal("/tmp/mentés", settings.ReadInvoiceSetting("AutoSavePath"));
-			Assert.Equal(0, settings.SaveInvoiceSetting("NoSuchSetting", "x"));
-		}
-
-		[Fact]
 		public void VtszKshInsertUpdateDeleteByTheInsertedID()
 		{
 			VtszKsh vtsz = new VtszKsh();

@@ -5,10 +5,13 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using CashFlow.BusinessLogic;
 using Xunit;
+using static CashFlow.Tests.StockCashShippingTests;
 using SqlHelpers = CashFlow.BusinessLogic.SqlHelpers;
 
 namespace CashFlow.Tests
@@ -21,12 +24,6 @@ namespace CashFlow.Tests
 	public class ImportTests
 	{
 		#region helpers
-		static string One(string sql, params object[] values)
-		{
-			DataSet ds = SqlHelpers.RunSqlReturnDataSet(sql, values);
-			return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString();
-		}
-
 		/// <summary>
 		/// Clicks the button and closes each message box it opens; their texts.
 		/// </summary>
@@ -121,6 +118,67 @@ namespace CashFlow.Tests
 				{ "bIsActiveProduct", true }, { "bIsTransportable", true } });
 			return id;
 		}
+
+		/// <summary>
+		/// Writes a small Paradox table (code page 852) through pxlib, as the old program's files.
+		/// Columns are "name:I" (long), "name:N" (number) or "name:A&lt;len&gt;" (text).
+		/// </summary>
+		static class ParadoxFile
+		{
+			const string PX = "libpx.so.0";
+			[DllImport(PX)] static extern IntPtr PX_new();
+			[DllImport(PX)] static extern int PX_create_file(IntPtr pxdoc, IntPtr fields, int numfields, string filename, int type);
+			[DllImport(PX)] static extern int PX_set_value(IntPtr pxdoc, string name, float value);
+			[DllImport(PX)] static extern int PX_set_inputencoding(IntPtr pxdoc, string encoding);
+			[DllImport(PX)] static extern int PX_set_targetencoding(IntPtr pxdoc, string encoding);
+			[DllImport(PX)] static extern void PX_put_data_alpha(IntPtr pxdoc, IntPtr data, int len, byte[] value);
+			[DllImport(PX)] static extern void PX_put_data_double(IntPtr pxdoc, IntPtr data, int len, double value);
+			[DllImport(PX)] static extern void PX_put_data_long(IntPtr pxdoc, IntPtr data, int len, int value);
+			[DllImport(PX)] static extern int PX_put_record(IntPtr pxdoc, IntPtr data);
+			[DllImport(PX)] static extern void PX_close(IntPtr pxdoc);
+			[DllImport(PX)] static extern void PX_delete(IntPtr pxdoc);
+
+			public static void Write(string file, string[] columns, params object[][] rows)
+			{
+				int n = columns.Length;
+				char[] types = columns.Select(c => c.Split(':')[1][0]).ToArray();
+				int[] lengths = columns.Select(c => c.Split(':')[1]).Select(t => t[0] == 'A' ? int.Parse(t.Substring(1)) : t[0] == 'N' ? 8 : 4).ToArray();
+				// struct px_field { char *px_fname; char px_ftype; int px_flen; int px_fdc; }
+				IntPtr fields = Marshal.AllocHGlobal(24 * n);
+				for (int i = 0; i < n; i++)
+				{
+					IntPtr f = IntPtr.Add(fields, 24 * i);
+					Marshal.WriteIntPtr(f, Marshal.StringToHGlobalAnsi(columns[i].Split(':')[0]));
+					Marshal.WriteByte(f, 8, types[i] == 'A' ? (byte)0x01 : types[i] == 'N' ? (byte)0x06 : (byte)0x04);
+					Marshal.WriteInt32(f, 12, lengths[i]);
+					Marshal.WriteInt32(f, 16, 0);
+				}
+				IntPtr doc = PX_new();
+				Assert.True(PX_create_file(doc, fields, n, file, 2) >= 0);
+				PX_set_value(doc, "codepage", 852);
+				// pxlib recodes written text only while a target encoding is set as well
+				PX_set_inputencoding(doc, "UTF-8");
+				PX_set_targetencoding(doc, "UTF-8");
+				IntPtr data = Marshal.AllocHGlobal(lengths.Sum());
+				foreach (object[] row in rows)
+				{
+					for (int i = 0, offset = 0; i < n; offset += lengths[i], i++)
+					{
+						IntPtr at = IntPtr.Add(data, offset);
+						if (types[i] == 'A')
+							PX_put_data_alpha(doc, at, lengths[i], Encoding.UTF8.GetBytes((string)row[i] + "\0"));
+						else if (types[i] == 'N')
+							PX_put_data_double(doc, at, lengths[i], Convert.ToDouble(row[i]));
+						else
+							PX_put_data_long(doc, at, lengths[i], Convert.ToInt32(row[i]));
+					}
+					Assert.True(PX_put_record(doc, data) >= 0);
+				}
+				PX_close(doc);
+				PX_delete(doc);
+				Marshal.FreeHGlobal(data);
+			}
+		}
 		#endregion
 
 		[Fact]
@@ -198,16 +256,19 @@ namespace CashFlow.Tests
 				form.Controls.Find("txtOldCashPath", true)[0].Text = dir;
 				Assert.Equal(new[] { "A megadott könyvtárban nem található partner adat!" }, Click(form, "btnImport"));
 
-				StockCashShippingTests.ParadoxFile.Write(Path.Combine(dir, "PART.DB"), new[] { "partaz:I", "pnev:A40", "varos:A30", "arcsoport:A1" },
-					new object[] { 9201, "Régi Partner Kft.", "Győr", "1" },
+				ParadoxFile.Write(Path.Combine(dir, "PART.DB"), new[] { "partaz:I", "pnev:A40", "varos:A30", "arcsoport:A1" },
+					new object[] { 9201, "Régi Árvíztűrő Kft.", "Győr", "1" },
 					new object[] { 9202, "Régi Viszonteladó Bt.", "Eger", "2" });
-				StockCashShippingTests.ParadoxFile.Write(Path.Combine(dir, "TERM.DB"), new[] { "termekaz:I", "tnev1:A40", "termekkod:A20", "csoportkod:A30", "vtsz:A10", "menyegys:A10", "afa:A4", "egysar1:N" },
+				ParadoxFile.Write(Path.Combine(dir, "TERM.DB"), new[] { "termekaz:I", "tnev1:A40", "termekkod:A20", "csoportkod:A30", "vtsz:A10", "menyegys:A10", "afa:A4", "egysar1:N" },
 					new object[] { 9301, "Régi csavar", "RC-1", "Vasáru", "7318", "db", "27", 12.0 },
 					new object[] { 9302, "Régi szög", "RC-2", "Vasáru", "7317", "kg", "27", 800.0 });
 				string first = Click(form, "btnImport").Single();
 				Assert.Contains("Partnerek száma összesen: 2\nSikeresen beolvasva:2", first);
 				Assert.Contains("Termék összesen: 2\nSikeresen beolvasva:2", first);
+				Assert.Equal("Régi Árvíztűrő Kft.", One("SELECT cName FROM Partner WHERE nCashID = 9201"));
 				Assert.Equal("Eger", One("SELECT cCity FROM Partner WHERE nCashID = 9202"));
+				// price group 2 is a reseller's
+				Assert.Equal("RESELLER", One("SELECT cPartnerType FROM Partner WHERE nCashID = 9202"));
 				Assert.Equal("800", One("SELECT P.nSalePriceNetto1 FROM Product P INNER JOIN ProductGroup G ON G.uID = P.uProductGroupID WHERE P.nCashID = 9302 AND G.cName = 'Vasáru'"));
 
 				// the cash IDs already taken in are not imported again

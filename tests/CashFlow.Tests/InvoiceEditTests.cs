@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using CashFlow.BusinessLogic;
 using CrystalDecisions.Windows.Forms;
 using Xunit;
+using static CashFlow.Tests.StockCashShippingTests;
 
 namespace CashFlow.Tests
 {
@@ -55,7 +56,7 @@ namespace CashFlow.Tests
 		/// <summary>
 		/// A product whose type's VTSZ row carries the VAT; sale prices are price, 90, 80 and 70 %.
 		/// </summary>
-		private static Guid NewProduct(string code, int price, string vat)
+		internal static Guid NewProduct(string code, int price, string vat)
 		{
 			Guid ksh = Guid.NewGuid();
 			new VtszKsh().Insert(ksh, vat, "84" + code, code);
@@ -76,16 +77,6 @@ namespace CashFlow.Tests
 			v["nTotalNumber"] = 100;
 			new Product().Insert(id, v);
 			return id;
-		}
-
-		private static object Call(object target, string method, params object[] args)
-		{
-			return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-		}
-
-		private static T Field<T>(object target, string field)
-		{
-			return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
 		}
 
 		/// <summary>
@@ -184,6 +175,17 @@ namespace CashFlow.Tests
 			Assert.Equal(6840.0, first.SaleNetto);
 			Assert.Equal(5.0, first.Discount);
 			Assert.Equal(27.0, first.Vat);
+			Assert.Equal(98.0, Stock(keyboard));
+
+			DataRow print = new Invoice().CreateInvoiceData(new Guid(list.Rows[0]["uID"].ToString())).Tables[0].Rows[0];
+			Assert.Equal(list.Rows[0]["cInvoiceNumber"].ToString(), print["invoiceNumber"]);
+			Assert.Equal("Átutalás", print["payMode"]);
+			Assert.Equal("22 761", print["sumBrutto"]);
+			Assert.Equal("13 680", print["vatBase20"]);
+			// 5130 at 5 % is 256.5, rounded up on its group
+			Assert.Equal("257", print["vatValue5"]);
+			Assert.Equal("0,5", print["vatError5"]);
+			Assert.Equal("Huszonkétezer-hétszázhatvanegy", print["sumBruttoInWord"]);
 		}
 
 		[Fact]
@@ -216,7 +218,11 @@ namespace CashFlow.Tests
 			Assert.Equal(orderRow["cInvoiceNumber"], carryRow["cOrderCarryNumber"]);
 			Assert.Equal(carryRow["cInvoiceNumber"], Documents("ORDER", partner).Rows[0]["cOrderCarryNumber"]);
 			Assert.Equal("1", new Invoice().CreateInvoiceData(new Guid(carryRow["uID"].ToString())).Tables[0].Rows[0]["bIsDiff"]);
-			Assert.Equal(-3000.0, Convert.ToDouble(Documents("CARRYDIFF", partner).Rows[0]["nNettoSum"]));
+			DataRow shortage = Documents("CARRYDIFF", partner).Rows[0];
+			Assert.Equal(-3000.0, Convert.ToDouble(shortage["nNettoSum"]));
+			// only the missing mouse, negated
+			ArrayList missing = new Invoice().CreateInvoiceItems(new Guid(shortage["uID"].ToString()));
+			Assert.Equal(-1.0, ((BusinessLogic.Helpers.InvoiceProductItem)Assert.Single(missing)).Quantity);
 		}
 
 		[Fact]

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using CashFlow.BusinessLogic;
 using Xunit;
+using static CashFlow.Tests.InvoiceEditTests;
 using static CashFlow.Tests.StockCashShippingTests;
 using InvoiceProductItem = CashFlow.BusinessLogic.Helpers.InvoiceProductItem;
 using SqlHelpers = CashFlow.BusinessLogic.SqlHelpers;
@@ -16,7 +17,7 @@ namespace CashFlow.Tests
 	/// The document jobs run from the lists of the main window (frmInvoiceSelect in its modes,
 	/// frmInvoiceInProgress): listing and filtering each kind, reprinting, storno, order to
 	/// delivery note to invoice, dropping an order, suspended documents, the list shown again;
-	/// and the rules under them that InvoiceTests and InvoiceEditTests leave out. Every test
+	/// and the rules under them that InvoiceEditTests leaves out. Every test
 	/// starts on a new database, as the demo limit counts the documents of a kind.
 	/// </summary>
 	[Collection("db")]
@@ -39,26 +40,6 @@ namespace CashFlow.Tests
 			v["nPriceGroup"] = 1;
 			v["cPartnerType"] = "CUSTOMER";
 			new Partner().Insert(id, v);
-			return id;
-		}
-
-		/// <summary>
-		/// A product of 100 pieces whose type's VTSZ row carries the VAT.
-		/// </summary>
-		static Guid NewProduct(string code, int price, string vat)
-		{
-			Guid ksh = Guid.NewGuid(), group = Guid.NewGuid(), type = Guid.NewGuid(), id = Guid.NewGuid();
-			new VtszKsh().Insert(ksh, vat, "84" + code, code);
-			new ProductGroup().Insert(group, "Csoport " + code, "");
-			new ProductType().Insert(type, group.ToString(), ksh.ToString(), "Típus " + code, "");
-			Hashtable v = new Hashtable();
-			v["cProductCode"] = code;
-			v["cName"] = "Termék " + code;
-			v["uProductGroupID"] = group.ToString();
-			v["uProductTypeID"] = type.ToString();
-			v["nSalePriceNetto1"] = price;
-			v["nTotalNumber"] = 100;
-			new Product().Insert(id, v);
 			return id;
 		}
 
@@ -100,11 +81,6 @@ namespace CashFlow.Tests
 		static string Number(Guid id)
 		{
 			return new Invoice().SelectInvoiceNumber(id);
-		}
-
-		static double Stock(Guid product)
-		{
-			return Convert.ToDouble(One("SELECT nTotalNumber FROM Product WHERE uID = ?", product.ToString()));
 		}
 
 		static frmInvoiceSelect List(bool isOrder, bool isCarry, bool isEng, bool isDiff)
@@ -333,6 +309,28 @@ namespace CashFlow.Tests
 		}
 
 		[Fact]
+		public void StornoOfAnInvoiceSoldFromStockNegatesItAndPutsTheGoodsBack()
+		{
+			Guid partner = NewPartner("Sztornó Kft.");
+			Guid shelf = NewProduct("P4", 250, "27");
+			Guid invoice = Save("SZLAKI", partner, "ATUT", Items(shelf, 4, 250, 27));
+			Invoice bl = new Invoice();
+
+			ArrayList stornoItems = bl.CreateInvoiceStornoItems(bl.CreateInvoiceItems(invoice));
+			DataSet stornoData = bl.CreateInvoiceStornoData(bl.CreateInvoiceData(invoice), invoice, "SZLAKI");
+			Assert.Equal("-1 270", stornoData.Tables[0].Rows[0]["sumBrutto"]);
+			Guid storno = bl.Save(stornoData, stornoItems, "SZLAKI");
+
+			Assert.True(bl.InvoiceIsStorno(storno));
+			Assert.False(bl.InvoiceIsStorno(invoice));
+			Assert.Equal(Number(storno), bl.SelectInvoiceStornoNumber(invoice));
+			Assert.Equal(Number(invoice), bl.SelectInvoiceStornoNumber(storno));
+			Assert.Equal(-1270.0, Convert.ToDouble(Row(storno)["nBruttoSum"]));
+			Assert.Equal(-4.0, ((InvoiceProductItem)bl.CreateInvoiceItems(storno)[0]).Quantity);
+			Assert.Equal(100.0, Stock(shelf));
+		}
+
+		[Fact]
 		public void OrderBecomesDeliveryNoteAndInvoiceThroughTheLists()
 		{
 			Guid partner = NewPartner("Epszilon Bt.");
@@ -387,6 +385,8 @@ namespace CashFlow.Tests
 				{
 					if (!(f is frmRemarkSelect))
 						return false;
+					// an empty remark is not taken
+					Find<Button>(f, "btnInsert").PerformClick();
 					Find<TextBox>(f, "txtRemark").Text = "Nincs készleten";
 					Find<Button>(f, "btnInsert").PerformClick();
 					Find<Button>(f, "btnSelect").PerformClick();
@@ -398,6 +398,7 @@ namespace CashFlow.Tests
 				Assert.False(Find<Button>(list, "btnInvoice").Enabled);
 			}
 
+			Assert.Equal("1", One("SELECT COUNT(*) FROM Remark"));
 			Assert.Equal("Elvetve", new Invoice().SelectInvoiceStornoNumber(order));
 			Guid diff = new Guid(One("SELECT uID FROM Invoice WHERE cType = 'CARRYDIFF' AND cDiffInvoiceID = ?", order.ToString()));
 			ArrayList items = new Invoice().CreateInvoiceItems(diff);
@@ -419,6 +420,8 @@ namespace CashFlow.Tests
 			Save("SZLAKI", partner, "CASH", Items(paper, 1, 1000, 27));
 			Guid kept = Save("SZALKI_TMP", partner, "SZLA", Items(paper, 2, 1000, 27, pen, 10, 100, 27));
 			Guid dropped = Save("SZALKI_TMP", partner, "SZLA", Items(pen, 1, 100, 27));
+			// a suspended document has no number yet
+			Assert.Equal("", Number(kept));
 
 			using (frmInvoiceInProgress list = new frmInvoiceInProgress())
 			{
@@ -475,6 +478,8 @@ namespace CashFlow.Tests
 			Invoice bl = new Invoice();
 			Guid storno = bl.Save(bl.CreateInvoiceStornoData(bl.CreateInvoiceData(invoice), invoice, "SZLAKI"), bl.CreateInvoiceStornoItems(bl.CreateInvoiceItems(invoice)), "SZLAKI");
 
+			Assert.StartsWith(year, Number(invoice));
+			Assert.StartsWith(year + new Settings().ReadInvoiceSetting("PrefixCarryOut"), Number(carry));
 			Assert.Equal(year + "R00001", Number(order));
 			Assert.Equal(year + "R00002", Number(second));
 			Assert.Equal(year + "RH00001", One("SELECT cInvoiceNumber FROM Invoice WHERE cType = 'CARRYDIFF'"));

@@ -4,23 +4,19 @@ using System.Linq;
 using System.Windows.Forms;
 using CashFlow.BusinessLogic;
 using Xunit;
-using SqlHelpers = CashFlow.BusinessLogic.SqlHelpers;
+using static CashFlow.Tests.ActionsTests;
+using static CashFlow.Tests.StockCashShippingTests;
 
 namespace CashFlow.Tests
 {
 	/// <summary>
-	/// Master data II (agents, remarks, expenses, warehouses, currencies), the action lists and
-	/// calendar, the action print, user groups and the password change, each driven through its
+	/// Master data II (agents, remarks, expenses, warehouses, currencies), the action calendar,
+	/// user groups and the password change, each driven through its
 	/// form as the user would: fields filled, buttons clicked on the shown (modeless) form.
 	/// </summary>
 	[Collection("db")]
 	public class MasterData2Tests
 	{
-		static T Find<T>(Form form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
-
 		static void Type(Form form, string name, string text)
 		{
 			Find<Control>(form, name).Text = text;
@@ -59,39 +55,9 @@ namespace CashFlow.Tests
 			return Modal(Find<Button>(form, name).PerformClick);
 		}
 
-		/// <summary>
-		/// The cells of every grid the report viewer shows: its parameters (name, value) and the
-		/// rows of its data tables.
-		/// </summary>
-		static string[][] ViewerRows(Control viewer)
-		{
-			return Grids(viewer).SelectMany(g => g.Rows.Cast<DataGridViewRow>())
-				.Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToArray();
-		}
-
-		static System.Collections.Generic.IEnumerable<DataGridView> Grids(Control parent)
-		{
-			foreach (Control c in parent.Controls)
-			{
-				if (c is DataGridView) yield return (DataGridView)c;
-				foreach (DataGridView g in Grids(c)) yield return g;
-			}
-		}
-
-		static XPTable.Models.Table Table(Form form, string name)
-		{
-			return Find<XPTable.Models.Table>(form, name);
-		}
-
 		static string Cell(XPTable.Models.Table table, int row, int column)
 		{
 			return table.TableModel.Rows[row].Cells[column].Text;
-		}
-
-		static string One(string sql, params object[] values)
-		{
-			DataSet ds = SqlHelpers.RunSqlReturnDataSet(sql, values);
-			return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString();
 		}
 
 		[Fact]
@@ -136,25 +102,6 @@ namespace CashFlow.Tests
 				Click(frm, "btnSave");
 			}
 			Assert.Equal("Ezüst", agent.SelectLevelByID(levelID).Tables[0].Rows[0]["cName"].ToString());
-		}
-
-		[Fact]
-		public void RemarkPickerReturnsTheChosenText()
-		{
-			using (frmRemarkSelect frm = new frmRemarkSelect())
-			{
-				frm.IsSelectedMode = true;
-				Show(frm);
-				Type(frm, "txtRemark", "Sérült csomagolás");
-				Assert.Empty(Click(frm, "btnInsert"));
-				Type(frm, "txtRemark", "");
-				Assert.Empty(Click(frm, "btnInsert"));
-				Assert.Equal("1", One("SELECT COUNT(*) FROM Remark"));
-
-				Assert.Empty(Click(frm, "btnSelect"));
-				Assert.Equal(DialogResult.OK, frm.DialogResult);
-				Assert.Equal("Sérült csomagolás", frm.SelectedRemark);
-			}
 		}
 
 		[Fact]
@@ -240,56 +187,11 @@ namespace CashFlow.Tests
 			Assert.True(currency.IsCurrItemDateOk(currID, rateID, new DateTime(2024, 1, 5), new DateTime(2024, 2, 5)));
 		}
 
-		/// <summary>
-		/// Adds a name to one of the action lists through its editor, as the list's Insert does.
-		/// </summary>
-		static Guid AddName(bool sections, bool classing, bool period, string name)
-		{
-			using (frmActionsTypeEdit frm = new frmActionsTypeEdit())
-			{
-				frm.NewData = true;
-				frm.Sections = sections;
-				frm.Classing = classing;
-				frm.ActionsPeriod = period;
-				Show(frm);
-				Type(frm, "txtActions", name);
-				Assert.Empty(Click(frm, "btnSave"));
-				return frm.CurrentID;
-			}
-		}
-
-		[Fact]
-		public void SectionPickerReturnsTheRowOrStaysEmpty()
-		{
-			AddName(true, false, false, "Élelmiszer");
-			Guid second = AddName(true, false, false, "Vegyiáru");
-
-			using (frmActionsTypeSelect frm = new frmActionsTypeSelect())
-			{
-				frm.IsSelectedMode = true;
-				frm.Sections = true;
-				Show(frm);
-				XPTable.Models.Table table = Table(frm, "table");
-				Assert.Equal(2, table.RowCount);
-				table.TableModel.Selections.SelectCell(1, 1);
-				Click(frm, "btnSelect");
-				Assert.Equal(DialogResult.OK, frm.DialogResult);
-				Assert.Equal(second, frm.SelectedItem);
-			}
-			using (frmActionsTypeSelect frm = new frmActionsTypeSelect())
-			{
-				frm.IsSelectedMode = true;
-				Show(frm);
-				frm.Close();
-				Assert.Equal(Guid.Empty, frm.SelectedItem);
-			}
-		}
-
 		[Fact]
 		public void CalendarEntryIsListedOnItsDaysAndPicked()
 		{
-			AddName(false, true, false, "Kávék");
-			AddName(false, false, true, "Tavaszi akció");
+			NewName(f => f.Classing = true, "Kávék");
+			NewName(f => f.ActionsPeriod = true, "Tavaszi akció");
 
 			using (frmActionsCalendarEdit frm = new frmActionsCalendarEdit())
 			{
@@ -314,77 +216,6 @@ namespace CashFlow.Tests
 
 				Assert.Equal(DialogResult.OK, frm.DialogResult);
 				Assert.Equal(new Actions().LoadActionsCalendar(DateTime.Today).Tables[0].Rows[0]["uID"].ToString(), frm.ActionsCalendarID.ToString());
-			}
-		}
-
-		/// <summary>
-		/// An offer with one item saved as the print's save does, for a partner and product of its own.
-		/// </summary>
-		static Guid SaveOffer(out string number)
-		{
-			Guid partnerID = Guid.NewGuid(), productID = Guid.NewGuid(), typeID = Guid.NewGuid();
-			SqlHelpers.RunSql("INSERT INTO Partner (uID, cName, cZip, cCity, cAddress, cTaxNumber, cPartnerType) VALUES (?, ?, ?, ?, ?, ?, ?)",
-				partnerID.ToString(), "Teszt Bolt Kft.", "1111", "Budapest", "Fő utca 1.", "12345678-2-41", "CUSTOMER");
-			SqlHelpers.RunSql("INSERT INTO Product (uID, cProductCode, cName, cBarCode) VALUES (?, ?, ?, ?)",
-				productID.ToString(), "K-1", "Kávé 250 g", "5990000000001");
-			SqlHelpers.RunSql("INSERT INTO ActionsType (uID, cActionsName) VALUES (?, ?)", typeID.ToString(), "Polc akció");
-
-			Report.dsActions items = new Report.dsActions();
-			DataRow row = items.Tables["Table"].NewRow();
-			row["uProductID"] = productID; row["nQuantity"] = 10; row["nNetto"] = 800; row["nBrutto"] = 1016; row["nBruttoEnd"] = 1290;
-			row["uActionsType"] = typeID; row["cProductReturn"] = "Igen"; row["nPaymentEnd"] = 30; row["cTPN"] = "";
-			row["nNormalBrutto"] = 0; row["nPartnerDiscount"] = 0; row["nUserDiscount"] = 0; row["cShowImage"] = "Igen";
-			items.Tables["Table"].Rows.Add(row);
-
-			DateTime begin = new DateTime(2024, 3, 1), end = new DateTime(2024, 3, 31);
-			number = new Actions().SaveData(items, partnerID, begin, begin, end, begin, end, Guid.NewGuid().ToString(), "Nagy Éva", true, Guid.Empty, "", "Tavaszi ajánlat");
-			return new Guid(One("SELECT uID FROM Actions WHERE cActionsNumber = ?", number));
-		}
-
-		[Fact]
-		public void AgreementFromOfferStartsWithTheOffersData()
-		{
-			string number;
-			Guid offerID = SaveOffer(out number);
-
-			using (frmActionsEdit frm = new frmActionsEdit())
-			{
-				frm.IsActionsFromOffer = true;
-				frm.OfferID = offerID;
-				Show(frm);
-				Application.DoEvents();
-
-				Assert.Equal("Teszt Bolt Kft.", Find<Control>(frm, "txtPartnerName").Text);
-				Assert.Equal("Nagy Éva", Find<Control>(frm, "cmbFelelos").Text);
-				Assert.Equal(new DateTime(2024, 3, 31), Find<DateTimePicker>(frm, "dtpActionsEnd").Value.Date);
-				XPTable.Models.Table table = Table(frm, "table");
-				Assert.Equal(1, table.RowCount);
-				Assert.Equal("Kávé 250 g", Cell(table, 0, 3));
-				Assert.Equal("Igen", Cell(table, 0, 13));
-			}
-		}
-
-		[Fact]
-		public void SavedOfferIsShownWithItsHeadAndItems()
-		{
-			string number;
-			Guid offerID = SaveOffer(out number);
-
-			using (frmReportViewerActions frm = new frmReportViewerActions())
-			{
-				frm.IsOffer = true;
-				frm.IsList = true;
-				frm.ActionsID = offerID;
-				Show(frm);
-
-				Control viewer = Find<Control>(frm, "reportViewer");
-				Assert.IsType<Report.rptActions>(((CrystalDecisions.Windows.Forms.CrystalReportViewer)viewer).ReportSource);
-				string[][] rows = ViewerRows(viewer);
-				Assert.Contains(rows, r => r.Length == 2 && r[0] == "ActionsNumber" && r[1] == number);
-				Assert.Contains(rows, r => r.Length == 2 && r[0] == "PartnerName" && r[1] == "Teszt Bolt Kft.");
-				Assert.Contains(rows, r => r.Length == 2 && r[0] == "Title" && r[1] == "Akciós ajánlat");
-				Assert.Contains(rows, r => r.Contains("Kávé 250 g"));
-				Assert.True(Find<Button>(frm, "btnPrint").Visible);
 			}
 		}
 

@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using CashFlow.BusinessLogic;
 using Xunit;
+using static CashFlow.Tests.StockCashShippingTests;
 
 namespace CashFlow.Tests
 {
@@ -53,11 +54,6 @@ namespace CashFlow.Tests
 			return caption;
 		}
 
-		private static T Find<T>(Form form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
-
 		private static List<string> GridColumn(Form form, int column)
 		{
 			List<string> texts = new List<string>();
@@ -87,14 +83,19 @@ namespace CashFlow.Tests
 		{
 			string name = "Szállító " + Guid.NewGuid().ToString("N").Substring(0, 8);
 			Guid id = Guid.Empty;
+			int before = Count("Partner");
 
 			Assert.Null(CloseModalsWhile(delegate
 			{
 				using (frmPartnerEdit edit = new frmPartnerEdit())
 				{
 					edit.Show();
-					Find<TextBox>(edit, "txtName").Text = name;
 					Find<ComboBox>(edit, "cmbPartnerType").SelectedValue = "SUPPLIER";
+					// An empty name is refused.
+					Find<Button>(edit, "btnSave").PerformClick();
+					Assert.Equal(DialogResult.None, edit.DialogResult);
+					Assert.Equal(before, Count("Partner"));
+					Find<TextBox>(edit, "txtName").Text = name;
 					Find<TextBox>(edit, "txtCity").Text = "Debrecen";
 					Find<Button>(edit, "btnSave").PerformClick();
 					id = edit.CurrentID;
@@ -118,25 +119,6 @@ namespace CashFlow.Tests
 					Assert.DoesNotContain(name, GridColumn(list, 1));
 				}
 			}));
-		}
-
-		[Fact]
-		public void PartnerEditorRefusesAnEmptyName()
-		{
-			int before = Count("Partner");
-
-			Assert.Null(CloseModalsWhile(delegate
-			{
-				using (frmPartnerEdit edit = new frmPartnerEdit())
-				{
-					edit.Show();
-					Find<ComboBox>(edit, "cmbPartnerType").SelectedValue = "CUSTOMER";
-					Find<Button>(edit, "btnSave").PerformClick();
-					Assert.Equal(DialogResult.None, edit.DialogResult);
-				}
-			}));
-
-			Assert.Equal(before, Count("Partner"));
 		}
 
 		[Fact]
@@ -170,42 +152,13 @@ namespace CashFlow.Tests
 		}
 
 		[Fact]
-		public void ChoosingAProductGroupLoadsOnlyItsTypes()
-		{
-			Guid group1 = Guid.NewGuid(), group2 = Guid.NewGuid();
-			new ProductGroup().Insert(group1, "Csoport A " + group1.ToString("N"), "");
-			new ProductGroup().Insert(group2, "Csoport B " + group2.ToString("N"), "");
-			Guid type1 = NewProductType(group1, "Fajta A", "27");
-			Guid type2 = NewProductType(group2, "Fajta B", "5");
-
-			Assert.Null(CloseModalsWhile(delegate
-			{
-				using (frmProductEdit edit = new frmProductEdit())
-				{
-					edit.Show();
-					ComboBox groups = Find<ComboBox>(edit, "cmbProductGroup");
-					ComboBox types = Find<ComboBox>(edit, "cmbProductType");
-
-					groups.SelectedValue = group1.ToString();
-					Assert.Equal(2, types.Items.Count);
-					types.SelectedValue = type1.ToString();
-					Assert.Equal(type1.ToString(), types.SelectedValue);
-
-					groups.SelectedValue = group2.ToString();
-					Assert.Equal(2, types.Items.Count);
-					types.SelectedValue = type2.ToString();
-					Assert.Equal(type2.ToString(), types.SelectedValue);
-					Assert.Contains("5%", Find<Label>(edit, "lblKshVat").Text);
-				}
-			}));
-		}
-
-		[Fact]
 		public void ProductSavedByTheEditorCarriesItsTypesVatAndUnitAndIsDeleted()
 		{
-			Guid group = Guid.NewGuid();
+			Guid group = Guid.NewGuid(), other = Guid.NewGuid();
 			new ProductGroup().Insert(group, "Italok " + group.ToString("N"), "");
+			new ProductGroup().Insert(other, "Csoport B " + other.ToString("N"), "");
 			Guid type = NewProductType(group, "Üdítő", "27");
+			Guid otherType = NewProductType(other, "Fajta B", "5");
 			Guid unit = Guid.NewGuid();
 			new QuantitativeUnit().Insert(unit, "karton", "", 0);
 			Guid id = Guid.Empty;
@@ -217,8 +170,18 @@ namespace CashFlow.Tests
 					edit.Show();
 					Find<TextBox>(edit, "txtCode").Text = "U-1";
 					Find<TextBox>(edit, "txtName").Text = "Narancslé";
-					Find<ComboBox>(edit, "cmbProductGroup").SelectedValue = group.ToString();
-					Find<ComboBox>(edit, "cmbProductType").SelectedValue = type.ToString();
+					ComboBox groups = Find<ComboBox>(edit, "cmbProductGroup");
+					ComboBox types = Find<ComboBox>(edit, "cmbProductType");
+					// Choosing a group loads only its types.
+					groups.SelectedValue = other.ToString();
+					Assert.Equal(2, types.Items.Count);
+					types.SelectedValue = otherType.ToString();
+					Assert.Equal(otherType.ToString(), types.SelectedValue);
+					Assert.Contains("5%", Find<Label>(edit, "lblKshVat").Text);
+					groups.SelectedValue = group.ToString();
+					Assert.Equal(2, types.Items.Count);
+					types.SelectedValue = type.ToString();
+					Assert.Equal(type.ToString(), types.SelectedValue);
 					Find<ComboBox>(edit, "cmbQuantitativeUnit").SelectedValue = unit.ToString();
 					Find<TextBox>(edit, "txtSalePrice1").Text = "1000";
 					Find<TextBox>(edit, "txtBarCode").Text = "5990000000001";
@@ -321,29 +284,6 @@ namespace CashFlow.Tests
 			DataRow row = new VtszKsh().SelectByID(id).Tables[0].Rows[0];
 			Assert.Equal("2202", row["cKshNumber"]);
 			Assert.Equal("18", row["cVatCategoryID"]);
-		}
-
-		[Fact]
-		public void ExportToExcelWritesAWorkbookThatReadsBack()
-		{
-			DataTable table = new DataTable();
-			table.Columns.Add("Név");
-			table.Columns.Add("Készlet", typeof(double));
-			table.Rows.Add(new object[] { "Árvíztűrő tükörfúrógép", 12.5 });
-			DataSet ds = new DataSet();
-			ds.Tables.Add(table);
-			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
-
-			CashFlow.BusinessLogic.Helpers.ExportToExcel(ds, path);
-
-			using (FileStream stream = File.OpenRead(path))
-			{
-				NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(stream).GetSheetAt(0);
-				Assert.Equal("Név", sheet.GetRow(0).GetCell(0).StringCellValue);
-				Assert.Equal("Árvíztűrő tükörfúrógép", sheet.GetRow(1).GetCell(0).StringCellValue);
-				Assert.Equal(12.5, sheet.GetRow(1).GetCell(1).NumericCellValue);
-			}
-			File.Delete(path);
 		}
 
 		[Fact]

@@ -138,21 +138,6 @@ namespace CashFlow.Tests
 		}
 
 		/// <summary>
-		/// The data the report was handed (the renderer's copy).
-		/// </summary>
-		static DataSet ReportData(ReportDocument report)
-		{
-			return (DataSet)typeof(ReportDocument).GetProperty("Data", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(report);
-		}
-
-		static string Param(ReportDocument report, string name)
-		{
-			object values = report.DataDefinition.ParameterFields[name].CurrentValues;
-			IList items = (IList)values.GetType().GetProperty("Items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(values);
-			return ((CrystalDecisions.Shared.ParameterDiscreteValue)items[0]).Value.ToString();
-		}
-
-		/// <summary>
 		/// "Számla likvidáció": a proposal (SUGG) or allowance (ALLOW) of the invoices, each picked
 		/// in the invoice picker with its transfer amount (null: as proposed), saved and printed.
 		/// Returns the printed rows; number is the document's number.
@@ -311,6 +296,44 @@ namespace CashFlow.Tests
 			Assert.Equal("1010", occasions("PRICE"));
 			Assert.Equal("0101", occasions("QUANT"));
 			Assert.Equal("1111", occasions("INVTR"));
+		}
+
+		[Fact]
+		public void CheckerMailIsDroppedOnceItsCheckIsDoneAndAllOnAStorno()
+		{
+			Outbox outbox = new Outbox();
+			Guid id = Guid.NewGuid();
+			outbox.Insert("ar@ceg.hu", "Új költség árellenőrzésre", "szöveg", "", id, "B-1", DateTime.Today, DateTime.Today, Guid.NewGuid(), "PRICE", false, true, false, true, true);
+			outbox.Insert("menny@ceg.hu", "Új költség", "szöveg", "", id, "B-1", DateTime.Today, DateTime.Today, Guid.NewGuid(), "QUANT", false, true, true, true, true);
+
+			DataRow price = SqlHelpers.RunSqlReturnDataSet("SELECT * FROM Outbox WHERE uInvoiceID = ? AND cController = 'PRICE'", id.ToString()).Tables[0].Rows[0];
+			Assert.Equal("1", price["bIsActive"]);
+			Assert.Equal(DBNull.Value, price["dSentDate1"]);
+			Assert.NotEqual(DBNull.Value, price["dSentDate2"]);
+
+			outbox.SetInvoiceChecked(id, "PRICE");
+			Assert.Equal("0", One("SELECT bIsActive FROM Outbox WHERE cController = 'PRICE' AND uInvoiceID = ?", id.ToString()));
+			Assert.Equal("1", One("SELECT bIsActive FROM Outbox WHERE cController = 'QUANT' AND uInvoiceID = ?", id.ToString()));
+			outbox.SetInvoiceStorno(id);
+			Assert.Equal("0", One("SELECT bIsActive FROM Outbox WHERE cController = 'QUANT' AND uInvoiceID = ?", id.ToString()));
+		}
+
+		[Fact]
+		public void AllowedIncomingInvoiceIsOfferedForTransferUntilPaid()
+		{
+			Guid supplier = Supplier("Utalás Kft.", Guid.Empty, Guid.Empty, Guid.Empty);
+			Guid id = Incoming(supplier, "Utalás Kft.", "U-1", 100, 127);
+			Invoice invoice = new Invoice();
+
+			Assert.Single(invoice.SelectTransferInvoiceSugg("SZLABE", supplier, false).Tables[0].Rows);
+			Assert.Empty(invoice.SelectTransferInvoiceAllow("SZLABE", supplier, false).Tables[0].Rows);
+			invoice.SetAllowTransferDate(id, DateTime.Today, Guid.NewGuid().ToString());
+			Assert.Single(invoice.SelectTransferInvoiceAllow("SZLABE", supplier, false).Tables[0].Rows);
+
+			SqlHelpers.RunSql("INSERT INTO PayOut (uID, uInvoiceID, nBrutto, dTransferPayDate) VALUES (?, ?, 100, ?)", Guid.NewGuid().ToString(), id.ToString(), DateTime.Today);
+			Assert.Equal(127, invoice.SelectBruttoByID(id));
+			Assert.Equal(100, invoice.SelectBruttoPayOutByID(id));
+			Assert.Equal(100.0, Convert.ToDouble(invoice.SelectTransferInvoiceSugg("SZLABE", supplier, false).Tables[0].Rows[0]["pBrutto"]));
 		}
 
 		[Fact]

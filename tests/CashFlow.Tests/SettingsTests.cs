@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using CashFlow.BusinessLogic;
 using Xunit;
+using static CashFlow.Tests.StockCashShippingTests;
 using SqlHelpers = CashFlow.BusinessLogic.SqlHelpers;
 
 namespace CashFlow.Tests
@@ -27,19 +28,6 @@ namespace CashFlow.Tests
 				yield return c;
 				foreach (Control d in All(c)) yield return d;
 			}
-		}
-
-		static T Find<T>(Control form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
-
-		/// <summary>
-		/// A private field of the main window (its menu items, timers and dialogs).
-		/// </summary>
-		static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 		}
 
 		/// <summary>

@@ -15,6 +15,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using CashFlow.BusinessLogic;
 using Xunit;
+using static CashFlow.Tests.StockCashShippingTests;
 
 namespace CashFlow.Tests
 {
@@ -169,16 +170,6 @@ namespace CashFlow.Tests
 			AppSetting("IsSlave", isSlave);
 			CashFlow.Helpers.webSrv.Url = url;
 			BusinessLogic.Helpers.webSrv.Url = url;
-		}
-
-		private static object Call(object target, string method, params object[] args)
-		{
-			return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-		}
-
-		private static T Field<T>(object target, string field)
-		{
-			return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
 		}
 
 		/// <summary>

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using CashFlow.BusinessLogic;
@@ -10,7 +8,7 @@ using Xunit;
 namespace CashFlow.Tests
 {
 	/// <summary>
-	/// The start: the login, the menus by the group's rights, the own data, the backup.
+	/// The start: the login, the menus by the group's rights, the own data.
 	/// </summary>
 	[Collection("db")]
 	public class StartTests
@@ -75,17 +73,6 @@ namespace CashFlow.Tests
 		}
 
 		[Fact]
-		public void CheckDataRefusesAnEmptyRequiredField()
-		{
-			using (frmOwnData form = new frmOwnData())
-			{
-				Assert.False(CashFlow.Helpers.CheckData(form));
-				form.Controls["txtName"].Text = "Minta Kft.";
-				Assert.True(CashFlow.Helpers.CheckData(form));
-			}
-		}
-
-		[Fact]
 		public void OwnDataIsSavedAndReadBack()
 		{
 			using (frmOwnData form = new frmOwnData())
@@ -102,33 +89,6 @@ namespace CashFlow.Tests
 				Assert.Equal("Minta Kft.", form.Controls["txtName"].Text);
 				Assert.Equal("Győr", form.Controls["txtCity"].Text);
 				Assert.Equal("12345678-2-08", form.Controls["txtTaxNumber"].Text);
-			}
-		}
-
-		[Fact]
-		public void BackupIsUnpackedForTheImport()
-		{
-			string folder = Path.Combine(Path.GetTempPath(), "cf-mentes-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			Settings settings = new Settings();
-			settings.SaveInvoiceSetting("AutoSavePath", folder);
-			try
-			{
-				BusinessLogic.Helpers.CreateBackUp();
-				string[] backups = Directory.GetFiles(folder, "CashFlow_*.dat");
-				Assert.Single(backups);
-
-				Assert.True(CashFlow.Helpers.DecompressDB(backups[0]));
-				string unpacked = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CashFlow_.idm");
-				DataSet ds = CashFlow.Helpers.RunSqlConn("SELECT cValue FROM Settings WHERE cName = 'AutoSavePath'",
-					"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + unpacked + ";Persist Security Info=False");
-				Assert.Equal(folder, ds.Tables[0].Rows[0]["cValue"].ToString());
-				File.Delete(unpacked);
-			}
-			finally
-			{
-				settings.SaveInvoiceSetting("AutoSavePath", "");
-				Directory.Delete(folder, true);
 			}
 		}
 	}

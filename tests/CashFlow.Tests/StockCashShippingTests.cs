@@ -1,20 +1,21 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
-using System.Xml;
 using CashFlow.BusinessLogic;
+using CrystalDecisions.CrystalReports.Engine;
 using Xunit;
 using SqlHelpers = CashFlow.BusinessLogic.SqlHelpers;
 
 namespace CashFlow.Tests
 {
 	/// <summary>
-	/// Stock count, cash point, shipping and the Paradox import, each driven through its forms:
+	/// Stock count, cash point and shipping, each driven through its forms:
 	/// fields filled and buttons clicked on the shown (modeless) form, the dialogs they open
 	/// answered from a timer.
 	/// </summary>
@@ -36,6 +37,51 @@ namespace CashFlow.Tests
 		{
 			DataSet ds = SqlHelpers.RunSqlReturnDataSet(sql, values);
 			return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString();
+		}
+
+		internal static double Stock(Guid product)
+		{
+			return Convert.ToDouble(One("SELECT nTotalNumber FROM Product WHERE uID = ?", product.ToString()));
+		}
+
+		/// <summary>
+		/// A private field of the object or of a class it derives from.
+		/// </summary>
+		internal static T Field<T>(object owner, string name)
+		{
+			for (Type type = owner.GetType(); type != null; type = type.BaseType)
+			{
+				FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+				if (field != null)
+					return (T)field.GetValue(owner);
+			}
+			throw new MissingFieldException(owner.GetType().Name, name);
+		}
+
+		/// <summary>
+		/// Calls a private method (a handler, a step the form's pickers start).
+		/// </summary>
+		internal static object Call(object target, string method, params object[] args)
+		{
+			return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+		}
+
+		/// <summary>
+		/// The data the report was handed (the renderer's copy).
+		/// </summary>
+		internal static DataSet ReportData(ReportDocument report)
+		{
+			return (DataSet)typeof(ReportDocument).GetProperty("Data", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(report);
+		}
+
+		/// <summary>
+		/// The value the form handed to its report for the parameter.
+		/// </summary>
+		internal static string Param(ReportDocument report, string name)
+		{
+			object values = report.DataDefinition.ParameterFields[name].CurrentValues;
+			IList items = (IList)values.GetType().GetProperty("Items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(values);
+			return ((CrystalDecisions.Shared.ParameterDiscreteValue)items[0]).Value.ToString();
 		}
 
 		/// <summary>
@@ -66,7 +112,7 @@ namespace CashFlow.Tests
 							continue;
 						handled.Add(f);
 						// Mono's message box keeps its text in a field, not in a control
-						System.Reflection.FieldInfo message = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+						FieldInfo message = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 						seen.Add(f.Text + ": " + (message != null ? message.GetValue(f) + " " : "") + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
 						if (onModal != null && onModal(f))
 							continue;
@@ -116,7 +162,7 @@ namespace CashFlow.Tests
 			if (settings[key] != null)
 				return;
 			typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly",
-				System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(settings, false);
+				BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settings, false);
 			settings[key] = value;
 		}
 
@@ -157,24 +203,6 @@ namespace CashFlow.Tests
 			Assert.Equal("4", One("SELECT nStateID FROM Inventory WHERE cDescription = 'Wizard leltár'"));
 			Assert.Equal("10", One("SELECT ii.nItemNumberBefore FROM InventoryItem ii INNER JOIN Inventory i ON i.uID = ii.uInventoryID " +
 				"WHERE i.cDescription = 'Wizard leltár' AND ii.uProductID = ?", products[0].ToString()));
-		}
-
-		[Fact]
-		public void StockReportGroupLoadsItsTypesIntoTheMinimumStockFilter()
-		{
-			Guid groupID;
-			Products(out groupID, "MS-1", 0);
-			using (frmStockActReport frm = new frmStockActReport())
-			{
-				frm.Show();
-				Find<RadioButton>(frm, "radStockMin").Checked = true;
-				Find<ComboBox>(frm, "cmbProductGroup").SelectedValue = groupID.ToString();
-				ComboBox types = Find<ComboBox>(frm, "cmbProductType");
-				Assert.Equal(2, types.Items.Count);
-				types.SelectedIndex = 1;
-				Assert.Equal(groupID, typeof(frmStockActReport).GetField("m_ProductGroupID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(frm));
-				Assert.NotEqual(Guid.Empty, typeof(frmStockActReport).GetField("m_ProductTypeID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(frm));
-			}
 		}
 
 		[Fact]
@@ -362,88 +390,6 @@ namespace CashFlow.Tests
 			Assert.Contains(lines, l => l.Contains("Rendelés: R-77"));
 			Assert.Equal(before + 2, int.Parse(One("SELECT COUNT(*) FROM Labels")));
 			File.Delete(printed);
-		}
-
-		[Fact]
-		public void ParadoxPartnersAreImportedThroughTheXmlExport()
-		{
-			string dir = Path.Combine(Path.GetTempPath(), "cash_" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
-			ParadoxFile.Write(Path.Combine(dir, "PART.DB"), new[] { "partaz:I", "pnev:A40", "pir:A4", "varos:A30", "utca:A40", "arcsoport:A1" },
-				new object[] { 9101, "Első Árvíztűrő Kft.", "6720", "Szeged", "Fő tér 2.", "2" },
-				new object[] { 9102, "Második Bt.", "4024", "Debrecen", "Piac u. 3.", "1" });
-			string xmlFile = Path.Combine(dir, "part.xml");
-			Assert.True(Native.Db2Xml.ExportParadoxToXml(Path.Combine(dir, "PART.DB"), xmlFile));
-			XmlDocument xml = new XmlDocument();
-			xml.Load(xmlFile);
-			using (frmImportData frm = new frmImportData())
-				Assert.Equal(2, frm.ImportPartner(xml));
-			Assert.Equal("Első Árvíztűrő Kft.", One("SELECT cName FROM Partner WHERE nCashID = 9101"));
-			Assert.Equal("RESELLER", One("SELECT cPartnerType FROM Partner WHERE nCashID = 9101"));
-			Assert.Equal("Debrecen", One("SELECT cCity FROM Partner WHERE nCashID = 9102"));
-			Assert.False(Native.Db2Xml.ExportParadoxToXml(Path.Combine(dir, "TERM.DB"), Path.Combine(dir, "prod.xml")));
-			Directory.Delete(dir, true);
-		}
-
-		/// <summary>
-		/// Writes a small Paradox table (code page 852) through pxlib, as the old program's files.
-		/// Columns are "name:I" (long), "name:N" (number) or "name:A&lt;len&gt;" (text).
-		/// </summary>
-		internal static class ParadoxFile
-		{
-			const string PX = "libpx.so.0";
-			[DllImport(PX)] static extern IntPtr PX_new();
-			[DllImport(PX)] static extern int PX_create_file(IntPtr pxdoc, IntPtr fields, int numfields, string filename, int type);
-			[DllImport(PX)] static extern int PX_set_value(IntPtr pxdoc, string name, float value);
-			[DllImport(PX)] static extern int PX_set_inputencoding(IntPtr pxdoc, string encoding);
-			[DllImport(PX)] static extern int PX_set_targetencoding(IntPtr pxdoc, string encoding);
-			[DllImport(PX)] static extern void PX_put_data_alpha(IntPtr pxdoc, IntPtr data, int len, byte[] value);
-			[DllImport(PX)] static extern void PX_put_data_double(IntPtr pxdoc, IntPtr data, int len, double value);
-			[DllImport(PX)] static extern void PX_put_data_long(IntPtr pxdoc, IntPtr data, int len, int value);
-			[DllImport(PX)] static extern int PX_put_record(IntPtr pxdoc, IntPtr data);
-			[DllImport(PX)] static extern void PX_close(IntPtr pxdoc);
-			[DllImport(PX)] static extern void PX_delete(IntPtr pxdoc);
-
-			public static void Write(string file, string[] columns, params object[][] rows)
-			{
-				int n = columns.Length;
-				char[] types = columns.Select(c => c.Split(':')[1][0]).ToArray();
-				int[] lengths = columns.Select(c => c.Split(':')[1]).Select(t => t[0] == 'A' ? int.Parse(t.Substring(1)) : t[0] == 'N' ? 8 : 4).ToArray();
-				// struct px_field { char *px_fname; char px_ftype; int px_flen; int px_fdc; }
-				IntPtr fields = Marshal.AllocHGlobal(24 * n);
-				for (int i = 0; i < n; i++)
-				{
-					IntPtr f = IntPtr.Add(fields, 24 * i);
-					Marshal.WriteIntPtr(f, Marshal.StringToHGlobalAnsi(columns[i].Split(':')[0]));
-					Marshal.WriteByte(f, 8, types[i] == 'A' ? (byte)0x01 : types[i] == 'N' ? (byte)0x06 : (byte)0x04);
-					Marshal.WriteInt32(f, 12, lengths[i]);
-					Marshal.WriteInt32(f, 16, 0);
-				}
-				IntPtr doc = PX_new();
-				Assert.True(PX_create_file(doc, fields, n, file, 2) >= 0);
-				PX_set_value(doc, "codepage", 852);
-				// pxlib recodes written text only while a target encoding is set as well
-				PX_set_inputencoding(doc, "UTF-8");
-				PX_set_targetencoding(doc, "UTF-8");
-				IntPtr data = Marshal.AllocHGlobal(lengths.Sum());
-				foreach (object[] row in rows)
-				{
-					for (int i = 0, offset = 0; i < n; offset += lengths[i], i++)
-					{
-						IntPtr at = IntPtr.Add(data, offset);
-						if (types[i] == 'A')
-							PX_put_data_alpha(doc, at, lengths[i], Encoding.UTF8.GetBytes((string)row[i] + "\0"));
-						else if (types[i] == 'N')
-							PX_put_data_double(doc, at, lengths[i], Convert.ToDouble(row[i]));
-						else
-							PX_put_data_long(doc, at, lengths[i], Convert.ToInt32(row[i]));
-					}
-					Assert.True(PX_put_record(doc, data) >= 0);
-				}
-				PX_close(doc);
-				PX_delete(doc);
-				Marshal.FreeHGlobal(data);
-			}
 		}
 	}
 }

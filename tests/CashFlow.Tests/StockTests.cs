@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using CashFlow.BusinessLogic;
 using Xunit;
+using static CashFlow.Tests.StockCashShippingTests;
 using SqlHelpers = CashFlow.BusinessLogic.SqlHelpers;
 
 namespace CashFlow.Tests
@@ -21,32 +22,6 @@ namespace CashFlow.Tests
 	public class StockTests
 	{
 		#region helpers
-		static T Find<T>(Control form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
-
-		static T Field<T>(object target, string name)
-		{
-			return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-		}
-
-		static object Call(object target, string method, params object[] args)
-		{
-			return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-		}
-
-		static string One(string sql, params object[] values)
-		{
-			DataSet ds = SqlHelpers.RunSqlReturnDataSet(sql, values);
-			return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString();
-		}
-
-		static double Stock(Guid product)
-		{
-			return Convert.ToDouble(One("SELECT nTotalNumber FROM Product WHERE uID = ?", product.ToString()));
-		}
-
 		/// <summary>
 		/// Runs action; every modal form it opens goes to handle until handle takes it (true) or
 		/// leaves it (false: a message box is answered Yes, any other form closed); null means
@@ -205,8 +180,7 @@ namespace CashFlow.Tests
 				f.Close();
 				return true;
 			}, run);
-			return ((DataSet)typeof(CrystalDecisions.CrystalReports.Engine.ReportDocument).GetProperty("Data",
-				BindingFlags.Instance | BindingFlags.NonPublic).GetValue(report)).Tables[0];
+			return ReportData(report).Tables[0];
 		}
 
 		static string[] Codes(DataTable table)
@@ -267,6 +241,7 @@ namespace CashFlow.Tests
 			Guid[] p = NewProducts(out group, "RB-1", 0, 0, "RB-2", 5, 0);
 			Guid supplier = NewPartner("Beszállító Kft.");
 			string number = new Invoice().GetNextStockInNumber();
+			Assert.StartsWith(DateTime.Today.Year + "/RB", number);
 			using (frmStockInOutEdit form = Document("RAKBE", p[0], 10, p[1], 20))
 			{
 				Assert.Equal("Raktári bevétel", form.Text);
@@ -285,6 +260,7 @@ namespace CashFlow.Tests
 			}
 			Assert.Equal(10.0, Stock(p[0]));
 			Assert.Equal(25.0, Stock(p[1]));
+			Assert.NotEqual(number, new Invoice().GetNextStockInNumber());
 			DataRow doc = new Invoice().SelectByID(new Guid(One("SELECT uID FROM Invoice WHERE cInvoiceNumber = ?", number))).Tables[0].Rows[0];
 			Assert.Equal("RAKBE", doc["cType"]);
 			// the supplier is the seller of a stock-in
@@ -423,6 +399,12 @@ namespace CashFlow.Tests
 
 				Find<RadioButton>(frm, "radStockMin").Checked = true;
 				Find<ComboBox>(frm, "cmbProductGroup").SelectedValue = group.ToString();
+				// the group's types are loaded into the type filter
+				ComboBox types = Find<ComboBox>(frm, "cmbProductType");
+				Assert.Equal(2, types.Items.Count);
+				types.SelectedIndex = 1;
+				Assert.Equal(group, Field<Guid>(frm, "m_ProductGroupID"));
+				Assert.NotEqual(Guid.Empty, Field<Guid>(frm, "m_ProductTypeID"));
 				DataTable min = Report(Find<Button>(frm, "btnList").PerformClick);
 				Assert.Equal(new[] { "SL-LOW" }, Codes(min));
 				Assert.Equal("5", min.Rows[0]["MinQuantity"]);
