@@ -525,7 +525,10 @@ namespace CashFlow
 					// With no partners the table keeps just these three columns and no rows, and
 					// the finally block still ends the update.
 					if(dsCustomPartner.Tables.Count == 0 || dsCustomPartner.Tables[0].Rows.Count == 0)
+					{
+						this.table.TableModel = new TableModel();
 						return;
+					}
 
 					//Dynamic Columns
 					int iPartners = dsCustomPartner.Tables[0].Rows.Count;
