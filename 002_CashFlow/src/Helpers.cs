@@ -1491,5 +1491,15 @@ namespace CashFlow
             return BusinessLogic.SqlHelpers.RunSqlReturnDataSetConn(sql, connectionString);
         }
         #endregion
+
+        /// <summary>
+        /// Gives the pickers the short-date pattern: a Custom format without a pattern shows the
+        /// short date on Windows, nothing under Mono.
+        /// </summary>
+        static public void SetShortDateFormat(params DateTimePicker[] pickers)
+        {
+            foreach (DateTimePicker picker in pickers)
+                picker.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+        }
     }
 }

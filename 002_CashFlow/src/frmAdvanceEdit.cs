@@ -504,8 +504,7 @@ namespace CashFlow
 
 				try
 				{
-					// A Custom format without a pattern shows the short date on Windows, nothing under Mono.
-					dtpDate.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+					Helpers.SetShortDateFormat(dtpDate);
 					dtpDate.Value = DateTime.Now;
 					labFF.Visible = m_IsFFType;
 

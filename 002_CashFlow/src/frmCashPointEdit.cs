@@ -577,8 +577,7 @@ namespace CashFlow
 					labAtvevo.Text = "Befizető :";
 				}
 				labFF.Visible = m_IsFFType;
-				// A Custom format without a pattern shows the short date on Windows, nothing under Mono.
-				dtpDate.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+				Helpers.SetShortDateFormat(dtpDate);
 				dtpDate.Value = m_CashPointDate;
 
 				System.Data.DataTable dtExpense = CashPoint.GetExpense().Tables[0];

@@ -277,8 +277,7 @@ namespace CashFlow
 		{
 			try
 			{
-				// A Custom format without a pattern shows the short date on Windows, nothing under Mono.
-				dtpFrom.CustomFormat = dtpTo.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+				Helpers.SetShortDateFormat(dtpFrom, dtpTo);
 
 				// The default range runs from the first of the current month to the current
 				// moment.

@@ -1077,8 +1077,7 @@ namespace CashFlow
 		{
 			try
 			{
-				// A Custom format without a pattern shows the short date on Windows, nothing under Mono.
-				dtpClosed.CustomFormat = dtpCreated.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+				Helpers.SetShortDateFormat(dtpClosed, dtpCreated);
 				LoadCombos();
 				FillDatagrid(System.Guid.Empty);
 				// Puts the cursor on the first product so counting can start with Enter right

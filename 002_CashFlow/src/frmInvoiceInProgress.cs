@@ -470,8 +470,7 @@ namespace CashFlow
 					radOrder.Top = radSzalKi.Top;
 					radSzalKi.Top = radSzlakiEng.Top;
 				}
-				// A Custom format without a pattern shows the short date on Windows, nothing under Mono.
-				dtpFrom.CustomFormat = dtpTo.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+				Helpers.SetShortDateFormat(dtpFrom, dtpTo);
 				// Column 1 is the first visible column, because column 0 holds the hidden ID.
 				Refresh(1);
 			}

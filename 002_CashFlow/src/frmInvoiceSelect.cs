@@ -684,8 +684,7 @@ namespace CashFlow
 				}
 
 				dtpFrom.Value = new DateTime(DateTime.Now.Year,DateTime.Now.Month,1);
-				// A Custom format without a pattern shows the short date on Windows, nothing under Mono.
-				dtpFrom.CustomFormat = dtpTo.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+				Helpers.SetShortDateFormat(dtpFrom, dtpTo);
 				System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(frmInvoiceSelect));
 
 				// The modes are checked in this precedence: select, diff, order, carry, outgoing

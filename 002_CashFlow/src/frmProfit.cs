@@ -655,8 +655,7 @@ namespace CashFlow
 		{
 			try
 			{
-				// A Custom format without a pattern shows the short date on Windows, nothing under Mono.
-				dtpFrom.CustomFormat = dtpTo.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+				Helpers.SetShortDateFormat(dtpFrom, dtpTo);
 				// The start date defaults to the first day of the current month. dtpTo keeps the
 				// picker's default of the current date, so on the 17th the range is the 1st to the
 				// 17th.

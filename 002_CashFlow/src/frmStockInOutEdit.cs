@@ -829,8 +829,7 @@ namespace CashFlow
 		{
 			try
 			{
-				// A Custom format without a pattern shows the short date on Windows, nothing under Mono.
-				dtpCreation.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+				Helpers.SetShortDateFormat(dtpCreation);
 				Invoice InvoiceBL = new Invoice();
 
 				if (m_InvoiceType == "RAKBE")

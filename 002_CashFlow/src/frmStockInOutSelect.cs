@@ -488,8 +488,7 @@ namespace CashFlow
         {
             try
             {
-                // A Custom format without a pattern shows the short date on Windows, nothing under Mono.
-                dtpFrom.CustomFormat = dtpTo.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+                Helpers.SetShortDateFormat(dtpFrom, dtpTo);
                 // Moving the start to the first of the month fires dtpFrom_ValueChanged, which
                 // fills the grid once before Refresh fills it again.
                 dtpFrom.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);

@@ -397,8 +397,7 @@ namespace CashFlow
         #endregion
         private void frmTrade_Load(object sender, System.EventArgs e)
         {
-            // A Custom format without a pattern shows the short date on Windows, nothing under Mono.
-            dtpFrom.CustomFormat = dtpTo.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+            Helpers.SetShortDateFormat(dtpFrom, dtpTo);
             // The period starts at midnight on the first day of the current month. dtpTo keeps its
             // designer default.
             dtpFrom.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);

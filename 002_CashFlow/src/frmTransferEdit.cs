@@ -707,8 +707,7 @@ namespace CashFlow
 		{
 			try
 			{
-				// A Custom format without a pattern shows the short date on Windows, nothing under Mono.
-				dtpPaymentEnd.CustomFormat = dtpCreation.CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+				Helpers.SetShortDateFormat(dtpPaymentEnd, dtpCreation);
 				//Form beállítása
 				txtNettoSum.Text = "0";
 				txtBruttoSum.Text = "0";

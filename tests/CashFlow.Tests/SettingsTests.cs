@@ -31,44 +31,6 @@ namespace CashFlow.Tests
 		}
 
 		/// <summary>
-		/// Runs the action; each modal form it opens goes to onModal first (when that returns
-		/// false, or without it, the form is answered Yes when it can be, else closed). The type
-		/// names and texts of the forms seen are returned.
-		/// </summary>
-		static List<string> Modal(Action action, Func<Form, bool> onModal = null)
-		{
-			List<string> seen = new List<string>();
-			HashSet<Form> handled = new HashSet<Form>();
-			using (Timer timer = new Timer())
-			{
-				timer.Interval = 100;
-				timer.Tick += delegate
-				{
-					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-					{
-						if (!f.Modal || !f.Visible || handled.Contains(f))
-							continue;
-						handled.Add(f);
-						FieldInfo message = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-						seen.Add(f.GetType().Name + ": " + (message != null ? message.GetValue(f) + " " : "") + string.Join(" ", All(f).Select(c => c.Text)));
-						if (onModal != null && onModal(f))
-							continue;
-						Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes || b.Text == "Yes" || b.Text == "Igen");
-						if (yes != null)
-							yes.PerformClick();
-						else
-							f.Close();
-					}
-				};
-				timer.Start();
-				action();
-				Application.DoEvents();
-				timer.Stop();
-			}
-			return seen;
-		}
-
-		/// <summary>
 		/// Every setting row, to be put back after a test that saves whole dialogs.
 		/// </summary>
 		static DataTable SettingsRows()
@@ -149,7 +111,7 @@ namespace CashFlow.Tests
 					List<Type> opened = new List<Type>();
 					List<string> seen = new List<string>();
 					using (frmMain main = new frmMain())
-						seen.AddRange(Modal(Field<MenuItem>(main, "mnuInvoiceSettings").PerformClick, f =>
+						seen.AddRange(Run(Field<MenuItem>(main, "mnuInvoiceSettings").PerformClick, f =>
 						{
 							opened.Add(f.GetType());
 							set = Fill(f);
@@ -158,7 +120,7 @@ namespace CashFlow.Tests
 						}));
 					// as after a restart: a new main window and dialog
 					using (frmMain main = new frmMain())
-						seen.AddRange(Modal(Field<MenuItem>(main, "mnuInvoiceSettings").PerformClick, f =>
+						seen.AddRange(Run(Field<MenuItem>(main, "mnuInvoiceSettings").PerformClick, f =>
 						{
 							opened.Add(f.GetType());
 							read = State(f);
@@ -186,13 +148,13 @@ namespace CashFlow.Tests
 				{
 					using (frmSettings frm = new frmSettings())
 					{
-						Assert.Empty(Modal(frm.Show));
+						Assert.Empty(Run(frm.Show));
 						Find<RadioButton>(frm, mode).Checked = true;
-						Assert.Empty(Modal(Find<Button>(frm, "btnSave").PerformClick));
+						Assert.Empty(Run(Find<Button>(frm, "btnSave").PerformClick));
 					}
 					bool office = false, wareHouse = false;
-					List<string> warnings = Modal(() => office = CashFlow.Helpers.OfficeAccess());
-					warnings.AddRange(Modal(() => wareHouse = CashFlow.Helpers.WareHouseAccess()));
+					List<string> warnings = Run(() => office = CashFlow.Helpers.OfficeAccess()).ToList();
+					warnings.AddRange(Run(() => wareHouse = CashFlow.Helpers.WareHouseAccess()));
 
 					Assert.Equal(mode != "radOffice", office);
 					Assert.Equal(mode != "radWareHouse", wareHouse);
@@ -215,7 +177,7 @@ namespace CashFlow.Tests
 			new UserGroup().Insert(groupID, "Számlázók", "", true, false);
 			using (frmUserAdminEdit frm = new frmUserAdminEdit())
 			{
-				Assert.Empty(Modal(frm.Show));
+				Assert.Empty(Run(frm.Show));
 				Find<Control>(frm, "txtUserName").Text = "Kiss Anna";
 				Find<Control>(frm, "txtPassword").Text = "anna1";
 				Find<Control>(frm, "txtPasswordAgain").Text = "anna2";
@@ -223,16 +185,16 @@ namespace CashFlow.Tests
 				Find<Control>(frm, "txtUserEmail").Text = "anna@minta.hu";
 
 				// no login name: the field is marked, nothing is said or saved
-				Assert.Empty(Modal(Find<Button>(frm, "btnLogin").PerformClick));
+				Assert.Empty(Run(Find<Button>(frm, "btnLogin").PerformClick));
 				Assert.Equal(DialogResult.None, frm.DialogResult);
 
 				Find<Control>(frm, "txtLoginName").Text = "kiss.anna";
-				Assert.Contains("A megadott jelszavak nem egyeznek meg.", Assert.Single(Modal(Find<Button>(frm, "btnLogin").PerformClick)));
+				Assert.Contains("A megadott jelszavak nem egyeznek meg.", Assert.Single(Run(Find<Button>(frm, "btnLogin").PerformClick)));
 				Assert.Equal(DialogResult.None, frm.DialogResult);
 				Assert.Empty(new User().SelectUser("kiss.anna", "anna1").Tables[0].Rows);
 
 				Find<Control>(frm, "txtPasswordAgain").Text = "anna1";
-				Assert.Empty(Modal(Find<Button>(frm, "btnLogin").PerformClick));
+				Assert.Empty(Run(Find<Button>(frm, "btnLogin").PerformClick));
 				Assert.Equal(DialogResult.OK, frm.DialogResult);
 			}
 			DataRow user = Assert.Single(new User().SelectUser("kiss.anna", "anna1").Tables[0].Rows.Cast<DataRow>());
@@ -248,13 +210,13 @@ namespace CashFlow.Tests
 			new User().Insert(Guid.NewGuid(), "nagy.bela", "Nagy Béla", "bela1", groupID, false, false, false, "", false, false, "bela@minta.hu");
 			using (frmUserAdminSelect frm = new frmUserAdminSelect())
 			{
-				Assert.Empty(Modal(frm.Show));
+				Assert.Empty(Run(frm.Show));
 				XPTable.Models.Table groups = Find<XPTable.Models.Table>(frm, "tableGroups");
 				int row = groups.TableModel.Rows.Cast<XPTable.Models.Row>().ToList().FindIndex(r => r.Cells[0].Text == groupID.ToString());
 				groups.TableModel.Selections.SelectCell(row, 1);
 				Find<CheckBox>(frm, "chkStockInEdit").Checked = true;
 				Find<CheckBox>(frm, "chkDBSave").Checked = true;
-				Assert.Contains("A módosításokat sikeresen elmentettük!", Assert.Single(Modal(Find<Button>(frm, "btnSave").PerformClick)));
+				Assert.Contains("A módosításokat sikeresen elmentettük!", Assert.Single(Run(Find<Button>(frm, "btnSave").PerformClick)));
 			}
 
 			Assert.True(new frmLogin().Login("nagy.bela", "bela1"));
@@ -280,7 +242,7 @@ namespace CashFlow.Tests
 			{
 				using (frmMain main = new frmMain())
 				{
-					Assert.Contains("Az adatbázist sikeresen kimentettük!", Assert.Single(Modal(Field<MenuItem>(main, "mnuDBSave").PerformClick)));
+					Assert.Contains("Az adatbázist sikeresen kimentettük!", Assert.Single(Run(Field<MenuItem>(main, "mnuDBSave").PerformClick)));
 					string backup = Assert.Single(Directory.GetFiles(folder, "CashFlow_*.dat"));
 
 					Guid groupID = Guid.NewGuid();
@@ -288,7 +250,7 @@ namespace CashFlow.Tests
 
 					// the backup chosen in the file dialog, the question answered Yes
 					Field<OpenFileDialog>(main, "fileDialog").FileName = backup;
-					List<string> seen = Modal(Field<MenuItem>(main, "mnuDBRestore").PerformClick, f =>
+					string[] seen = Run(Field<MenuItem>(main, "mnuDBRestore").PerformClick, f =>
 					{
 						Button open = All(f).OfType<Button>().FirstOrDefault(b => b.Text == "Open");
 						if (open == null)
@@ -296,7 +258,7 @@ namespace CashFlow.Tests
 						open.PerformClick();
 						return true;
 					});
-					Assert.Equal(3, seen.Count);
+					Assert.Equal(3, seen.Length);
 					Assert.Contains("Biztos, hogy visszaállítja az adatbázist", seen[1]);
 					Assert.Contains("Az adatbázist sikeresen visszaállítottuk!", seen[2]);
 					Assert.Empty(new UserGroup().SelectByID(groupID).Tables[0].Rows);
@@ -325,7 +287,7 @@ namespace CashFlow.Tests
 					MethodInfo tick = typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance);
 					foreach (bool on in new[] { true, false })
 					{
-						Modal(Field<MenuItem>(main, "mnuInvoiceSettings").PerformClick, f =>
+						Run(Field<MenuItem>(main, "mnuInvoiceSettings").PerformClick, f =>
 						{
 							Find<CheckBox>(f, "chkIsAutoSave").Checked = on;
 							Find<NumericUpDown>(f, "numAutoSavePeriod").Value = on ? 3 : 0;

@@ -126,6 +126,8 @@ namespace CashFlow.Tests
 				};
 				timer.Start();
 				action();
+				// (a box the action leaves posted is answered too)
+				Application.DoEvents();
 				timer.Stop();
 			}
 			return seen.ToArray();
