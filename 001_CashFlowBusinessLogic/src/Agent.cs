@@ -146,7 +146,7 @@ namespace CashFlow.BusinessLogic
                 int Result = 0;
 
                 SqlHelpers.RunSql(
-                    string.Format("update AgentLevel set cName='{1}',nMaxCommission={2},cUserName='{3}' where uID='{0}'", 
+                    string.Format("update AgentLevel set cName='{1}',nMaxCommission='{2}',cUserName='{3}' where uID='{0}'", 
                     ID, EscapeSql(Name), MaxCommission.ToString(CultureInfo.InvariantCulture), EscapeSql(UserName)));
 
                 return Result;

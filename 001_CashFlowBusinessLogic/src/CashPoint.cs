@@ -518,7 +518,7 @@ namespace CashFlow.BusinessLogic
                     + Helpers.SQLstr(ExpenseID.ToString())
                     + ", 0"
                     + ", "
-                    + Brutto.ToString(System.Globalization.CultureInfo.InvariantCulture)
+                    + Brutto.ToString()
                     + ", "
                     + Helpers.SQLstr(IsInCash ? "B" : "K")
                     + ", "
@@ -593,7 +593,7 @@ namespace CashFlow.BusinessLogic
                     + ", uExpenseID = "
                     + Helpers.SQLstr(ExpenseID.ToString())
                     + ", nBrutto = "
-                    + Brutto.ToString(System.Globalization.CultureInfo.InvariantCulture)
+                    + Brutto.ToString()
                     + ", cRemark = "
                     + Helpers.SQLstr(Remark.ToString())
                     + ", bIsPrinted = "
@@ -604,8 +604,6 @@ namespace CashFlow.BusinessLogic
                     + Helpers.SQLstr(BizAtvevoSzemIg)
                     + ", cBizInvoice = "
                     + Helpers.SQLstr(biz)
-                    + ", uBiz = "
-                    + Helpers.SQLstr(BizNumber)
                     + ", cAtvevoID = "
                     + Helpers.SQLstr(AtvevoID.ToString())
                     + ", cUserName = "

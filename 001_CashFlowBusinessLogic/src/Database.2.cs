@@ -505,8 +505,8 @@ namespace CashFlow.BusinessLogic
 					// dTransferPayDate is NOT NULL in PayOut, so a paid invoice with no transfer
 					// date yields an empty value and the insert fails, rolling back the whole
 					// step. The gross sum goes through ConvertToDouble and is embedded without
-					// quotes as an invariant-culture number.
-					strSql = String.Format(strSql, guid.ToString(), drTemp["uID"].ToString(), Helpers.ConvertToDouble(drTemp["nBruttoSum"].ToString()).ToString(System.Globalization.CultureInfo.InvariantCulture), drTemp["dTransferPayDate"].ToString());
+					// quotes as a number.
+					strSql = String.Format(strSql, guid.ToString(), drTemp["uID"].ToString(), Helpers.ConvertToDouble(drTemp["nBruttoSum"].ToString()).ToString(), drTemp["dTransferPayDate"].ToString());
 					SqlHelpers.RunSql(strSql);
 				}
 				

@@ -167,8 +167,10 @@ namespace CashFlow.BusinessLogic
 				// The data in the Inventory has been recorded, thus the products' NumberTotal must be changed.
 				if(stateID == 4)
 				{
+					// The doubled braces emit literal braces, so the id is matched as
+					// '{XXXXXXXX-...}'.
 					strSql = string.Format(@"update Product as p inner join InventoryItem as ii on p.uID = ii.uProductID set p.nTotalNumber = ii.nActualNumber
-						where ii.uInventoryID = '{0}'", id.ToString().ToUpper());
+						where ii.uInventoryID = '{{{0}}}'", id.ToString().ToUpper());
 
 					res = SqlHelpers.RunSql(strSql);
 
@@ -183,7 +185,7 @@ namespace CashFlow.BusinessLogic
 						clsdDtm.Second);
 
 					// In this case the date of closing must be set on the Inventory
-					strSql = string.Format(@"update Inventory set dClosed='{0}' where uID='{1}'", strClosedDateTime, id.ToString().ToUpper());
+					strSql = string.Format(@"update Inventory set dClosed='{0}' where uID='{{{1}}}'", strClosedDateTime, id.ToString().ToUpper());
 
 					res = SqlHelpers.RunSql(strSql);
 				}
@@ -264,7 +266,7 @@ namespace CashFlow.BusinessLogic
 				if(stateID == 4)
 				{
 					strSql = string.Format(@"update Product as p inner join InventoryItem as ii on p.uID = ii.uProductID set p.nTotalNumber = ii.nActualNumber
-						where ii.uInventoryID = '{0}'", id.ToString().ToUpper());
+						where ii.uInventoryID = '{{{0}}}'", id.ToString().ToUpper());
 
 					res = SqlHelpers.RunSql(strSql);
 
@@ -279,7 +281,7 @@ namespace CashFlow.BusinessLogic
 						clsdDtm.Second);
 
 					// In this case the date of closing must be set on the Inventory
-					strSql = string.Format(@"update Inventory set dClosed='{0}' where uID='{1}'", strClosedDateTime, id.ToString().ToUpper());
+					strSql = string.Format(@"update Inventory set dClosed='{0}' where uID='{{{1}}}'", strClosedDateTime, id.ToString().ToUpper());
 
 					res = SqlHelpers.RunSql(strSql);
 				}
@@ -334,7 +336,7 @@ namespace CashFlow.BusinessLogic
 
 				// The format consumes placeholders 0 to 3 and 5. strClosed fills placeholder 4 and
 				// is unused here, because dClosed is written separately below.
-				strSql = string.Format(@"update Inventory set nStateID = {0}, uCreatorID = '{1}', cDescription = '{2}', dCreated = '{3}' where uID = '{5}'", 
+				strSql = string.Format(@"update Inventory set nStateID = {0}, uCreatorID = '{1}', cDescription = '{2}', dCreated = '{3}' where uID = '{{{5}}}'", 
 					stateID,
 					EscapeSqlText(creatorID),
 					EscapeSqlText(description),
@@ -346,7 +348,7 @@ namespace CashFlow.BusinessLogic
 
 				// Every item is deleted first and inserted again afterwards, so an empty row
 				// collection leaves the session with no items.
-				strSql = string.Format(@"delete from InventoryItem  where uInventoryID = '{0}'", id.ToString().ToUpper());
+				strSql = string.Format(@"delete from InventoryItem  where uInventoryID = '{{{0}}}'", id.ToString().ToUpper());
 
 				res = SqlHelpers.RunSql(strSql);
 
@@ -376,7 +378,7 @@ namespace CashFlow.BusinessLogic
 				if(stateID == 4)
 				{
 					strSql = string.Format(@"update Product as p inner join InventoryItem as ii on p.uID = ii.uProductID set p.nTotalNumber = ii.nActualNumber
-						where ii.uInventoryID = '{0}'", id.ToString().ToUpper());
+						where ii.uInventoryID = '{{{0}}}'", id.ToString().ToUpper());
 
 					res = SqlHelpers.RunSql(strSql);
 				}
@@ -385,7 +387,7 @@ namespace CashFlow.BusinessLogic
 				if(stateID == 4 || stateID == 3)
 				{
 					// In this case the date of closing must be set on the Inventory
-					strSql = string.Format("update Inventory set dClosed={0} where uID = '{1}'", strClosed, id.ToString().ToUpper());
+					strSql = string.Format("update Inventory set dClosed={0} where uID = '{{{1}}}'", strClosed, id.ToString().ToUpper());
 
 					res = SqlHelpers.RunSql(strSql);
 				}
@@ -436,7 +438,7 @@ namespace CashFlow.BusinessLogic
 						closed.Second);
 				}
 
-				strSql = string.Format(@"update Inventory set nStateID = {0}, uCreatorID = '{1}', cDescription = '{2}', dCreated = '{3}' where uID = '{5}'", 
+				strSql = string.Format(@"update Inventory set nStateID = {0}, uCreatorID = '{1}', cDescription = '{2}', dCreated = '{3}' where uID = '{{{5}}}'", 
 					stateID,
 					EscapeSqlText(creatorID),
 					EscapeSqlText(description),
@@ -446,7 +448,7 @@ namespace CashFlow.BusinessLogic
 
 				res = SqlHelpers.RunSql(strSql);
 
-				strSql = string.Format(@"delete from InventoryItem  where uInventoryID = '{0}'", id.ToString().ToUpper());
+				strSql = string.Format(@"delete from InventoryItem  where uInventoryID = '{{{0}}}'", id.ToString().ToUpper());
 
 				res = SqlHelpers.RunSql(strSql);
 
@@ -477,7 +479,7 @@ namespace CashFlow.BusinessLogic
 				if(stateID == 4)
 				{
 					strSql = string.Format(@"update Product as p inner join InventoryItem as ii on p.uID = ii.uProductID set p.nTotalNumber = ii.nActualNumber
-						where ii.uInventoryID = '{0}'", id.ToString().ToUpper());
+						where ii.uInventoryID = '{{{0}}}'", id.ToString().ToUpper());
 
 					res = SqlHelpers.RunSql(strSql);
 				}
@@ -486,7 +488,7 @@ namespace CashFlow.BusinessLogic
 				{
 
 					// In this case the date of closing must be set on the Inventory
-					strSql = string.Format("update Inventory set dClosed={0} where uID = '{1}'", strClosed, id.ToString().ToUpper());
+					strSql = string.Format("update Inventory set dClosed={0} where uID = '{{{1}}}'", strClosed, id.ToString().ToUpper());
 
 					res = SqlHelpers.RunSql(strSql);
 				}
@@ -517,11 +519,11 @@ namespace CashFlow.BusinessLogic
 			{
 				SqlHelpers.BeginTransaction();
 
-				strSql = string.Format("delete from Inventory where uID='{0}'", id.ToString().ToUpper());
+				strSql = string.Format("delete from Inventory where uID='{{{0}}}'", id.ToString().ToUpper());
 
 				res = SqlHelpers.RunSql(strSql);
 
-				strSql = string.Format(@"delete from InventoryItem  where uInventoryID = '{0}'", id.ToString().ToUpper());
+				strSql = string.Format(@"delete from InventoryItem  where uInventoryID = '{{{0}}}'", id.ToString().ToUpper());
 
 				res = SqlHelpers.RunSql(strSql);
 

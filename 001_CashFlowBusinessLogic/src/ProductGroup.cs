@@ -28,7 +28,9 @@ namespace CashFlow.BusinessLogic
 		{
 			try {
                 DataSet ds = new DataSet();
-				ds = SqlHelpers.RunSqlReturnDataSet(String.Format("select * from ProductGroup where uID='{0}'",ID));
+				// The doubled braces in the format string emit literal braces, so the key is
+				// matched in the form {guid}.
+				ds = SqlHelpers.RunSqlReturnDataSet(String.Format("select * from ProductGroup where uID='{{{0}}}'",ID));
 				return ds;
 			}catch(Exception ex) {
 				throw ex;
@@ -51,7 +53,7 @@ namespace CashFlow.BusinessLogic
 		{
 			try {
                 int ret = 0;
-				SqlHelpers.RunSql(string.Format("update ProductGroup set cName='{1}',cRemark='{2}' where uID='{0}'",ID,(Name ?? "").Replace("'", "''"),(Remark ?? "").Replace("'", "''")));
+				SqlHelpers.RunSql(string.Format("update ProductGroup set cName='{1}',cRemark='{2}' where uID='{{{0}}}'",ID,(Name ?? "").Replace("'", "''"),(Remark ?? "").Replace("'", "''")));
 				return ret;
 			}catch(Exception ex) {
 				throw ex;
@@ -64,10 +66,10 @@ namespace CashFlow.BusinessLogic
 				// Both updates run in one transaction, so a group and its product types are
 				// deactivated together or not at all.
 				SqlHelpers.BeginTransaction();
-				SqlHelpers.RunSql(String.Format("update ProductGroup  set bIsActive='0' where uID='{0}'",ID));
+				SqlHelpers.RunSql(String.Format("update ProductGroup  set bIsActive='0' where uID='{{{0}}}'",ID));
 				// Product types of the group are deactivated too, so no active type points to an
 				// inactive group.
-				SqlHelpers.RunSql(String.Format("update ProductType  set bIsActive='0' where uProductGroupID='{0}'",ID));
+				SqlHelpers.RunSql(String.Format("update ProductType  set bIsActive='0' where uProductGroupID='{{{0}}}'",ID));
 				SqlHelpers.CommitTransaction();
 			}catch(Exception ex) {
 				SqlHelpers.RollbackTransaction();

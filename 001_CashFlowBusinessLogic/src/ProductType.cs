@@ -27,7 +27,7 @@ namespace CashFlow.BusinessLogic
 											from ProductType pt, ProductGroup pg, VtszKsh ksh
 											where 	pg.uID = pt.uProductGroupID and
 															ksh.uID = pt.uVtszKshID and 
-															pg.uID = '{0}' and
+															pg.uID = '{{{0}}}' and
 															pt.bIsActive='1'",
 					ProductGroupID);
 				ds = SqlHelpers.RunSqlReturnDataSet(sql);
@@ -57,7 +57,7 @@ namespace CashFlow.BusinessLogic
 			try
 			{
 				DataSet ds = new DataSet();
-				ds = SqlHelpers.RunSqlReturnDataSet(String.Format("select * from ProductType where uID='{0}'", ID));
+				ds = SqlHelpers.RunSqlReturnDataSet(String.Format("select * from ProductType where uID='{{{0}}}'", ID));
 				return ds;
 			}
 			catch(Exception ex) 
@@ -85,7 +85,8 @@ namespace CashFlow.BusinessLogic
 			try
 			{
 				int ret = 0;
-				SqlHelpers.RunSql(string.Format("update ProductType set uProductGroupID='{1}',uVtszKshID='{2}',cName='{3}',cRemark='{4}' where uID='{0}'",ID, (ProductGroupID ?? "").Replace("'", "''"),(VtszKshID ?? "").Replace("'", "''"),(Name ?? "").Replace("'", "''"),(Remark ?? "").Replace("'", "''")));
+				// The key is matched in braced form, {guid}, because of the doubled braces.
+				SqlHelpers.RunSql(string.Format("update ProductType set uProductGroupID='{1}',uVtszKshID='{2}',cName='{3}',cRemark='{4}' where uID='{{{0}}}'",ID, (ProductGroupID ?? "").Replace("'", "''"),(VtszKshID ?? "").Replace("'", "''"),(Name ?? "").Replace("'", "''"),(Remark ?? "").Replace("'", "''")));
 				return ret;
 			}
 			catch(Exception ex) 
@@ -99,7 +100,7 @@ namespace CashFlow.BusinessLogic
 			{
 				int ret = 0;
 				// A soft delete: the row stays, and SelectAll and SelectByName skip it.
-				SqlHelpers.RunSql(string.Format("update ProductType set bIsActive='0' where uID='{0}'",ID));
+				SqlHelpers.RunSql(string.Format("update ProductType set bIsActive='0' where uID='{{{0}}}'",ID));
 				return ret;
 			}
 			catch(Exception ex) 
@@ -126,6 +127,8 @@ namespace CashFlow.BusinessLogic
 			try
 			{
 				DataSet ds = new DataSet();
+				// Here the key is matched without braces, unlike SelectByID, so the two lookups
+				// expect different stored forms.
 				ds = SqlHelpers.RunSqlReturnDataSet(String.Format(@"select vtszksh.cKshNumber,vtszksh.cVatCategoryID from ProductType ,vtszksh 
 											where vtszksh.uID = ProductType.uVtszKshID and
 												ProductType.uID = '{0}'", ID));

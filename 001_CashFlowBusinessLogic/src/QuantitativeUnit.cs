@@ -24,6 +24,8 @@ namespace CashFlow.BusinessLogic
 		public DataSet SelectByID(Guid ID)
 		{
 			DataSet ds = new DataSet();
+			// Unlike ProductGroup and ProductType, the keys in this class are matched without
+			// braces.
 			ds = SqlHelpers.RunSqlReturnDataSet(String.Format("select * from QuantitativeUnit where uID='{0}'", ID));
 			return ds;
 		}

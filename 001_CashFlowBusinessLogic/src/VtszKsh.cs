@@ -44,7 +44,7 @@ namespace CashFlow.BusinessLogic
 			{
 				DataSet dataSet = new DataSet();
 
-				dataSet = SqlHelpers.RunSqlReturnDataSet(String.Format("select * from VtszKsh where uID='{0}'",ID));
+				dataSet = SqlHelpers.RunSqlReturnDataSet(String.Format("select * from VtszKsh where uID='{{{0}}}'",ID));
 
 				return dataSet;
 			}
@@ -125,7 +125,7 @@ namespace CashFlow.BusinessLogic
 			{
 				int result = 0;
 
-				SqlHelpers.RunSql(String.Format("update VtszKsh set cKshNumber='{1}',cRemark='{2}',cVatCategoryID='{3}' where uID='{0}'",
+				SqlHelpers.RunSql(String.Format("update VtszKsh set cKshNumber='{1}',cRemark='{2}',cVatCategoryID='{3}' where uID='{{{0}}}'",
 					ID,
 					SqlLiteral.Escape(KshNumber),
 					SqlLiteral.Escape(Remark),
@@ -149,7 +149,7 @@ namespace CashFlow.BusinessLogic
 			{
 				int result = 0;
 
-				SqlHelpers.RunSql(String.Format("update VtszKsh set bIsActive='0' where uID='{0}'",ID));
+				SqlHelpers.RunSql(String.Format("update VtszKsh set bIsActive='0' where uID='{{{0}}}'",ID));
 
 				return result;
 			}

@@ -102,6 +102,7 @@ namespace CashFlow.Tests
 				Click(frm, "btnSave");
 			}
 			Assert.Equal("Ezüst", agent.SelectLevelByID(levelID).Tables[0].Rows[0]["cName"].ToString());
+			Assert.Equal(12.5, Convert.ToDouble(agent.SelectLevelByID(levelID).Tables[0].Rows[0]["nMaxCommission"]));
 		}
 
 		[Fact]
