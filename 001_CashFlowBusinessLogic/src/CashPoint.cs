@@ -518,7 +518,7 @@ namespace CashFlow.BusinessLogic
                     + Helpers.SQLstr(ExpenseID.ToString())
                     + ", 0"
                     + ", "
-                    + Brutto.ToString()
+                    + Brutto.ToString(System.Globalization.CultureInfo.InvariantCulture)
                     + ", "
                     + Helpers.SQLstr(IsInCash ? "B" : "K")
                     + ", "
@@ -593,7 +593,7 @@ namespace CashFlow.BusinessLogic
                     + ", uExpenseID = "
                     + Helpers.SQLstr(ExpenseID.ToString())
                     + ", nBrutto = "
-                    + Brutto.ToString()
+                    + Brutto.ToString(System.Globalization.CultureInfo.InvariantCulture)
                     + ", cRemark = "
                     + Helpers.SQLstr(Remark.ToString())
                     + ", bIsPrinted = "

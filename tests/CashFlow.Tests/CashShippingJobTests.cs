@@ -184,11 +184,11 @@ namespace CashFlow.Tests
 
 			Assert.Equal("2034/B00001", voucher(2034, true, 5000, "Befizetés 2034"));
 			Assert.Equal("2034/K00001", voucher(2034, false, 1200, "Kifizetés 2034"));
-			Assert.Equal("2034/B00002", voucher(2034, true, 300, "Befizetés 2034 ismét"));
+			Assert.Equal("2034/B00002", voucher(2034, true, 300.5, "Befizetés 2034 ismét"));
 			Assert.Equal("2035/B00001", voucher(2035, true, 700, "Befizetés 2035"));
 			Assert.Equal("2034/PK00001", One("SELECT cCashPointNumber FROM CashPoint WHERE cRemark = 'Kifizetés 2034'"));
 			Assert.Equal("Kovács Béla", One("SELECT cBizAtvevo FROM CashPoint WHERE cRemark = 'Kifizetés 2034'"));
-			Assert.Equal(before + 5000 - 1200 + 300 + 700, CashPoint.GetCashPointBalance());
+			Assert.Equal(before + 5000 - 1200 + 300.5 + 700, CashPoint.GetCashPointBalance());
 
 			// a payout above the balance is asked about, and "No" saves nothing
 			using (frmCashPointEdit frm = new frmCashPointEdit())
