@@ -745,7 +745,8 @@ namespace CashFlow
 					if (CashFlow.BusinessLogic.Helpers.IsDEMO == true && Helpers.DemoInvoiceAccess("ORDER") == false)
 						return;
 				}
-				else if (radSzlakiEng.Checked == true)
+
+				if (radSzlakiEng.Checked == true)
 				{
 					frm.IsEngInvoice = true;
 					if (CashFlow.BusinessLogic.Helpers.IsDEMO == true && Helpers.DemoInvoiceAccess("SZLAKI") == false)

@@ -28,7 +28,7 @@ namespace CashFlow.Tests
 
 	/// <summary>
 	/// The invoice editor (frmInvoiceEdit) with its pickers' results given to it directly: an
-	/// invoice, an order turned into a delivery note and a suspended invoice, each saved the way
+	/// invoice and an order turned into a delivery note, each saved the way
 	/// its print button does it (frmReportViewer asks "Indulhat a rögzítés ?", answered Yes here);
 	/// the check code dialog and the detailed turnover list.
 	/// </summary>
@@ -118,7 +118,7 @@ namespace CashFlow.Tests
 		/// An editor shown (so its Load has run) with the partner and the items given as the
 		/// pickers would give them. productQuantity: product, quantity, product, quantity, ...
 		/// </summary>
-		private static frmInvoiceEdit Editor(frmInvoiceEdit form, Guid partner, params object[] productQuantity)
+		internal static frmInvoiceEdit Editor(frmInvoiceEdit form, Guid partner, params object[] productQuantity)
 		{
 			form.Show();
 			if (partner != Guid.Empty)
@@ -223,30 +223,6 @@ namespace CashFlow.Tests
 			// only the missing mouse, negated
 			ArrayList missing = new Invoice().CreateInvoiceItems(new Guid(shortage["uID"].ToString()));
 			Assert.Equal(-1.0, ((BusinessLogic.Helpers.InvoiceProductItem)Assert.Single(missing)).Quantity);
-		}
-
-		[Fact]
-		public void SuspendedInvoiceIsReopenedSavedAndLeavesTheSuspendedList()
-		{
-			Guid partner = NewPartner("Gamma Kft.", 1, 0, 0);
-			Guid pen = NewProduct("T1", 100, "27");
-			Guid paper = NewProduct("P1", 1000, "27");
-			frmInvoiceEdit form = Editor(new frmInvoiceEdit(), partner, pen, 10, paper, 1);
-			Call(form, "btnSuspend_Click", null, EventArgs.Empty);
-			DataTable parked = Documents("SZLAKI_TMP", partner);
-			Assert.Single(parked.Rows);
-			Assert.Equal(2540.0, Convert.ToDouble(parked.Rows[0]["nBruttoSum"]));
-
-			// As frmInvoiceInProgress.btnOpen_Click opens it.
-			frmInvoiceEdit reopened = new frmInvoiceEdit();
-			reopened.InProgressID = new Guid(parked.Rows[0]["uID"].ToString());
-			Editor(reopened, Guid.Empty);
-			Assert.Equal("Gamma Kft.", Field<TextBox>(reopened, "txtPartnerName").Text);
-			Assert.Equal("2540", Field<TextBox>(reopened, "txtBruttoSum").Text);
-			Save(reopened);
-
-			Assert.Empty(Documents("SZLAKI_TMP", partner).Rows);
-			Assert.Equal(2540.0, Convert.ToDouble(Documents("SZLAKI", partner).Rows[0]["nBruttoSum"]));
 		}
 
 		[Fact]

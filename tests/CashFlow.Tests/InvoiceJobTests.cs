@@ -415,29 +415,37 @@ namespace CashFlow.Tests
 		{
 			Guid partner = NewPartner("Éta Bt.");
 			Guid paper = NewProduct("P1", 1000, "27"), pen = NewProduct("T1", 100, "27");
-			// two invoices: the invoice limit of the demo is reached, delivery notes are not
-			Save("SZLAKI", partner, "CASH", Items(paper, 1, 1000, 27));
-			Save("SZLAKI", partner, "CASH", Items(paper, 1, 1000, 27));
-			Guid kept = Save("SZALKI_TMP", partner, "SZLA", Items(paper, 2, 1000, 27, pen, 10, 100, 27));
-			Guid dropped = Save("SZALKI_TMP", partner, "SZLA", Items(pen, 1, 100, 27));
+			frmInvoiceEdit editor = new frmInvoiceEdit();
+			editor.IsCarry = true;
+			Call(Editor(editor, partner, paper, 2, pen, 10), "btnSuspend_Click", null, EventArgs.Empty);
+			Guid kept = new Guid(One("SELECT uID FROM Invoice WHERE cType = 'SZALKI_TMP'"));
+			Assert.Equal(3810.0, Convert.ToDouble(Row(kept)["nBruttoSum"]));
 			// a suspended document has no number yet
 			Assert.Equal("", Number(kept));
+			Guid dropped = Save("SZALKI_TMP", partner, "SZLA", Items(pen, 1, 100, 27));
+			Guid refused = Save("SZALKI_TMP", partner, "SZLA", Items(pen, 2, 100, 27));
 
 			using (frmInvoiceInProgress list = new frmInvoiceInProgress())
 			{
 				list.Show();
 				Find<RadioButton>(list, "radSzalKi").Checked = true;
 				Select(list, kept);
-				string[] seen = Click(list, "btnOpen", SaveEditor(null));
-				Assert.DoesNotContain(seen, s => s.Contains("demó"));
+				Click(list, "btnOpen", SaveEditor(null));
 				Select(list, dropped);
 				Click(list, "btnDelete");
-				Assert.Equal(0, Table(list, "table").TableModel.Rows.Count);
+				// the list checks the invoice limit of the demo for every document it reopens:
+				// with two invoices it refuses once, and no editor opens
+				Save("SZLAKI", partner, "CASH", Items(paper, 1, 1000, 27));
+				Save("SZLAKI", partner, "CASH", Items(paper, 1, 1000, 27));
+				Select(list, refused);
+				Assert.Contains("demó", Assert.Single(Click(list, "btnOpen")));
+				Assert.Equal(1, Table(list, "table").TableModel.Rows.Count);
 			}
 
-			Assert.Equal("0", One("SELECT COUNT(*) FROM Invoice WHERE cType = 'SZALKI_TMP'"));
+			Assert.Equal(refused.ToString(), One("SELECT uID FROM Invoice WHERE cType = 'SZALKI_TMP'"));
 			DataRow carry = new Invoice().SelectAll("SZALKI", "", DateTime.Today, DateTime.Today, partner, Guid.Empty,
 				false, false, false, Guid.Empty, false, false).Tables[0].Rows.Cast<DataRow>().Single();
+			Assert.Equal("Éta Bt.", carry["cBuyerName"]);
 			Assert.Equal(3810.0, Convert.ToDouble(carry["nBruttoSum"]));
 			Assert.Equal(96.0, Stock(paper));
 			Assert.Equal(90.0, Stock(pen));
