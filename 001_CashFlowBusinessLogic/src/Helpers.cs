@@ -139,12 +139,12 @@ namespace CashFlow.BusinessLogic
 		/// </summary>
 		public static int NewID(string counterName)
 		{
-			string value = SQLOneValue("cValue", "Settings", "cName = " + SQLstr(counterName));
+			string value = SqlHelpers.RunSqlReturnValue("SELECT cValue FROM Settings WHERE cName = ?", counterName);
 			int id = ConvertToInt(value) + 1;
 			if (value == "")
-				SqlHelpers.RunSql("INSERT INTO Settings (cName, cValue) VALUES (" + SQLstr(counterName) + ", '" + id + "')");
+				SqlHelpers.RunSql("INSERT INTO Settings (cName, cValue) VALUES (?, ?)", counterName, id.ToString());
 			else
-				SqlHelpers.RunSql("UPDATE Settings SET cValue = '" + id + "' WHERE cName = " + SQLstr(counterName));
+				SqlHelpers.RunSql("UPDATE Settings SET cValue = ? WHERE cName = ?", id.ToString(), counterName);
 			return id;
 		}
 

@@ -208,7 +208,7 @@ namespace CashFlow.BusinessLogic
 		{
 			try
 			{
-				return OneDouble(SqlHelpers.RunSqlReturnDataSet("select nCustomNetto from CustomPrice where uPartnerID = ? and uProductID = ?",
+				return Helpers.ConvertToDouble(SqlHelpers.RunSqlReturnValue("select nCustomNetto from CustomPrice where uPartnerID = ? and uProductID = ?",
 					PartnerID.ToString(), ProductID.ToString()));
 			}
 			catch (Exception ex)
@@ -225,7 +225,7 @@ namespace CashFlow.BusinessLogic
 		{
 			try
 			{
-				return OneDouble(SqlHelpers.RunSqlReturnDataSet(@"select nCustomNetto from CustomPrice
+				return Helpers.ConvertToDouble(SqlHelpers.RunSqlReturnValue(@"select nCustomNetto from CustomPrice
 							where uProductID = ? and uPartnerID = (select uPartnerExpenseID from Partner where uID = ?)",
 					ProductID.ToString(), PartnerID.ToString()));
 			}
@@ -409,16 +409,6 @@ namespace CashFlow.BusinessLogic
 				row["nSalePriceBrutto1"] = Helpers.FormatDouble(netto * (1 + vat / 100), 2);
 			}
 			return dataSet;
-		}
-
-		/// <summary>
-		/// The first cell as a number, 0 without a row.
-		/// </summary>
-		private static double OneDouble(DataSet dataSet)
-		{
-			if (dataSet.Tables.Count > 0 && dataSet.Tables[0].Rows.Count > 0)
-				return Helpers.ConvertToDouble(dataSet.Tables[0].Rows[0][0].ToString());
-			return 0;
 		}
 
 		#endregion Helpers

@@ -428,6 +428,17 @@ namespace CashFlow.BusinessLogic
 		}
 
 		/// <summary>
+		/// The first column of the first row of a query with ? placeholders, or "" without a row.
+		/// </summary>
+		public static string RunSqlReturnValue(string Sql, params object[] values)
+		{
+			DataSet ds = RunSqlReturnDataSet(Sql, values);
+			if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
+				return ds.Tables[0].Rows[0][0].ToString();
+			return "";
+		}
+
+		/// <summary>
 		/// Runs a statement with ? placeholders filled from values, in order, inside the open
 		/// transaction if there is one.
 		/// </summary>

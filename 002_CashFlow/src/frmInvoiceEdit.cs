@@ -1047,10 +1047,10 @@ namespace CashFlow
 		private void SetPaymentEnd()
 		{
 			string code = cmbPaymentMode.SelectedValue == null ? "" : cmbPaymentMode.SelectedValue.ToString();
-			int days = Helpers.ConvertToInt(Helpers.SQLOneValue("nTimeLimit", "PaymentMode", "cCode = " + Helpers.SQLstr(code)));
+			int days = Helpers.ConvertToInt(SqlHelpers.RunSqlReturnValue("SELECT nTimeLimit FROM PaymentMode WHERE cCode = ?", code));
 			if (days > 0 && m_PartnerID != Guid.Empty)
 			{
-				int partnerDays = Helpers.ConvertToInt(Helpers.SQLOneValue("nPayDays", "Partner", "uID = " + Helpers.SQLstr(m_PartnerID.ToString())));
+				int partnerDays = Helpers.ConvertToInt(SqlHelpers.RunSqlReturnValue("SELECT nPayDays FROM Partner WHERE uID = ?", m_PartnerID.ToString()));
 				if (partnerDays > 0)
 					days = partnerDays;
 			}
@@ -1155,7 +1155,7 @@ namespace CashFlow
 				cmbNetto.LoadListItem(dt, "nPriceGroup", "cSaleNetto", true);
 				cmbNetto.SelectedIndex = m_PriceGroup - 1;
 				cmbNetto.Text		= dt.Rows[m_PriceGroup - 1]["cSaleNetto"].ToString();
-				txtDiscount.Text	= Helpers.ConvertToDouble(Helpers.SQLOneValue("nDiscount", "Partner", "uID = " + Helpers.SQLstr(m_PartnerID.ToString()))).ToString();
+				txtDiscount.Text	= Helpers.ConvertToDouble(SqlHelpers.RunSqlReturnValue("SELECT nDiscount FROM Partner WHERE uID = ?", m_PartnerID.ToString())).ToString();
 			}
 			finally
 			{
