@@ -1391,7 +1391,7 @@ namespace CashFlow
                 throw ex;
             }
         }
-            #region The business logic's helpers, as the program calls them
+        #region Az üzleti logika segédfüggvényei
         /// <summary>
         /// The edition (INV, STORE, CASHPOINT, INV_STORE, DM).
         /// </summary>
@@ -1444,7 +1444,7 @@ namespace CashFlow
         }
         #endregion
 
-        #region Backup
+        #region Adatbázis mentés
         /// <summary>
         /// The auto-save timer's backup: made only when the AutoSave setting is on.
         /// </summary>
