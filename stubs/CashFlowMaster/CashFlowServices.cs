@@ -1,7 +1,8 @@
 // Stand-in for the master installation's CashFlow web service (another installation's server, not
 // available here): the methods the slaves' proxy (CashFlow.CashFlowWebService.CashFlowServices)
 // calls, answered by this project's business logic on the master's own database, the CashFlow.mdb
-// in the web site's folder (AppDomain BaseDirectory under xsp4).
+// in the web site's folder (AppDomain BaseDirectory). Served by ASP.NET behind MasterHost's
+// HttpListener in CashFlowMaster.exe.
 using System;
 using System.Collections;
 using System.Data;
