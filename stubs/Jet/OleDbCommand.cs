@@ -58,21 +58,14 @@ namespace System.Data.OleDb
 
 	/// <summary>
 	/// A value for a ? placeholder; placeholders take the parameters in the order they were added
-	/// (the name is not used to match them, as with Jet).
+	/// (the name given to AddWithValue is not kept: Jet does not match them by name).
 	/// </summary>
 	public sealed class OleDbParameter
 	{
-		public OleDbParameter()
+		internal OleDbParameter(object value)
 		{
-		}
-
-		public OleDbParameter(string name, object value)
-		{
-			ParameterName = name;
 			Value = value;
 		}
-
-		public string ParameterName { get; set; }
 
 		public object Value { get; set; }
 	}
@@ -86,20 +79,11 @@ namespace System.Data.OleDb
 			get { return items; }
 		}
 
-		public OleDbParameter Add(OleDbParameter parameter)
-		{
-			items.Add(parameter);
-			return parameter;
-		}
-
-		public OleDbParameter Add(string name, object value)
-		{
-			return Add(new OleDbParameter(name, value));
-		}
-
 		public OleDbParameter AddWithValue(string name, object value)
 		{
-			return Add(new OleDbParameter(name, value));
+			OleDbParameter parameter = new OleDbParameter(value);
+			items.Add(parameter);
+			return parameter;
 		}
 	}
 

@@ -110,7 +110,7 @@ namespace System.Data.OleDb
 		{
 			try
 			{
-				return new OleDbTransaction(this, Sqlite.BeginTransaction(IsolationLevel.Serializable));
+				return new OleDbTransaction(Sqlite.BeginTransaction(IsolationLevel.Serializable));
 			}
 			catch (SqliteException ex)
 			{
@@ -121,23 +121,16 @@ namespace System.Data.OleDb
 
 	public sealed class OleDbTransaction
 	{
-		private readonly OleDbConnection connection;
 		private SqliteTransaction sqlite;
 
-		internal OleDbTransaction(OleDbConnection connection, SqliteTransaction sqlite)
+		internal OleDbTransaction(SqliteTransaction sqlite)
 		{
-			this.connection = connection;
 			this.sqlite = sqlite;
 		}
 
 		internal SqliteTransaction Sqlite
 		{
 			get { return sqlite; }
-		}
-
-		internal OleDbConnection Connection
-		{
-			get { return connection; }
 		}
 
 		public void Commit()
