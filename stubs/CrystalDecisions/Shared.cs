@@ -1,8 +1,7 @@
 // Stand-in for Crystal Reports (a report renderer that can't be had here): only the members CashFlow calls; the viewer shows the data and parameter values handed to the report.
-// Shared and ReportSource parts: parameter values, and what the project's Cachedrpt* classes implement.
+// Shared and ReportSource parts: parameter values, and the types the project's Cachedrpt* classes name.
 using System;
 using System.Collections.Generic;
-using CrystalDecisions.CrystalReports.Engine;
 
 namespace CrystalDecisions.Shared
 {
@@ -36,15 +35,12 @@ namespace CrystalDecisions.Shared
 
 namespace CrystalDecisions.ReportSource
 {
+	// Named by the Cachedrpt* classes; nothing creates or caches reports through it here, so it declares no members.
 	public interface ICachedReport
 	{
-		bool IsCacheable { get; set; }
-		bool ShareDBLogonInfo { get; set; }
-		TimeSpan CacheTimeOut { get; set; }
-		ReportDocument CreateReport();
-		string GetCustomizedCacheKey(RequestContext request);
 	}
 
+	// Only the parameter type of the Cachedrpt* classes' GetCustomizedCacheKey.
 	public class RequestContext
 	{
 	}
