@@ -17,7 +17,7 @@ namespace Native
 	/// Empty values are written as "". Text is recoded to UTF-8 from the table's code page;
 	/// numbers use the current culture; memo, BLOb and byte columns are written empty.
 	/// </summary>
-	public class Db2Xml
+	public static class Db2Xml
 	{
 		private const string PX = "libpx.so.0";
 

@@ -14,7 +14,7 @@ namespace CashFlow.BusinessLogic
 	/// info folder. NewArrived is true only the first time a file (or a rewrite of it) is seen,
 	/// in this run or an earlier one.
 	/// </summary>
-	public class Info
+	public static class Info
 	{
 		private static string m_Type = string.Empty;
 		private static string m_File = string.Empty;
