@@ -42,34 +42,6 @@ namespace CashFlow.Tests
 				.Invoke(control, new object[] { argument });
 		}
 
-		/// <summary>
-		/// A picker answered with the row whose hidden ID (column 0) is id.
-		/// </summary>
-		static bool Pick(Form f, Guid id)
-		{
-			// Waits for the picker's own fill (its Load lets events through while it reads).
-			int ticks = 0;
-			Timer timer = new Timer();
-			timer.Interval = 50;
-			timer.Tick += delegate
-			{
-				XPTable.Models.Table table = Table(f, "table");
-				int row = table.TableModel == null ? -1 : RowOf(table, 0, id.ToString());
-				if (row < 0 && ++ticks < 100)
-					return;
-				timer.Dispose();
-				if (row < 0)
-				{
-					f.Close();
-					return;
-				}
-				table.TableModel.Selections.SelectCell(row, 1);
-				Find<Button>(f, "btnSelect").PerformClick();
-			};
-			timer.Start();
-			return true;
-		}
-
 		static int RowOf(XPTable.Models.Table table, int column, string text)
 		{
 			return table.TableModel.Rows.Cast<XPTable.Models.Row>().ToList().FindIndex(r => r.Cells[column].Text == text);

@@ -25,8 +25,8 @@ namespace CashFlow.Tests
 	{
 		#region helpers
 		/// <summary>
-		/// Tries the step every 100 ms until it succeeds (at most 10 s): a modal form may still be
-		/// loading (its list filled with DoEvents) when the modal handler first sees it.
+		/// Tries the step every 100 ms until it succeeds (at most 10 s), from a timer of its own:
+		/// a step on a modal form then runs in that form's own loop.
 		/// </summary>
 		static void Later(Func<bool> step)
 		{
@@ -72,25 +72,6 @@ namespace CashFlow.Tests
 		}
 
 		/// <summary>
-		/// A partner or delivery-note picker answered with the row whose ID is id, once listed.
-		/// </summary>
-		static bool Pick(Form f, Guid id, string button)
-		{
-			Later(delegate
-			{
-				XPTable.Models.Table table = Table(f, "table");
-				int row = table.TableModel == null ? -1 :
-					table.TableModel.Rows.Cast<XPTable.Models.Row>().ToList().FindIndex(r => r.Cells[0].Text == id.ToString());
-				if (row < 0)
-					return false;
-				table.TableModel.Selections.SelectCell(row, 1);
-				Find<Button>(f, button).PerformClick();
-				return true;
-			});
-			return true;
-		}
-
-		/// <summary>
 		/// The seller's data the printed documents need ("register the program").
 		/// </summary>
 		static void Registered()
@@ -129,7 +110,7 @@ namespace CashFlow.Tests
 			frm.IsCondition = isCondition;
 			typeof(frmSpeditorEdit).GetField("m_FirstActivation", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frm, false);
 			frm.Show();
-			Click(frm, "btnPartner", f => f is frmPartnerSelect && Pick(f, courierID, "btnSelect"));
+			Click(frm, "btnPartner", f => f is frmPartnerSelect && Pick(f, courierID));
 			return frm;
 		}
 

@@ -25,7 +25,7 @@ namespace CashFlow.Tests
 	{
 		#region helpers
 		/// <summary>
-		/// Clicks the button and closes each message box it opens; their texts.
+		/// Clicks the button and closes each message box it opens, once loaded; their texts.
 		/// </summary>
 		static string[] Click(Form form, string button)
 		{
@@ -36,7 +36,7 @@ namespace CashFlow.Tests
 				timer.Tick += delegate
 				{
 					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-						if (f.Modal && f.Visible)
+						if (f.Modal && f.Visible && StockCashShippingTests.Loaded(f))
 						{
 							// Mono's message box keeps its text in a field
 							FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);

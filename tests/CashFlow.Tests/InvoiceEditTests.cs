@@ -80,8 +80,8 @@ namespace CashFlow.Tests
 		}
 
 		/// <summary>
-		/// Runs a call that opens modal dialogs; while it runs, each open form is offered to
-		/// handle (on the UI thread, five times a second) until handle takes one.
+		/// Runs a call that opens modal dialogs; while it runs, each open form, once loaded, is
+		/// offered to handle (on the UI thread, five times a second) until handle takes one.
 		/// </summary>
 		private static void WhileModal(Func<Form, bool> handle, Action modal)
 		{
@@ -91,7 +91,7 @@ namespace CashFlow.Tests
 				timer.Tick += delegate
 				{
 					foreach (Form form in new ArrayList(Application.OpenForms))
-						if (handle(form))
+						if (Loaded(form) && handle(form))
 							break;
 				};
 				timer.Start();

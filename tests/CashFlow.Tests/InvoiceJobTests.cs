@@ -221,13 +221,6 @@ namespace CashFlow.Tests
 			}
 		}
 
-		static bool Pick(Form picker, Guid id)
-		{
-			Select(picker, id);
-			Find<Button>(picker, "btnSelect").PerformClick();
-			return true;
-		}
-
 		[Fact]
 		public void ReprintFromTheListsIsACopyAndSavesNothing()
 		{

@@ -23,8 +23,8 @@ namespace CashFlow.Tests
 		}
 
 		/// <summary>
-		/// Runs the action and closes any modal box it opens (a warning or an error), returning
-		/// their texts, so a refusal is seen instead of blocking the run.
+		/// Runs the action and closes any modal box it opens (a warning or an error) once loaded,
+		/// returning their texts, so a refusal is seen instead of blocking the run.
 		/// </summary>
 		static string[] Modal(Action action)
 		{
@@ -35,7 +35,7 @@ namespace CashFlow.Tests
 				timer.Tick += delegate
 				{
 					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-						if (f.Modal) { closed.Add(f.Text + ": " + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))); f.Close(); }
+						if (f.Modal && Loaded(f)) { closed.Add(f.Text + ": " + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))); f.Close(); }
 				};
 				timer.Start();
 				action();

@@ -21,7 +21,8 @@ namespace CashFlow.Tests
 
 		/// <summary>
 		/// Runs the action while a timer closes any modal window that opens (a message box or a
-		/// dialog), and returns the caption of the first one closed, or null when none opened.
+		/// dialog) once loaded, and returns the caption of the first one closed, or null when none
+		/// opened.
 		/// </summary>
 		private static string CloseModalsWhile(Action action)
 		{
@@ -32,7 +33,7 @@ namespace CashFlow.Tests
 			{
 				foreach (Form form in Application.OpenForms)
 				{
-					if (form.Modal)
+					if (form.Modal && Loaded(form))
 					{
 						if (caption == null)
 							caption = form.Text;

@@ -174,7 +174,7 @@ namespace CashFlow.Tests
 
 		/// <summary>
 		/// Runs the action while a timer on the UI thread hands each newly shown modal form to
-		/// handle, once; message boxes are answered Yes.
+		/// handle, once, after its Load; message boxes are answered Yes.
 		/// </summary>
 		private static void WhileModal(Action action, Action<Form> handle = null)
 		{
@@ -185,7 +185,7 @@ namespace CashFlow.Tests
 				timer.Tick += delegate
 				{
 					foreach (Form form in new ArrayList(Application.OpenForms))
-						if (form.Modal && form.Visible && seen.Add(form))
+						if (form.Modal && form.Visible && Loaded(form) && seen.Add(form))
 						{
 							if (form.GetType().Name == "MessageBoxForm")
 								form.DialogResult = DialogResult.Yes;

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -85,6 +86,50 @@ namespace CashFlow.Tests
 		}
 
 		/// <summary>
+		/// Whether the form's Load has finished. A form is among the open ones (modal and visible)
+		/// from the start of its Load, and a Load that lets events through (a list filled with
+		/// Application.DoEvents) lets a timer tick inside it: its Load handler, a method of its
+		/// class, then stands on the call stack above Form.OnLoad. The runners answer a form only
+		/// once it is loaded, never from inside its Load.
+		/// </summary>
+		internal static bool Loaded(Form form)
+		{
+			StackFrame[] frames = new StackTrace().GetFrames();
+			for (int i = 1; i < frames.Length; i++)
+			{
+				MethodBase method = frames[i].GetMethod();
+				if (method.Name != "OnLoad" || method.DeclaringType != typeof(Form))
+					continue;
+				// (a handler written as an anonymous method may live in a class nested in the form's)
+				Type handler = frames[i - 1].GetMethod().DeclaringType;
+				while (handler.DeclaringType != null)
+					handler = handler.DeclaringType;
+				if (handler.IsInstanceOfType(form))
+					return false;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// A picker (partner, product, delivery note, ...) answered with the row whose hidden ID
+		/// (column 0) is id and its select button; without such a row it is closed.
+		/// </summary>
+		internal static bool Pick(Form picker, Guid id, string button = "btnSelect")
+		{
+			XPTable.Models.Table table = Table(picker, "table");
+			int row = table.TableModel == null ? -1 :
+				table.TableModel.Rows.Cast<XPTable.Models.Row>().ToList().FindIndex(r => r.Cells[0].Text == id.ToString());
+			if (row < 0)
+			{
+				picker.Close();
+				return true;
+			}
+			table.TableModel.Selections.SelectCell(row, 1);
+			Find<Button>(picker, button).PerformClick();
+			return true;
+		}
+
+		/// <summary>
 		/// Clicks the button; each modal form it opens goes to onModal (when that returns false,
 		/// or without it, the form is answered Yes when it has such a button, else closed). The
 		/// texts of the forms seen are returned.
@@ -108,7 +153,7 @@ namespace CashFlow.Tests
 				{
 					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
 					{
-						if (!f.Modal || !f.Visible || handled.Contains(f))
+						if (!f.Modal || !f.Visible || handled.Contains(f) || !Loaded(f))
 							continue;
 						handled.Add(f);
 						// Mono's message box keeps its text in a field, not in a control

@@ -23,11 +23,11 @@ namespace CashFlow.Tests
 	{
 		#region helpers
 		/// <summary>
-		/// Runs action; every modal form it opens goes to handle until handle takes it (true) or
-		/// leaves it (false: a message box is answered Yes, any other form closed); null means
-		/// the form is not ready yet (still loading). The message box texts seen are returned.
+		/// Runs action; every modal form it opens goes, once loaded, to handle, which takes it
+		/// (true) or leaves it (false: a message box is answered Yes, any other form closed).
+		/// The message box texts seen are returned.
 		/// </summary>
-		static List<string> Modal(Func<Form, bool?> handle, Action action)
+		static List<string> Modal(Func<Form, bool> handle, Action action)
 		{
 			List<string> messages = new List<string>();
 			HashSet<Form> seen = new HashSet<Form>();
@@ -39,9 +39,9 @@ namespace CashFlow.Tests
 				{
 					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
 					{
-						if (!f.Modal || !f.Visible || !seen.Add(f))
+						if (!f.Modal || !f.Visible || !Loaded(f) || !seen.Add(f))
 							continue;
-						bool? taken = false;
+						bool taken = false;
 						try
 						{
 							if (handle != null)
@@ -52,15 +52,10 @@ namespace CashFlow.Tests
 							// a failed check closes the form instead of leaving the test waiting on it
 							failed = ex;
 						}
-						if (taken == null)
-						{
-							seen.Remove(f);
-							continue;
-						}
 						FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 						if (text != null)
 							messages.Add((string)text.GetValue(f));
-						if (taken == true)
+						if (taken)
 							continue;
 						if (text != null)
 							f.DialogResult = DialogResult.Yes;
@@ -80,20 +75,9 @@ namespace CashFlow.Tests
 		/// <summary>
 		/// Answers a partner or product picker by choosing the row of id and its select button.
 		/// </summary>
-		static Func<Form, bool?> Choose(Guid id)
+		static Func<Form, bool> Choose(Guid id)
 		{
-			return delegate(Form f)
-			{
-				if (!(f is frmPartnerSelect) && !(f is frmProductSelect))
-					return false;
-				XPTable.Models.Table table = Find<XPTable.Models.Table>(f, "table");
-				if (table.TableModel == null)
-					return null;
-				int row = table.TableModel.Rows.Cast<XPTable.Models.Row>().ToList().FindIndex(r => r.Cells[0].Text == id.ToString());
-				table.TableModel.Selections.SelectCell(row, 1);
-				Find<Button>(f, "btnSelect").PerformClick();
-				return true;
-			};
+			return f => (f is frmPartnerSelect || f is frmProductSelect) && Pick(f, id);
 		}
 
 		static Guid NewPartner(string name)
@@ -285,9 +269,6 @@ namespace CashFlow.Tests
 				{
 					if (!(f is frmReportViewerStockInOut))
 						return false;
-					// (its Load shows the record button)
-					if (!Find<Button>(f, "btnPrint").Visible)
-						return null;
 					Assert.Equal("RAKKI", ((frmReportViewerStockInOut)f).InvoiceType);
 					// clicked after this tick: its question is answered by the next ones
 					f.BeginInvoke((Action)Find<Button>(f, "btnPrint").PerformClick);
