@@ -150,7 +150,7 @@ namespace CashFlow.Tests
 					frm.CashPointDate = new DateTime(year, 2, 3);
 					frm.Show();
 					Assert.Equal(new DateTime(year, 2, 3).ToShortDateString(), Find<DateTimePicker>(frm, "dtpDate").Text);
-					typeof(frmCashPointEdit).GetField("m_PartnerID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frm, partnerID);
+					Click(frm, "btnPartner", f => f is frmPartnerSelect && Pick(f, partnerID));
 					Find<TextBox>(frm, "txtBrutto").Text = amount.ToString();
 					Find<TextBox>(frm, "txtRemark").Text = remark;
 					Click(frm, "btnAdd");

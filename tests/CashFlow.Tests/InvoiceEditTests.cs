@@ -296,7 +296,7 @@ namespace CashFlow.Tests
 				Field<ComboBox>(form, "cmbProductGroup").SelectedValue = product["uProductGroupID"].ToString();
 				Field<ComboBox>(form, "cmbProductType").SelectedValue = product["uProductTypeID"].ToString();
 				Assert.Equal(new Guid(product["uProductTypeID"].ToString()), Field<Guid>(form, "m_ProductTypeID"));
-				form.GetType().GetField("m_PartnerID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, partner);
+				Click(form, "btnPartner", f => f is frmPartnerSelect && Pick(f, partner));
 				Field<RadioButton>(form, "radCarry").Checked = true;
 				Field<RadioButton>(form, "radPartner").Checked = true;
 				Field<CheckBox>(form, "cbSum").Checked = true;

@@ -460,7 +460,7 @@ namespace CashFlow.Tests
 			using (frmTrade form = new frmTrade())
 			{
 				form.Show();
-				typeof(frmTrade).GetField("m_PartnerID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, partner);
+				Click(form, "btnPartner", f => f is frmPartnerSelect && Pick(f, partner));
 				ReportClass report = null;
 				Click(form, "btnList", delegate(Form f)
 				{

@@ -379,8 +379,8 @@ namespace CashFlow.Tests
 			Field<TextBox>(form, "txtZipCode").Text = "6720";
 			Field<TextBox>(form, "txtCity").Text = "Szeged";
 			Field<TextBox>(form, "txtAddress").Text = "Kárász utca 3.";
-			form.GetType().GetField("m_ProductID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, m_Master.Products[0]);
-			Field<TextBox>(form, "txtProdName").Text = "K0-Központi termék 0";
+			Click(form, "btnProduct", f => f is frmProductSelect && Pick(f, m_Master.Products[0]));
+			Assert.Equal("K0-Központi termék 0", Field<TextBox>(form, "txtProdName").Text);
 			Field<TextBox>(form, "txtProdQuantity").Text = "3";
 			Field<ComboBox>(form, "cmbNetto").Text = "600";
 			Call(form, "AddToInvoiceItemList");
