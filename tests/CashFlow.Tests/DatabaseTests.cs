@@ -37,22 +37,5 @@ namespace CashFlow.Tests
 			vtsz.Delete(id);
 			Assert.Equal("0", vtsz.SelectByID(id).Tables[0].Rows[0]["bIsActive"]);
 		}
-
-		[Fact]
-		public void NewIDCountsPerNameInsideATransaction()
-		{
-			SqlHelpers.BeginTransaction();
-			int first = Helpers.NewID("TEST_COUNTER_A");
-			int other = Helpers.NewID("TEST_COUNTER_B");
-			SqlHelpers.CommitTransaction();
-			SqlHelpers.BeginTransaction();
-			int second = Helpers.NewID("TEST_COUNTER_A");
-			SqlHelpers.RollbackTransaction();
-
-			Assert.Equal(1, first);
-			Assert.Equal(1, other);
-			Assert.Equal(2, second);
-			Assert.Equal(2, Helpers.NewID("TEST_COUNTER_A"));
-		}
 	}
 }

@@ -23,7 +23,8 @@ namespace CashFlow.Tests
 
 			frmLogin login = new frmLogin();
 			Assert.False(login.Login("kata", "rossz"));
-			Assert.True(login.Login("kata", "titok"));
+			// Jet compares text without case: the name in capitals is the same user
+			Assert.True(login.Login("KATA", "titok"));
 
 			Assert.Equal(userID.ToString(), CashFlow.Helpers.actUser.UserID);
 			Assert.Equal("kata", CashFlow.Helpers.actUser.UserLogin);
