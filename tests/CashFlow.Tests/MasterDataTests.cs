@@ -260,7 +260,7 @@ namespace CashFlow.Tests
 		}
 
 		[Fact]
-		public void VtszKshIsSavedWithItsVatCategoryAndNeedsANumber()
+		public void VtszKshNeedsANumberAndIsSavedEditedAndDeletedFromItsList()
 		{
 			Guid id = Guid.Empty;
 			int before = Count("VtszKsh");
@@ -285,6 +285,33 @@ namespace CashFlow.Tests
 			DataRow row = new VtszKsh().SelectByID(id).Tables[0].Rows[0];
 			Assert.Equal("2202", row["cKshNumber"]);
 			Assert.Equal("18", row["cVatCategoryID"]);
+
+			// edited, the same row takes the new VAT and remark, and the import finds it by its number
+			Assert.Null(CloseModalsWhile(delegate
+			{
+				using (frmVtszKshEdit edit = new frmVtszKshEdit(id))
+				{
+					edit.Show();
+					Assert.Equal("2202", Find<TextBox>(edit, "txtKshNumber").Text);
+					Find<ComboBox>(edit, "cmbVat").SelectedValue = "5";
+					Find<TextBox>(edit, "txtRemark").Text = "Könyv";
+					Find<Button>(edit, "btnSave").PerformClick();
+				}
+			}));
+			row = new VtszKsh().SelectByID(id).Tables[0].Rows[0];
+			Assert.Equal("5", row["cVatCategoryID"]);
+			Assert.Equal("Könyv", row["cRemark"]);
+			Assert.Equal(id, new VtszKsh().SelectByKshNumber("2202"));
+
+			// deleted from the list, it leaves the list; the row stays, inactive
+			using (frmVtszKshSelect list = new frmVtszKshSelect())
+			{
+				list.Show();
+				Table(list, "table").TableModel.Selections.SelectCell(GridColumn(list, 0).IndexOf(id.ToString()), 1);
+				Assert.Contains("Biztos, hogy törölni akarja a KSH sorszámot ?", Assert.Single(Run(Field<MenuItem>(list, "mnuDelete").PerformClick)));
+				Assert.DoesNotContain(id.ToString(), GridColumn(list, 0));
+			}
+			Assert.Equal("0", new VtszKsh().SelectByID(id).Tables[0].Rows[0]["bIsActive"]);
 		}
 
 		[Fact]
