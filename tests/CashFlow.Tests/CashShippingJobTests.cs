@@ -81,16 +81,17 @@ namespace CashFlow.Tests
 		}
 
 		/// <summary>
-		/// A delivery note of one item, saved as the invoice editor saves it.
+		/// A delivery note of one item, saved as the invoice editor saves it; order is the
+		/// customer's order number.
 		/// </summary>
-		static Guid DeliveryNote(Guid buyerID, string buyer, double netto)
+		static Guid DeliveryNote(Guid buyerID, string buyer, double netto, string order = "")
 		{
 			ArrayList items = new ArrayList();
 			items.Add(new BusinessLogic.Helpers.InvoiceProductItem("Áru " + buyer, 1, 0, netto, 0, Guid.NewGuid(), "", "db", 27, "", ""));
 			Invoice invoice = new Invoice();
 			return invoice.Save(invoice.CreateInvoiceData(buyerID, buyer, "6720", "Szeged", "Kárász utca 3.", "", "CASH",
 				DateTime.Today, DateTime.Today, DateTime.Today, "0", "0", "", "", items, Guid.Empty, "", Guid.Empty, "",
-				false, false, "", "", "", false, Guid.Empty, "", "", "", 0, 0, false, "", ""), items, "SZALKI");
+				false, false, "", order, "", false, Guid.Empty, "", "", "", 0, 0, false, "", ""), items, "SZALKI");
 		}
 
 		static string Number(Guid invoiceID)
@@ -525,14 +526,15 @@ namespace CashFlow.Tests
 		}
 
 		/// <summary>
-		/// Needs the matrix.dll stand-in beside the tests (see LabelsOfOneDeliveryNoteArePrintedOnePerBox).
+		/// Needs the matrix.dll stand-in beside the tests and MONO_IOMAP=all (the label form looks
+		/// for BaseDirectory + "\matrix.dll").
 		/// </summary>
 		[Fact]
 		public void LabelsOfAWholeSheetArePrintedOnePerBoxOfEachNote()
 		{
 			Guid courierID = Partner("Címke Futár Kft.");
 			Guid alfa = Partner("Címke Alfa Bt."), beta = Partner("Címke Béta Kft.");
-			Guid first = DeliveryNote(alfa, "Címke Alfa Bt.", 1000), second = DeliveryNote(beta, "Címke Béta Kft.", 2000);
+			Guid first = DeliveryNote(alfa, "Címke Alfa Bt.", 1000, "R-77"), second = DeliveryNote(beta, "Címke Béta Kft.", 2000);
 			using (frmSpeditorEdit frm = Sheet(true, false, courierID))
 			{
 				AddCarry(frm, first, 2);
@@ -576,6 +578,7 @@ namespace CashFlow.Tests
 			Assert.Contains(Number(second), numbers);
 			Assert.Contains(lines, l => l.Contains("Dobozszám: 2/1") && l.Contains("Dobozszám: 2/2") && l.Contains("Dobozszám: 1/1"));
 			Assert.Contains(lines, l => l.Contains("Megrendelő: Címke Alfa Bt.") && l.Contains("Megrendelő: Címke Béta Kft."));
+			Assert.Contains(lines, l => l.Contains("Rendelés: R-77"));
 			Assert.Equal(before + 3, int.Parse(One("SELECT COUNT(*) FROM Labels")));
 			File.Delete(printed);
 		}

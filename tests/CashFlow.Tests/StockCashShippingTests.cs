@@ -3,10 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using CashFlow.BusinessLogic;
 using CrystalDecisions.CrystalReports.Engine;
@@ -396,47 +394,6 @@ namespace CashFlow.Tests
 				Assert.DoesNotContain(sheets.TableModel.Rows.Cast<XPTable.Models.Row>(), r => r.Cells[0].Text == sheetID.ToString());
 			}
 			Assert.Equal("True", One("SELECT bIsDeleted FROM SpeditorItem WHERE uID = ?", itemID.ToString()));
-		}
-
-		/// <summary>
-		/// Needs the matrix.dll stand-in beside the tests and MONO_IOMAP=all (the label form looks
-		/// for BaseDirectory + "\matrix.dll").
-		/// </summary>
-		[Fact]
-		public void LabelsOfOneDeliveryNoteArePrintedOnePerBox()
-		{
-			Guid buyerID = Partner("Címke Vevő");
-			Guid invoiceID = Guid.NewGuid(), sheetID = Guid.NewGuid(), itemID = Guid.NewGuid();
-			DateTime day = new DateTime(2033, 1, 15);
-			SqlHelpers.RunSql("INSERT INTO Invoice (uID, cInvoiceNumber, cType, uBuyerPartnerID, cBuyerName, cExtOrder1) VALUES (?, 'SZ-2033-7', 'SZALKI', ?, 'Címke Vevő', 'R-77')",
-				invoiceID.ToString(), buyerID.ToString());
-			SqlHelpers.RunSql("INSERT INTO Speditor (uID, cSpeditorNumber, uPartnerID, dCargoDate, dAccomplishDate, dReturnDate, cType, bIsDeleted) VALUES (?, 'F-2033-7', ?, ?, ?, ?, 'OUT', 'False')",
-				sheetID.ToString(), buyerID.ToString(), day, day, day);
-			SqlHelpers.RunSql("INSERT INTO SpeditorItem (uID, uSpeditorID, nStatus, uInvoiceID, cInvoiceNumber, uPartnerID, nBoxNumber, cType, bIsDeleted) VALUES (?, ?, 1, ?, 'SZ-2033-7', ?, 2, 'OUT', 'False')",
-				itemID.ToString(), sheetID.ToString(), invoiceID.ToString(), buyerID.ToString());
-			// the program's App.config keys, when the test host has not read them
-			AppSetting("MatrixLabel1Width", "30");
-			AppSetting("MatrixLabel2Width", "30");
-			AppSetting("MatrixLabel3Width", "30");
-			AppSetting("MatrixLabelWidthDistance", "3");
-			AppSetting("MatrixLabelHeightDistance", "2");
-			string printed = Path.Combine(Path.GetTempPath(), "matrix_print_" + Guid.NewGuid().ToString("N") + ".txt");
-			Environment.SetEnvironmentVariable("MATRIX_PRINT_FILE", printed);
-			int before = int.Parse(One("SELECT COUNT(*) FROM Labels"));
-			using (frmPrintLabel frm = new frmPrintLabel())
-			{
-				frm.SpeditorID = sheetID;
-				frm.SpeditorItemID = itemID;
-				frm.CarryNumber = "SZ-2033-7";
-				frm.Show();
-								Assert.StartsWith(": Sikerült a nyomtatás", Assert.Single(Click(frm, "btnPrint")));
-			}
-			string[] lines = File.ReadAllLines(printed, Encoding.UTF8);
-			Assert.Contains(lines, l => l.Contains("Szállítószám: SZ-2033-7") && l.IndexOf("Szállítószám", 5) > 0);
-			Assert.Contains(lines, l => l.Contains("Dobozszám: 2/1") && l.Contains("Dobozszám: 2/2"));
-			Assert.Contains(lines, l => l.Contains("Rendelés: R-77"));
-			Assert.Equal(before + 2, int.Parse(One("SELECT COUNT(*) FROM Labels")));
-			File.Delete(printed);
 		}
 	}
 }
