@@ -25,8 +25,8 @@ namespace CashFlow.Tests
 	{
 		#region helpers
 		/// <summary>
-		/// Tries the step every 100 ms until it succeeds (at most 10 s): a modal form may still be
-		/// loading (its list filled with DoEvents) when the modal handler first sees it.
+		/// Tries the step every 100 ms until it succeeds (at most 10 s), from a timer of its own:
+		/// a step on a modal form then runs in that form's own loop.
 		/// </summary>
 		static void Later(Func<bool> step)
 		{
@@ -72,25 +72,6 @@ namespace CashFlow.Tests
 		}
 
 		/// <summary>
-		/// A partner or delivery-note picker answered with the row whose ID is id, once listed.
-		/// </summary>
-		static bool Pick(Form f, Guid id, string button)
-		{
-			Later(delegate
-			{
-				XPTable.Models.Table table = Table(f, "table");
-				int row = table.TableModel == null ? -1 :
-					table.TableModel.Rows.Cast<XPTable.Models.Row>().ToList().FindIndex(r => r.Cells[0].Text == id.ToString());
-				if (row < 0)
-					return false;
-				table.TableModel.Selections.SelectCell(row, 1);
-				Find<Button>(f, button).PerformClick();
-				return true;
-			});
-			return true;
-		}
-
-		/// <summary>
 		/// The seller's data the printed documents need ("register the program").
 		/// </summary>
 		static void Registered()
@@ -100,16 +81,17 @@ namespace CashFlow.Tests
 		}
 
 		/// <summary>
-		/// A delivery note of one item, saved as the invoice editor saves it.
+		/// A delivery note of one item, saved as the invoice editor saves it; order is the
+		/// customer's order number.
 		/// </summary>
-		static Guid DeliveryNote(Guid buyerID, string buyer, double netto)
+		static Guid DeliveryNote(Guid buyerID, string buyer, double netto, string order = "")
 		{
 			ArrayList items = new ArrayList();
 			items.Add(new BusinessLogic.Helpers.InvoiceProductItem("Áru " + buyer, 1, 0, netto, 0, Guid.NewGuid(), "", "db", 27, "", ""));
 			Invoice invoice = new Invoice();
 			return invoice.Save(invoice.CreateInvoiceData(buyerID, buyer, "6720", "Szeged", "Kárász utca 3.", "", "CASH",
 				DateTime.Today, DateTime.Today, DateTime.Today, "0", "0", "", "", items, Guid.Empty, "", Guid.Empty, "",
-				false, false, "", "", "", false, Guid.Empty, "", "", "", 0, 0, false, "", ""), items, "SZALKI");
+				false, false, "", order, "", false, Guid.Empty, "", "", "", 0, 0, false, "", ""), items, "SZALKI");
 		}
 
 		static string Number(Guid invoiceID)
@@ -129,7 +111,7 @@ namespace CashFlow.Tests
 			frm.IsCondition = isCondition;
 			typeof(frmSpeditorEdit).GetField("m_FirstActivation", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frm, false);
 			frm.Show();
-			Click(frm, "btnPartner", f => f is frmPartnerSelect && Pick(f, courierID, "btnSelect"));
+			Click(frm, "btnPartner", f => f is frmPartnerSelect && Pick(f, courierID));
 			return frm;
 		}
 
@@ -169,7 +151,7 @@ namespace CashFlow.Tests
 					frm.CashPointDate = new DateTime(year, 2, 3);
 					frm.Show();
 					Assert.Equal(new DateTime(year, 2, 3).ToShortDateString(), Find<DateTimePicker>(frm, "dtpDate").Text);
-					typeof(frmCashPointEdit).GetField("m_PartnerID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frm, partnerID);
+					Click(frm, "btnPartner", f => f is frmPartnerSelect && Pick(f, partnerID));
 					Find<TextBox>(frm, "txtBrutto").Text = amount.ToString();
 					Find<TextBox>(frm, "txtRemark").Text = remark;
 					Click(frm, "btnAdd");
@@ -544,14 +526,15 @@ namespace CashFlow.Tests
 		}
 
 		/// <summary>
-		/// Needs the matrix.dll stand-in beside the tests (see LabelsOfOneDeliveryNoteArePrintedOnePerBox).
+		/// Needs the matrix.dll stand-in beside the tests and MONO_IOMAP=all (the label form looks
+		/// for BaseDirectory + "\matrix.dll").
 		/// </summary>
 		[Fact]
 		public void LabelsOfAWholeSheetArePrintedOnePerBoxOfEachNote()
 		{
 			Guid courierID = Partner("Címke Futár Kft.");
 			Guid alfa = Partner("Címke Alfa Bt."), beta = Partner("Címke Béta Kft.");
-			Guid first = DeliveryNote(alfa, "Címke Alfa Bt.", 1000), second = DeliveryNote(beta, "Címke Béta Kft.", 2000);
+			Guid first = DeliveryNote(alfa, "Címke Alfa Bt.", 1000, "R-77"), second = DeliveryNote(beta, "Címke Béta Kft.", 2000);
 			using (frmSpeditorEdit frm = Sheet(true, false, courierID))
 			{
 				AddCarry(frm, first, 2);
@@ -595,6 +578,7 @@ namespace CashFlow.Tests
 			Assert.Contains(Number(second), numbers);
 			Assert.Contains(lines, l => l.Contains("Dobozszám: 2/1") && l.Contains("Dobozszám: 2/2") && l.Contains("Dobozszám: 1/1"));
 			Assert.Contains(lines, l => l.Contains("Megrendelő: Címke Alfa Bt.") && l.Contains("Megrendelő: Címke Béta Kft."));
+			Assert.Contains(lines, l => l.Contains("Rendelés: R-77"));
 			Assert.Equal(before + 3, int.Parse(One("SELECT COUNT(*) FROM Labels")));
 			File.Delete(printed);
 		}

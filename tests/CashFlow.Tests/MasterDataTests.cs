@@ -21,7 +21,8 @@ namespace CashFlow.Tests
 
 		/// <summary>
 		/// Runs the action while a timer closes any modal window that opens (a message box or a
-		/// dialog), and returns the caption of the first one closed, or null when none opened.
+		/// dialog) once loaded, and returns the caption of the first one closed, or null when none
+		/// opened.
 		/// </summary>
 		private static string CloseModalsWhile(Action action)
 		{
@@ -32,7 +33,7 @@ namespace CashFlow.Tests
 			{
 				foreach (Form form in Application.OpenForms)
 				{
-					if (form.Modal)
+					if (form.Modal && Loaded(form))
 					{
 						if (caption == null)
 							caption = form.Text;
@@ -259,7 +260,7 @@ namespace CashFlow.Tests
 		}
 
 		[Fact]
-		public void VtszKshIsSavedWithItsVatCategoryAndNeedsANumber()
+		public void VtszKshNeedsANumberAndIsSavedEditedAndDeletedFromItsList()
 		{
 			Guid id = Guid.Empty;
 			int before = Count("VtszKsh");
@@ -284,6 +285,33 @@ namespace CashFlow.Tests
 			DataRow row = new VtszKsh().SelectByID(id).Tables[0].Rows[0];
 			Assert.Equal("2202", row["cKshNumber"]);
 			Assert.Equal("18", row["cVatCategoryID"]);
+
+			// edited, the same row takes the new VAT and remark, and the import finds it by its number
+			Assert.Null(CloseModalsWhile(delegate
+			{
+				using (frmVtszKshEdit edit = new frmVtszKshEdit(id))
+				{
+					edit.Show();
+					Assert.Equal("2202", Find<TextBox>(edit, "txtKshNumber").Text);
+					Find<ComboBox>(edit, "cmbVat").SelectedValue = "5";
+					Find<TextBox>(edit, "txtRemark").Text = "Könyv";
+					Find<Button>(edit, "btnSave").PerformClick();
+				}
+			}));
+			row = new VtszKsh().SelectByID(id).Tables[0].Rows[0];
+			Assert.Equal("5", row["cVatCategoryID"]);
+			Assert.Equal("Könyv", row["cRemark"]);
+			Assert.Equal(id, new VtszKsh().SelectByKshNumber("2202"));
+
+			// deleted from the list, it leaves the list; the row stays, inactive
+			using (frmVtszKshSelect list = new frmVtszKshSelect())
+			{
+				list.Show();
+				Table(list, "table").TableModel.Selections.SelectCell(GridColumn(list, 0).IndexOf(id.ToString()), 1);
+				Assert.Contains("Biztos, hogy törölni akarja a KSH sorszámot ?", Assert.Single(Run(Field<MenuItem>(list, "mnuDelete").PerformClick)));
+				Assert.DoesNotContain(id.ToString(), GridColumn(list, 0));
+			}
+			Assert.Equal("0", new VtszKsh().SelectByID(id).Tables[0].Rows[0]["bIsActive"]);
 		}
 
 		[Fact]

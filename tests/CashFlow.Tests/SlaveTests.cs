@@ -174,7 +174,7 @@ namespace CashFlow.Tests
 
 		/// <summary>
 		/// Runs the action while a timer on the UI thread hands each newly shown modal form to
-		/// handle, once; message boxes are answered Yes.
+		/// handle, once, after its Load; message boxes are answered Yes.
 		/// </summary>
 		private static void WhileModal(Action action, Action<Form> handle = null)
 		{
@@ -185,7 +185,7 @@ namespace CashFlow.Tests
 				timer.Tick += delegate
 				{
 					foreach (Form form in new ArrayList(Application.OpenForms))
-						if (form.Modal && form.Visible && seen.Add(form))
+						if (form.Modal && form.Visible && Loaded(form) && seen.Add(form))
 						{
 							if (form.GetType().Name == "MessageBoxForm")
 								form.DialogResult = DialogResult.Yes;
@@ -379,8 +379,8 @@ namespace CashFlow.Tests
 			Field<TextBox>(form, "txtZipCode").Text = "6720";
 			Field<TextBox>(form, "txtCity").Text = "Szeged";
 			Field<TextBox>(form, "txtAddress").Text = "Kárász utca 3.";
-			form.GetType().GetField("m_ProductID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, m_Master.Products[0]);
-			Field<TextBox>(form, "txtProdName").Text = "K0-Központi termék 0";
+			Click(form, "btnProduct", f => f is frmProductSelect && Pick(f, m_Master.Products[0]));
+			Assert.Equal("K0-Központi termék 0", Field<TextBox>(form, "txtProdName").Text);
 			Field<TextBox>(form, "txtProdQuantity").Text = "3";
 			Field<ComboBox>(form, "cmbNetto").Text = "600";
 			Call(form, "AddToInvoiceItemList");

@@ -2,10 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using CashFlow.BusinessLogic;
 using CrystalDecisions.CrystalReports.Engine;
@@ -85,6 +84,50 @@ namespace CashFlow.Tests
 		}
 
 		/// <summary>
+		/// Whether the form's Load has finished. A form is among the open ones (modal and visible)
+		/// from the start of its Load, and a Load that lets events through (a list filled with
+		/// Application.DoEvents) lets a timer tick inside it: its Load handler, a method of its
+		/// class, then stands on the call stack above Form.OnLoad. The runners answer a form only
+		/// once it is loaded, never from inside its Load.
+		/// </summary>
+		internal static bool Loaded(Form form)
+		{
+			StackFrame[] frames = new StackTrace().GetFrames();
+			for (int i = 1; i < frames.Length; i++)
+			{
+				MethodBase method = frames[i].GetMethod();
+				if (method.Name != "OnLoad" || method.DeclaringType != typeof(Form))
+					continue;
+				// (a handler written as an anonymous method may live in a class nested in the form's)
+				Type handler = frames[i - 1].GetMethod().DeclaringType;
+				while (handler.DeclaringType != null)
+					handler = handler.DeclaringType;
+				if (handler.IsInstanceOfType(form))
+					return false;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// A picker (partner, product, delivery note, ...) answered with the row whose hidden ID
+		/// (column 0) is id and its select button; without such a row it is closed.
+		/// </summary>
+		internal static bool Pick(Form picker, Guid id, string button = "btnSelect")
+		{
+			XPTable.Models.Table table = Table(picker, "table");
+			int row = table.TableModel == null ? -1 :
+				table.TableModel.Rows.Cast<XPTable.Models.Row>().ToList().FindIndex(r => r.Cells[0].Text == id.ToString());
+			if (row < 0)
+			{
+				picker.Close();
+				return true;
+			}
+			table.TableModel.Selections.SelectCell(row, 1);
+			Find<Button>(picker, button).PerformClick();
+			return true;
+		}
+
+		/// <summary>
 		/// Clicks the button; each modal form it opens goes to onModal (when that returns false,
 		/// or without it, the form is answered Yes when it has such a button, else closed). The
 		/// texts of the forms seen are returned.
@@ -108,7 +151,7 @@ namespace CashFlow.Tests
 				{
 					foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
 					{
-						if (!f.Modal || !f.Visible || handled.Contains(f))
+						if (!f.Modal || !f.Visible || handled.Contains(f) || !Loaded(f))
 							continue;
 						handled.Add(f);
 						// Mono's message box keeps its text in a field, not in a control
@@ -351,47 +394,6 @@ namespace CashFlow.Tests
 				Assert.DoesNotContain(sheets.TableModel.Rows.Cast<XPTable.Models.Row>(), r => r.Cells[0].Text == sheetID.ToString());
 			}
 			Assert.Equal("True", One("SELECT bIsDeleted FROM SpeditorItem WHERE uID = ?", itemID.ToString()));
-		}
-
-		/// <summary>
-		/// Needs the matrix.dll stand-in beside the tests and MONO_IOMAP=all (the label form looks
-		/// for BaseDirectory + "\matrix.dll").
-		/// </summary>
-		[Fact]
-		public void LabelsOfOneDeliveryNoteArePrintedOnePerBox()
-		{
-			Guid buyerID = Partner("Címke Vevő");
-			Guid invoiceID = Guid.NewGuid(), sheetID = Guid.NewGuid(), itemID = Guid.NewGuid();
-			DateTime day = new DateTime(2033, 1, 15);
-			SqlHelpers.RunSql("INSERT INTO Invoice (uID, cInvoiceNumber, cType, uBuyerPartnerID, cBuyerName, cExtOrder1) VALUES (?, 'SZ-2033-7', 'SZALKI', ?, 'Címke Vevő', 'R-77')",
-				invoiceID.ToString(), buyerID.ToString());
-			SqlHelpers.RunSql("INSERT INTO Speditor (uID, cSpeditorNumber, uPartnerID, dCargoDate, dAccomplishDate, dReturnDate, cType, bIsDeleted) VALUES (?, 'F-2033-7', ?, ?, ?, ?, 'OUT', 'False')",
-				sheetID.ToString(), buyerID.ToString(), day, day, day);
-			SqlHelpers.RunSql("INSERT INTO SpeditorItem (uID, uSpeditorID, nStatus, uInvoiceID, cInvoiceNumber, uPartnerID, nBoxNumber, cType, bIsDeleted) VALUES (?, ?, 1, ?, 'SZ-2033-7', ?, 2, 'OUT', 'False')",
-				itemID.ToString(), sheetID.ToString(), invoiceID.ToString(), buyerID.ToString());
-			// the program's App.config keys, when the test host has not read them
-			AppSetting("MatrixLabel1Width", "30");
-			AppSetting("MatrixLabel2Width", "30");
-			AppSetting("MatrixLabel3Width", "30");
-			AppSetting("MatrixLabelWidthDistance", "3");
-			AppSetting("MatrixLabelHeightDistance", "2");
-			string printed = Path.Combine(Path.GetTempPath(), "matrix_print_" + Guid.NewGuid().ToString("N") + ".txt");
-			Environment.SetEnvironmentVariable("MATRIX_PRINT_FILE", printed);
-			int before = int.Parse(One("SELECT COUNT(*) FROM Labels"));
-			using (frmPrintLabel frm = new frmPrintLabel())
-			{
-				frm.SpeditorID = sheetID;
-				frm.SpeditorItemID = itemID;
-				frm.CarryNumber = "SZ-2033-7";
-				frm.Show();
-								Assert.StartsWith(": Sikerült a nyomtatás", Assert.Single(Click(frm, "btnPrint")));
-			}
-			string[] lines = File.ReadAllLines(printed, Encoding.UTF8);
-			Assert.Contains(lines, l => l.Contains("Szállítószám: SZ-2033-7") && l.IndexOf("Szállítószám", 5) > 0);
-			Assert.Contains(lines, l => l.Contains("Dobozszám: 2/1") && l.Contains("Dobozszám: 2/2"));
-			Assert.Contains(lines, l => l.Contains("Rendelés: R-77"));
-			Assert.Equal(before + 2, int.Parse(One("SELECT COUNT(*) FROM Labels")));
-			File.Delete(printed);
 		}
 	}
 }
