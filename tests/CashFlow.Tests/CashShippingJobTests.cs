@@ -48,7 +48,7 @@ namespace CashFlow.Tests
 
 		/// <summary>
 		/// Clicks the named button of a modal form from its own modal loop, so the dialogs that
-		/// click opens are answered too.
+		/// click opens are answered too; a form the click leaves open (its save failed) is closed.
 		/// </summary>
 		static bool ClickLater(Form form, string name)
 		{
@@ -57,6 +57,8 @@ namespace CashFlow.Tests
 				if (!form.Visible)
 					return false;
 				Find<Button>(form, name).PerformClick();
+				if (form.Visible)
+					form.Close();
 				return true;
 			});
 			return true;
