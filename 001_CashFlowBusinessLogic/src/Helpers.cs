@@ -156,10 +156,7 @@ namespace CashFlow.BusinessLogic
 			string sql = "SELECT " + field + " FROM " + table;
 			if (where != "")
 				sql = sql + " WHERE " + where;
-			DataSet ds = SqlHelpers.RunSqlReturnDataSet(sql);
-			if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
-				return ds.Tables[0].Rows[0][0].ToString();
-			return "";
+			return SqlHelpers.RunSqlReturnValue(sql);
 		}
 
 		/// <summary>
