@@ -14,13 +14,15 @@ namespace CashFlow
 	/// VAT. The document is saved by frmReportViewer when it is printed. The flags must be set
 	/// before the form loads. InProgressID names the document the form starts from: a suspended
 	/// document, the order of a new delivery note (ItemFromOrder), the delivery note of a new
-	/// invoice (ItemFromCarry) or the document a correction refers to (IsCorrection).
+	/// invoice (ItemFromCarry) or the document a correction refers to (IsCorrection). An incoming
+	/// invoice (IsInvoiceIn) keeps the supplier's own number.
 	/// </summary>
 	public class frmInvoiceEdit : System.Windows.Forms.Form
 	{
 		#region Private
 		private bool	m_IsOrder			= false;
 		private bool	m_IsCarry			= false;
+		private bool	m_IsInvoiceIn		= false;
 		private bool	m_IsEngInvoice		= false;
 		private bool	m_IsCorrection		= false;
 		private bool	m_ItemFromOrder		= false;
@@ -29,7 +31,7 @@ namespace CashFlow
 		private string	m_OrderInvoiceNr	= string.Empty;
 		private string	m_CarryInvoiceNr	= string.Empty;
 		/// <summary>
-		/// Set in Load from the flags: SZLAKI, SZALKI or ORDER, and the save printing type of
+		/// Set in Load from the flags: SZLAKI, SZALKI, ORDER or SZLABE, and the save printing type of
 		/// frmReportViewer that belongs to it.
 		/// </summary>
 		private string	m_InvoiceType		= "SZLAKI";
@@ -81,6 +83,8 @@ namespace CashFlow
 		private System.Windows.Forms.Label label7;
 		private CashFlow.Windows.Controls.McTextBox txtExtOrder1;
 		private CashFlow.Windows.Controls.McTextBox txtExtOrder2;
+		private System.Windows.Forms.Label labInvoiceNumber;
+		private CashFlow.Windows.Controls.McTextBox txtInvoiceNumber;
 		private System.Windows.Forms.Label label8;
 		private System.Windows.Forms.DateTimePicker dtpCreation;
 		private System.Windows.Forms.Label label9;
@@ -128,7 +132,7 @@ namespace CashFlow
 
 		#region Public
 		/// <summary>
-		/// Write-only inputs, read in Load. IsOrder and IsCarry choose the document type; without
+		/// Write-only inputs, read in Load. IsOrder, IsCarry and IsInvoiceIn choose the document type; without
 		/// them the form makes an invoice.
 		/// </summary>
 		public bool IsOrder
@@ -138,6 +142,10 @@ namespace CashFlow
 		public bool IsCarry
 		{
 			set { m_IsCarry = value; }
+		}
+		public bool IsInvoiceIn
+		{
+			set { m_IsInvoiceIn = value; }
 		}
 		public bool IsEngInvoice
 		{
@@ -214,6 +222,8 @@ namespace CashFlow
 			this.label7 = new System.Windows.Forms.Label();
 			this.txtExtOrder1 = new CashFlow.Windows.Controls.McTextBox();
 			this.txtExtOrder2 = new CashFlow.Windows.Controls.McTextBox();
+			this.labInvoiceNumber = new System.Windows.Forms.Label();
+			this.txtInvoiceNumber = new CashFlow.Windows.Controls.McTextBox();
 			this.label8 = new System.Windows.Forms.Label();
 			this.dtpCreation = new System.Windows.Forms.DateTimePicker();
 			this.label9 = new System.Windows.Forms.Label();
@@ -279,6 +289,8 @@ namespace CashFlow
 			this.groupPartner.Controls.Add(this.label7);
 			this.groupPartner.Controls.Add(this.txtExtOrder1);
 			this.groupPartner.Controls.Add(this.txtExtOrder2);
+			this.groupPartner.Controls.Add(this.labInvoiceNumber);
+			this.groupPartner.Controls.Add(this.txtInvoiceNumber);
 			this.groupPartner.Controls.Add(this.label8);
 			this.groupPartner.Controls.Add(this.dtpCreation);
 			this.groupPartner.Controls.Add(this.label9);
@@ -425,6 +437,24 @@ namespace CashFlow
 			this.txtExtOrder2.Name = "txtExtOrder2";
 			this.txtExtOrder2.Size = new System.Drawing.Size(160, 20);
 			this.txtExtOrder2.TabIndex = 8;
+			// 
+			// labInvoiceNumber
+			// 
+			this.labInvoiceNumber.Location = new System.Drawing.Point(448, 154);
+			this.labInvoiceNumber.Name = "labInvoiceNumber";
+			this.labInvoiceNumber.Size = new System.Drawing.Size(104, 16);
+			this.labInvoiceNumber.Text = "Számlaszám :";
+			this.labInvoiceNumber.Visible = false;
+			// 
+			// txtInvoiceNumber
+			// 
+			this.txtInvoiceNumber.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.txtInvoiceNumber.Location = new System.Drawing.Point(556, 152);
+			this.txtInvoiceNumber.MaxLength = 50;
+			this.txtInvoiceNumber.Name = "txtInvoiceNumber";
+			this.txtInvoiceNumber.Size = new System.Drawing.Size(144, 20);
+			this.txtInvoiceNumber.TabIndex = 15;
+			this.txtInvoiceNumber.Visible = false;
 			// 
 			// label8
 			// 
@@ -895,6 +925,15 @@ namespace CashFlow
 					m_PrintingType	= "CARRY_SAVE";
 					this.Text		= "Szállítólevél készítése";
 				}
+				else if (m_IsInvoiceIn)
+				{
+					m_InvoiceType	= "SZLABE";
+					m_PrintingType	= "INVOICE_IN_SAVE";
+					this.Text		= "Bejövő számla rögzítése";
+					labInvoiceNumber.Visible	= true;
+					txtInvoiceNumber.Visible	= true;
+					txtInvoiceNumber.AllowNull	= false;
+				}
 				else if (m_IsCorrection)
 					this.Text		= "Helyesbítő számla készítése";
 				else if (m_IsEngInvoice)
@@ -910,7 +949,7 @@ namespace CashFlow
 				// Orders and the delivery notes made from them use the payment modes kept for
 				// orders; invoices use their own.
 				DataSet dsPayMode = SqlHelpers.RunSqlReturnDataSet("SELECT cCode, cName FROM PaymentMode WHERE cInvoiceType = ? ORDER BY nRank",
-					m_InvoiceType == "SZLAKI" ? "SZLAKI" : "ORDER");
+					m_InvoiceType == "SZLAKI" || m_InvoiceType == "SZLABE" ? "SZLAKI" : "ORDER");
 				if (dsPayMode.Tables.Count > 0)
 					cmbPaymentMode.LoadListItem(dsPayMode.Tables[0], "cCode", "cName", true);
 
@@ -928,8 +967,9 @@ namespace CashFlow
 				}
 
 				// A conversion or a correction cannot be parked, because the list of suspended
-				// documents reopens a document without its origin.
-				btnSuspend.Visible = !(m_IsCorrection || m_ItemFromOrder || m_ItemFromCarry);
+				// documents reopens a document without its origin; nor can an incoming invoice,
+				// which that list does not show.
+				btnSuspend.Visible = !(m_IsCorrection || m_ItemFromOrder || m_ItemFromCarry || m_IsInvoiceIn);
 
 				if (m_InProgressID != Guid.Empty)
 					LoadDocument();
@@ -1575,7 +1615,7 @@ namespace CashFlow
 				dtpPaymentEnd.Value,
 				txtNettoSum.Text,
 				txtBruttoSum.Text,
-				"",
+				txtInvoiceNumber.Text,
 				txtRemark.Text,
 				m_InvoiceItems,
 				orderID,

@@ -1068,6 +1068,13 @@ namespace CashFlow {
             this.expInvoiceEdit_Click(null, null);
         }
 
+        private void expCostEdit_Click(object sender, System.EventArgs e)
+        {
+            frmInvoiceEdit form_ = new frmInvoiceEdit();
+            form_.IsInvoiceIn = true;
+            OpenDialog(form_);
+        }
+
         private void expMenuInvoiceSelect_Click(object sender, System.EventArgs e)
         {
             if (!ShowList("frmInvoiceSelect"))

@@ -283,6 +283,7 @@ namespace CashFlow
 			this.mnuInvoiceEngSelect.Click += new System.EventHandler(this.mnuInvoiceEngSelect_Click);
 			this.mnuSep4.Text = "-";
 			this.mnuCostEdit.Text = "Költség készítése";
+			this.mnuCostEdit.Click += new System.EventHandler(this.expCostEdit_Click);
 			this.mnuCostSelect.Text = "Költség lista";
 			this.menuItem12.Text = "-";
 			this.mnuInvoiceInProgress.Text = "Felfüggesztett bizonylatok";
@@ -835,6 +836,7 @@ namespace CashFlow
 			this.expCostEdit.Name = "expCostEdit";
 			this.expCostEdit.Size = new System.Drawing.Size(182, 16);
 			this.expCostEdit.Text = "Költség készítése";
+			this.expCostEdit.Click += new System.EventHandler(this.expCostEdit_Click);
 			this.expCostSelect.ImageList = this.imageListTaskItem;
 			this.expCostSelect.Name = "expCostSelect";
 			this.expCostSelect.Size = new System.Drawing.Size(182, 16);
@@ -854,6 +856,7 @@ namespace CashFlow
 			this.expMenuInvoiceInEdit.Name = "expMenuInvoiceInEdit";
 			this.expMenuInvoiceInEdit.Size = new System.Drawing.Size(182, 16);
 			this.expMenuInvoiceInEdit.Text = "Bejövő számla rögzítése";
+			this.expMenuInvoiceInEdit.Click += new System.EventHandler(this.expCostEdit_Click);
 			this.expMenuInvoiceInSelect.ImageList = this.imageListTaskItem;
 			this.expMenuInvoiceInSelect.Name = "expMenuInvoiceInSelect";
 			this.expMenuInvoiceInSelect.Size = new System.Drawing.Size(182, 16);

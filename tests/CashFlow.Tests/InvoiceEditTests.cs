@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CashFlow.BusinessLogic;
@@ -186,6 +187,32 @@ namespace CashFlow.Tests
 			Assert.Equal("257", print["vatValue5"]);
 			Assert.Equal("0,5", print["vatError5"]);
 			Assert.Equal("Huszonkétezer-hétszázhatvanegy", print["sumBruttoInWord"]);
+		}
+
+		[Fact]
+		public void IncomingInvoiceFromTheCostMenuKeepsTheSuppliersNumberAndLeavesTheStock()
+		{
+			new OwnData().Save("Vevő Saját Kft.", "1134", "Budapest", "Váci út 10.", "", "", "11223344-2-41", "", "");
+			Guid supplier = NewPartner("Papír Nagyker Bt.", 1, 0, 8);
+			Guid paper = NewProduct("P5", 1000, "27");
+			using (frmMain main = new frmMain())
+				Run(Field<MenuItem>(main, "mnuCostEdit").PerformClick, delegate(Form f)
+				{
+					frmInvoiceEdit form = f as frmInvoiceEdit;
+					if (form == null)
+						return false;
+					Editor(form, supplier, paper, 4);
+					Field<TextBox>(form, "txtInvoiceNumber").Text = "PN-2024/153";
+					form.BeginInvoke((Action)delegate { Call(form, "btnSave_Click", null, EventArgs.Empty); });
+					return true;
+				});
+			DataRow row = SqlHelpers.RunSqlReturnDataSet("SELECT * FROM Invoice WHERE cType = 'SZLABE'").Tables[0].Rows.Cast<DataRow>().Single();
+			Assert.Equal("PN-2024/153", row["cInvoiceNumber"]);
+			Assert.Equal(supplier.ToString(), row["uSellerPartnerID"]);
+			Assert.Equal("Papír Nagyker Bt.", row["cSellerName"]);
+			Assert.Equal("Vevő Saját Kft.", row["cBuyerName"]);
+			Assert.Equal(5080.0, Convert.ToDouble(row["nBruttoSum"]));
+			Assert.Equal(100.0, Stock(paper));
 		}
 
 		[Fact]
