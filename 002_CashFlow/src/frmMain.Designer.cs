@@ -462,6 +462,7 @@ namespace CashFlow
 			this.mnuStockList.Text = "Raktárkészlet";
 			this.mnuStockList.Click += new System.EventHandler(this.mnuStockList_Click);
 			this.mnuStockReport.Text = "Raktári mozgások";
+			this.mnuStockReport.Click += new System.EventHandler(this.expStockInOutSelect_Click);
 			this.mnuCustomLists.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.mnuCustomPriceCode,
 				this.mnuCustomPriceCodePartners});
@@ -926,6 +927,7 @@ namespace CashFlow
 			this.expMenuCashPointList.Name = "expMenuCashPointList";
 			this.expMenuCashPointList.Size = new System.Drawing.Size(182, 16);
 			this.expMenuCashPointList.Text = "Pénztár lista";
+			this.expMenuCashPointList.Click += new System.EventHandler(this.mnuCashPointAnalize_Click);
 			this.expMenuAdvance.ImageList = this.imageListTaskItem;
 			this.expMenuAdvance.Name = "expMenuAdvance";
 			this.expMenuAdvance.Size = new System.Drawing.Size(182, 16);

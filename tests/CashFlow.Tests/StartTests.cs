@@ -74,6 +74,20 @@ namespace CashFlow.Tests
 		}
 
 		[Fact]
+		public void StockReportMenuAndCashListTaskItemOpenTheirLists()
+		{
+			using (frmMain main = new frmMain())
+			{
+				Panel panel = StockCashShippingTests.Field<Panel>(main, "pnlMain");
+				StockCashShippingTests.Field<MenuItem>(main, "mnuStockReport").PerformClick();
+				Assert.IsType<frmStockInOutSelect>(panel.Controls["frmStockInOutSelect"]);
+				typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(StockCashShippingTests.Field<Control>(main, "expMenuCashPointList"), new object[] { EventArgs.Empty });
+				Assert.IsType<frmCashPointAnalyze>(panel.Controls["frmCashPointAnalyze"]);
+			}
+		}
+
+		[Fact]
 		public void OwnDataIsSavedAndReadBack()
 		{
 			using (frmOwnData form = new frmOwnData())
