@@ -1149,6 +1149,12 @@ namespace CashFlow
                 // The path is relative, so it resolves against the current working directory and
                 // opens with the program associated with PDF files.
                 process.StartInfo.FileName = "Help/Tartalomjegyzék.pdf";
+                // Mono's shell execute (6.8) never hands a document to its opener: xdg-open gets it by name
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    process.StartInfo.Arguments = "\"" + process.StartInfo.FileName + "\"";
+                    process.StartInfo.FileName = "xdg-open";
+                }
                 process.StartInfo.WindowStyle = ProcessWindowStyle.Maximized;
                 process.Start();
             }

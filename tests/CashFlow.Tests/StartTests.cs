@@ -1,14 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using CashFlow.BusinessLogic;
 using Xunit;
+using static CashFlow.Tests.StockCashShippingTests;
 
 namespace CashFlow.Tests
 {
 	/// <summary>
-	/// The start: the login, the menus by the group's rights, the own data.
+	/// The start: the login, the menus by the group's rights, the own data, the help.
 	/// </summary>
 	[Collection("db")]
 	public class StartTests
@@ -90,6 +94,37 @@ namespace CashFlow.Tests
 				Assert.Equal("Minta Kft.", form.Controls["txtName"].Text);
 				Assert.Equal("Győr", form.Controls["txtCity"].Text);
 				Assert.Equal("12345678-2-08", form.Controls["txtTaxNumber"].Text);
+			}
+		}
+
+		[Fact]
+		public void HelpMenuOpensTheHelpBesideTheProgram()
+		{
+			// An opener found by name first on PATH, noting the file it was asked to open
+			string folder = Path.Combine(Path.GetTempPath(), "cf-sugo-" + Guid.NewGuid().ToString("N"));
+			string opened = Path.Combine(folder, "opened.txt");
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder, "xdg-open"), "#!/bin/sh\necho \"$(pwd)/$1\" > \"" + opened + ".new\" && mv \"" + opened + ".new\" \"" + opened + "\"\n");
+			Process.Start("chmod", "+x " + Path.Combine(folder, "xdg-open")).WaitForExit();
+			string path = Environment.GetEnvironmentVariable("PATH"), directory = Environment.CurrentDirectory;
+			Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+			// started in the program's folder, as the README's start command does
+			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			try
+			{
+				using (frmMain main = new frmMain())
+					Assert.Empty(Run(Field<MenuItem>(main, "mnuHelp").PerformClick));
+				for (int i = 0; i < 100 && !File.Exists(opened); i++)
+					Thread.Sleep(100);
+				string help = Path.GetFullPath(File.ReadAllText(opened).Trim());
+				Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help", "Tartalomjegyzék.pdf"), help);
+				Assert.StartsWith("%PDF-", File.ReadAllText(help));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", path);
+				Environment.CurrentDirectory = directory;
+				Directory.Delete(folder, true);
 			}
 		}
 	}
