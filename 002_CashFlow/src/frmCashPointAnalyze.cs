@@ -825,17 +825,16 @@ namespace CashFlow
 							
 							if (new Guid(dsIn.Tables[0].Rows[i]["uID"].ToString()) == ID) nRowPosition = i;
 
-							// The order of cells here differs from the expense table; the Excel
-							// export maps the expense cells back to its columns.
+							// The cells stand in the order of the columns, as in the expense table.
 							rowIn = new XPTable.Models.Row(new XPTable.Models.Cell[]{new XPTable.Models.Cell(dsIn.Tables[0].Rows[i]["uID"].ToString()),
 																				   new XPTable.Models.Cell(dsIn.Tables[0].Rows[i]["cCashPointNumber"].ToString()),
 																				   new XPTable.Models.Cell(dsIn.Tables[0].Rows[i]["dCashPointDate"].ToString().Substring(0,10)),
 																				   new XPTable.Models.Cell(dsIn.Tables[0].Rows[i]["dDate"].ToString().Substring(0,10)),
-																				   new XPTable.Models.Cell(dsIn.Tables[0].Rows[i]["cPartnerName"].ToString()),
+																				   new XPTable.Models.Cell(dsIn.Tables[0].Rows[i]["cBizAtvevo"].ToString()),
 																				   new XPTable.Models.Cell(dsIn.Tables[0].Rows[i]["ExpenseName"].ToString()),
 																				   new XPTable.Models.Cell(Helpers.FormatInteger(Helpers.ConvertToInt(dsIn.Tables[0].Rows[i]["nBrutto"].ToString()).ToString())),
-																				   new XPTable.Models.Cell(dsIn.Tables[0].Rows[i]["cRemark"].ToString()),
-																				   new XPTable.Models.Cell(dsIn.Tables[0].Rows[i]["cBizAtvevo"].ToString())});
+																				   new XPTable.Models.Cell(dsIn.Tables[0].Rows[i]["cPartnerName"].ToString()),
+																				   new XPTable.Models.Cell(dsIn.Tables[0].Rows[i]["cRemark"].ToString())});
 							tModelIn.Rows.Add(rowIn);
 						}
 					}
@@ -1087,16 +1086,13 @@ namespace CashFlow
 					dr[0] = row.Cells[1].Text;					
 					dr[1] = row.Cells[2].Text;					
 					dr[2] = row.Cells[3].Text;					
-					dr[3] = row.Cells[4].Text;					
+					dr[3] = row.Cells[7].Text;					
 					dr[4] = row.Cells[5].Text;					
 					// Spaces are removed from the displayed amount before converting it back, e.g.
 					// "12 500" becomes 12500.
 					dr[5] = Helpers.ConvertToInt(row.Cells[6].Text.Replace(" ",""));					
-					dr[6] = row.Cells[7].Text;					
-					dr[7] = row.Cells[8].Text;					
-					// The expense table shows the recipient, partner and remark in cells 4, 7 and 8.
-					if (tabControl.SelectedIndex == 0)
-					{ dr[3] = row.Cells[7].Text; dr[6] = row.Cells[8].Text; dr[7] = row.Cells[4].Text; }
+					dr[6] = row.Cells[8].Text;					
+					dr[7] = row.Cells[4].Text;					
 					dtAccount.Rows.Add(dr);
 				}
 				

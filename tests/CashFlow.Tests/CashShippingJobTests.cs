@@ -305,30 +305,44 @@ namespace CashFlow.Tests
 			Guid partnerID = Partner("Analitika Partner");
 			CashPoint.SaveAdvance(false, false, false, day, partnerID, Guid.Empty, day, 2500, "Analitika kiadás", "teszt", Guid.Empty,
 				false, false, "", "2037/K00001", "Átvevő Ádám", "111111AA", true, Guid.Empty);
-			string path = Path.Combine(Path.GetTempPath(), "analitika_" + Guid.NewGuid().ToString("N") + ".xls");
+			CashPoint.SaveAdvance(true, false, false, day, partnerID, Guid.Empty, day, 1800, "Analitika bevétel", "teszt", Guid.Empty,
+				false, false, "", "2037/B00001", "Befizető Béla", "222222BB", true, Guid.Empty);
+			string[] paths = { Path.Combine(Path.GetTempPath(), "analitika_" + Guid.NewGuid().ToString("N") + ".xls"),
+				Path.Combine(Path.GetTempPath(), "analitika_" + Guid.NewGuid().ToString("N") + ".xls") };
+			string incomeNumber;
 			using (frmCashPointAnalyze frm = new frmCashPointAnalyze())
 			{
 				frm.Show();
 				Find<DateTimePicker>(frm, "dtpFrom").Value = day;
 				Find<DateTimePicker>(frm, "dtpTo").Value = day;
 				Assert.Equal("2037/PK00001", Table(frm, "tableOut").TableModel.Rows[0].Cells[1].Text);
+				// the income cells stand under their headings
+				XPTable.Models.Table income = Table(frm, "tableIn");
+				Assert.Equal(new[] { "Befizető: Befizető Béla", "Partner: Analitika Partner", "Megjegyzés: Analitika bevétel" },
+					new[] { 4, 7, 8 }.Select(c => income.ColumnModel.Columns[c].Text + ": " + income.TableModel.Rows[0].Cells[c].Text));
+				incomeNumber = income.TableModel.Rows[0].Cells[1].Text;
 
+				// each tab's sheet
 				SaveFileDialog dialog = Field<SaveFileDialog>(frm, "saveFileDialog");
-				string[] seen = Run(Field<MenuItem>(frm, "mnuExcelSave").PerformClick, f =>
+				for (int tab = 0; tab < 2; tab++)
 				{
-					if (f.GetType().Name != "DialogForm")
-						return false;
-					Later(delegate
+					Field<TabControl>(frm, "tabControl").SelectedIndex = tab;
+					string[] seen = Run(Field<MenuItem>(frm, "mnuExcelSave").PerformClick, f =>
 					{
-						if (!f.Visible)
+						if (f.GetType().Name != "DialogForm")
 							return false;
-						Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
-						Field<Button>(dialog, "openSaveButton").PerformClick();
+						Later(delegate
+						{
+							if (!f.Visible)
+								return false;
+							Field<ComboBox>(dialog, "fileNameComboBox").Text = paths[tab];
+							Field<Button>(dialog, "openSaveButton").PerformClick();
+							return true;
+						});
 						return true;
 					});
-					return true;
-				});
-				Assert.Contains(seen, s => s.Contains("Az adatok sikeresen mentésre kerültek!"));
+					Assert.Contains(seen, s => s.Contains("Az adatok sikeresen mentésre kerültek!"));
+				}
 
 				Dictionary<string, string> printed = new Dictionary<string, string>();
 				Run(Field<MenuItem>(frm, "mnuPrintPreview").PerformClick, f =>
@@ -341,20 +355,23 @@ namespace CashFlow.Tests
 					printed["seller"] = Param(report, "sellerName");
 					return ClickLater(f, "btnPrint");
 				});
-				Assert.Equal("1", printed["rows"]);
+				// the day's expense and income
+				Assert.Equal("2", printed["rows"]);
 				Assert.NotEqual("", printed["seller"]);
 			}
-			using (FileStream stream = File.OpenRead(path))
+			// voucher, partner, amount, remark, recipient or payer
+			object[][] expected = { new object[] { "2037/PK00001", "Analitika Partner", 2500.0, "Analitika kiadás", "Átvevő Ádám" },
+				new object[] { incomeNumber, "Analitika Partner", 1800.0, "Analitika bevétel", "Befizető Béla" } };
+			for (int tab = 0; tab < 2; tab++)
 			{
-				NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(stream).GetSheetAt(0);
-				Assert.Equal("Partner", sheet.GetRow(0).GetCell(3).StringCellValue);
-				Assert.Equal("2037/PK00001", sheet.GetRow(1).GetCell(0).StringCellValue);
-				Assert.Equal("Analitika Partner", sheet.GetRow(1).GetCell(3).StringCellValue);
-				Assert.Equal(2500.0, sheet.GetRow(1).GetCell(5).NumericCellValue);
-				Assert.Equal("Analitika kiadás", sheet.GetRow(1).GetCell(6).StringCellValue);
-				Assert.Equal("Átvevő Ádám", sheet.GetRow(1).GetCell(7).StringCellValue);
+				using (FileStream stream = File.OpenRead(paths[tab]))
+				{
+					NPOI.SS.UserModel.IRow heading = new NPOI.HSSF.UserModel.HSSFWorkbook(stream).GetSheetAt(0).GetRow(0), row = heading.Sheet.GetRow(1);
+					Assert.Equal("Partner", heading.GetCell(3).StringCellValue);
+					Assert.Equal(expected[tab], new object[] { row.GetCell(0).StringCellValue, row.GetCell(3).StringCellValue, row.GetCell(5).NumericCellValue, row.GetCell(6).StringCellValue, row.GetCell(7).StringCellValue });
+				}
+				File.Delete(paths[tab]);
 			}
-			File.Delete(path);
 		}
 
 		[Fact]
