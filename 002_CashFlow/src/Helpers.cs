@@ -628,32 +628,6 @@ namespace CashFlow
                 else if (printingType == "CARRYDIFF_STORNO" || printingType == "INVOICEDIFF_STORNO")
                     SetParameter(rptInvoice, "invoiceType", "Sztornó bizonylat" + engWordAdd);
 
-                // Difference documents (and their storno prints) carry no original/copy page note.
-                if (invoiceType == "CARRYDIFF" || invoiceType == "INVOICEDIFF" || printingType == "CARRYDIFF_STORNO" || printingType == "INVOICEDIFF_STORNO")
-                {
-                    SetParameter(rptInvoice, "pageInfo", "");
-                    SetParameter(rptInvoice, "pageAllInfo", "");
-                }
-                else if (bIsEngInvoice)
-                {
-                    SetParameter(rptInvoice, "pageInfo", "Original 1. copy (Eredeti 1. példány)");
-                    // invoicePrintNumber still holds its initial value here; the settings that set
-                    // it are read further down.
-                    if(invoicePrintNumber > 1)
-                        SetParameter(rptInvoice, "pageAllInfo","Total pages: 1 original and " + (invoicePrintNumber-1).ToString()+" copys\n" +
-                                                               "Összesen: 1 eredeti és " + (invoicePrintNumber-1).ToString()+" másolati példány");
-                    else
-                        SetParameter(rptInvoice, "pageAllInfo", "Total pages: 1 original\n(Összesen: 1 eredeti példány)");
-                }
-                else
-                {
-                    SetParameter(rptInvoice, "pageInfo", "Eredeti 1. példány");
-                    if (invoicePrintNumber > 1)
-                        SetParameter(rptInvoice, "pageAllInfo", "Összesen: 1 eredeti és " + (invoicePrintNumber - 1).ToString() + " másolati példány");
-                    else
-                        SetParameter(rptInvoice, "pageAllInfo", "Összesen: 1 eredeti példány");
-                }
-
                 // On a slave install the settings come from the web service, otherwise from local
                 // settings; bUser is only read from local settings.
                 if (BusinessLogic.Helpers.IsSlave())
@@ -673,6 +647,30 @@ namespace CashFlow
                     bQuantitySum = (stt.ReadInvoiceSetting("InvoiceIsItemSum") == "1" ? true : false);
                     bInvoiceDiscount = (stt.ReadInvoiceSetting("InvoiceIsDiscount") == "1" ? true : false);
                 }
+                // Difference documents (and their storno prints) carry no original/copy page note.
+                if (invoiceType == "CARRYDIFF" || invoiceType == "INVOICEDIFF" || printingType == "CARRYDIFF_STORNO" || printingType == "INVOICEDIFF_STORNO")
+                {
+                    SetParameter(rptInvoice, "pageInfo", "");
+                    SetParameter(rptInvoice, "pageAllInfo", "");
+                }
+                else if (bIsEngInvoice)
+                {
+                    SetParameter(rptInvoice, "pageInfo", "Original 1. copy (Eredeti 1. példány)");
+                    if(invoicePrintNumber > 1)
+                        SetParameter(rptInvoice, "pageAllInfo","Total pages: 1 original and " + (invoicePrintNumber-1).ToString()+" copys\n" +
+                                                               "Összesen: 1 eredeti és " + (invoicePrintNumber-1).ToString()+" másolati példány");
+                    else
+                        SetParameter(rptInvoice, "pageAllInfo", "Total pages: 1 original\n(Összesen: 1 eredeti példány)");
+                }
+                else
+                {
+                    SetParameter(rptInvoice, "pageInfo", "Eredeti 1. példány");
+                    if (invoicePrintNumber > 1)
+                        SetParameter(rptInvoice, "pageAllInfo", "Összesen: 1 eredeti és " + (invoicePrintNumber - 1).ToString() + " másolati példány");
+                    else
+                        SetParameter(rptInvoice, "pageAllInfo", "Összesen: 1 eredeti példány");
+                }
+
                 // Cleared first so the parameter has a value even when the header row check below
                 // fails.
                 SetParameter(rptInvoice, "stornoInvoiceNumber", "");

@@ -58,7 +58,19 @@ namespace CashFlow.Tests
 			row["invoiceItemNumber"] = "2";
 			header.Rows.Add(row);
 
-			ReportClass report = Helpers.CreateInvoiceReport(items, invoiceData, "SZLAKI", "PREVIEW", new CashFlow.Report.rptInvoice(), false);
+			// printed in two copies, as the settings say
+			BusinessLogic.Settings settings = new BusinessLogic.Settings();
+			string copies = settings.ReadInvoiceSetting("InvoiceOutPrintNumber");
+			settings.SaveInvoiceSetting("InvoiceOutPrintNumber", "2");
+			ReportClass report;
+			try
+			{
+				report = Helpers.CreateInvoiceReport(items, invoiceData, "SZLAKI", "PREVIEW", new CashFlow.Report.rptInvoice(), false);
+			}
+			finally
+			{
+				settings.SaveInvoiceSetting("InvoiceOutPrintNumber", copies);
+			}
 
 			using (frmReports form = new frmReports())
 			{
@@ -87,6 +99,7 @@ namespace CashFlow.Tests
 				Assert.Equal("Számla minta", parameters["invoiceType"]);
 				Assert.Equal("Számlaszám", parameters["invoiceName"]);
 				Assert.Equal("Eredeti 1. példány", parameters["pageInfo"]);
+				Assert.Equal("Összesen: 1 eredeti és 1 másolati példány", parameters["pageAllInfo"]);
 				Assert.Equal("Minta Kft.", parameters["sellerName"]);
 				Assert.Equal("1111, Budapest", parameters["buyerCityZip"]);
 				Assert.Equal("2024/00001", parameters["invoiceNumber"]);
