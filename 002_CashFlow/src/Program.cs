@@ -58,6 +58,7 @@ namespace CashFlow
 				Helpers.actUser.UserName = "Rendszergazda";
 				Helpers.actUser.UserIsAdmin = true;
 				Helpers.actUser.UserIsSAdmin = true;
+				Helpers.actUser.CashPointAccess = true;
 			}
 
 			Application.Run(main_);

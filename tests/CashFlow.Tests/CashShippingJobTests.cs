@@ -381,6 +381,33 @@ namespace CashFlow.Tests
 			double balance = CashPoint.GetCashPointBalance();
 			Guid outID = CashPoint.SaveAdvance(false, false, false, day, Guid.Empty, Guid.Empty, day, balance + 5000, "Mínuszba visz", "teszt",
 				Guid.Empty, false, false, "", "", "", "", true, Guid.Empty);
+
+			// The start on a database with no user yet: its administrator's main window shows the alert
+			SqlHelpers.RunSql("ALTER TABLE [User] RENAME TO UserKept");
+			SqlHelpers.RunSql("CREATE TABLE [User] AS SELECT * FROM UserKept WHERE 0 = 1");
+			bool shown = false;
+			try
+			{
+				Later(delegate
+				{
+					frmMain started = Application.OpenForms.OfType<frmMain>().FirstOrDefault(f => f.Visible);
+					if (started == null || !Loaded(started))
+						return false;
+					shown = Field<XPExplorerBar.TaskItem>(started, "tiAlert1").Visible;
+					started.m_infoTmr.Dispose();
+					typeof(frmMain).GetField("m_QuestionOnExit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(started, false);
+					started.Close();
+					return true;
+				});
+				Assert.Empty(Run(() => typeof(frmMain).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null)));
+			}
+			finally
+			{
+				SqlHelpers.RunSql("DROP TABLE [User]");
+				SqlHelpers.RunSql("ALTER TABLE UserKept RENAME TO [User]");
+			}
+			Assert.True(shown);
+
 			using (frmMain main = new frmMain())
 			{
 				MethodInfo tick = typeof(frmMain).GetMethod("timerCP_Tick", BindingFlags.Instance | BindingFlags.NonPublic);
