@@ -408,17 +408,15 @@ namespace CashFlow.Tests
 			string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Info");
 			Directory.CreateDirectory(folder);
 			string settingsFile = Path.Combine(Path.GetTempPath(), "cf-banner-" + Guid.NewGuid().ToString("N") + ".gif");
-			using (Bitmap image = new Bitmap(30, 20))
-				image.Save(settingsFile, ImageFormat.Gif);
-			using (Bitmap image = new Bitmap(60, 40))
-				image.Save(Path.Combine(folder, "Újdonság.gif"), ImageFormat.Gif);
+			Picture(settingsFile, Color.Blue);
+			Picture(Path.Combine(folder, "Újdonság.gif"), Color.Red);
 			new Settings().SaveInvoiceSetting("InfoFile", settingsFile);
 			CashFlow.Helpers.actUser.UserIsAdmin = true;
 			CashFlow.Helpers.actUser.CashPointAccess = false;
 			try
 			{
-				Assert.Equal(60, BannerWidth());
-				Assert.Equal(30, BannerWidth());
+				Assert.Equal(Color.Red.ToArgb(), BannerColor(false));
+				Assert.Equal(Color.Blue.ToArgb(), BannerColor(true));
 			}
 			finally
 			{
@@ -429,27 +427,53 @@ namespace CashFlow.Tests
 			}
 		}
 
+		private static void Picture(string file, Color color)
+		{
+			using (Bitmap image = new Bitmap(60, 40))
+			{
+				using (Graphics g = Graphics.FromImage(image))
+					g.Clear(color);
+				image.Save(file, ImageFormat.Gif);
+			}
+		}
+
 		/// <summary>
-		/// The width of the banner image a main window shows two seconds after its start.
+		/// The colour on screen in the middle of the banner image two seconds after a main window's
+		/// start (after one second the user clicks the banner's title when clickTitle); each channel
+		/// rounded to 0 or 255 (an 8-bit display shows 248 for 255).
 		/// </summary>
-		private static int BannerWidth()
+		private static int BannerColor(bool clickTitle)
 		{
 			using (frmMain main = new frmMain())
 			{
+				XPExplorerBar.Expando banner = Field<XPExplorerBar.Expando>(main, "expBanner");
 				WhileModal(delegate
 				{
 					main.Show();
 					for (int i = 0; i < 20; i++)
 					{
+						if (i == 10 && clickTitle)
+						{
+							Call(banner, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 20, 5, 0));
+							Call(banner, "OnClick", EventArgs.Empty);
+						}
 						Application.DoEvents();
 						System.Threading.Thread.Sleep(100);
 					}
 				});
-				int width = Field<PictureBox>(main, "picBanner").Image.Width;
+				PictureBox picture = Field<PictureBox>(main, "picBanner");
+				Rectangle middle = picture.RectangleToScreen(new Rectangle(picture.Width / 2, picture.Height / 2, 1, 1));
+				Color c;
+				using (Bitmap shot = new Bitmap(1, 1))
+				{
+					using (Graphics g = Graphics.FromImage(shot))
+						g.CopyFromScreen(middle.Location, Point.Empty, middle.Size);
+					c = shot.GetPixel(0, 0);
+				}
 				main.m_infoTmr.Dispose();
 				main.GetType().GetField("m_QuestionOnExit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, false);
 				main.Close();
-				return width;
+				return Color.FromArgb(c.R / 128 * 255, c.G / 128 * 255, c.B / 128 * 255).ToArgb();
 			}
 		}
 	}
