@@ -82,11 +82,11 @@ namespace CashFlow.Tests
 		{
 			using (frmMain main = new frmMain())
 			{
-				Panel panel = StockCashShippingTests.Field<Panel>(main, "pnlMain");
-				StockCashShippingTests.Field<MenuItem>(main, "mnuStockReport").PerformClick();
+				Panel panel = Field<Panel>(main, "pnlMain");
+				Field<MenuItem>(main, "mnuStockReport").PerformClick();
 				Assert.IsType<frmStockInOutSelect>(panel.Controls["frmStockInOutSelect"]);
 				typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
-					.Invoke(StockCashShippingTests.Field<Control>(main, "expMenuCashPointList"), new object[] { EventArgs.Empty });
+					.Invoke(Field<Control>(main, "expMenuCashPointList"), new object[] { EventArgs.Empty });
 				Assert.IsType<frmCashPointAnalyze>(panel.Controls["frmCashPointAnalyze"]);
 			}
 		}
