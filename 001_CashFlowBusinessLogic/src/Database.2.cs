@@ -506,7 +506,7 @@ namespace CashFlow.BusinessLogic
 					// date yields an empty value and the insert fails, rolling back the whole
 					// step. The gross sum goes through ConvertToDouble and is embedded without
 					// quotes as a number.
-					strSql = String.Format(strSql, guid.ToString(), drTemp["uID"].ToString(), Helpers.ConvertToDouble(drTemp["nBruttoSum"].ToString()).ToString(), drTemp["dTransferPayDate"].ToString());
+					strSql = String.Format(strSql, guid.ToString(), drTemp["uID"].ToString(), Helpers.ConvertToDouble(drTemp["nBruttoSum"].ToString()).ToString(System.Globalization.CultureInfo.InvariantCulture), drTemp["dTransferPayDate"].ToString());
 					SqlHelpers.RunSql(strSql);
 				}
 				
@@ -570,9 +570,10 @@ namespace CashFlow.BusinessLogic
 					strSql = String.Format(strSql, drTemp["cName"].ToString().Replace("'", "''"), drTemp["cZip"].ToString().Replace("'", "''"), drTemp["cCity"].ToString().Replace("'", "''"), drTemp["cAddress"].ToString().Replace("'", "''"));
 					SqlHelpers.RunSql(strSql);
 				}
-				// Joins on partner name, which was moved into cBuyerName just above, so this must
-				// run after the swap. Name matches are exact; when several partners share a name,
-				// the last matched row wins.
+				// Joins on partner name. The select reads on a connection of its own, outside this
+				// step's transaction, so it still finds the supplier's name in cBuyerName, where it
+				// stood before the swap above. Name matches are exact; when several partners share a
+				// name, the last matched row wins.
 				dsTemp = SqlHelpers.RunSqlReturnDataSet(@"SELECT Invoice.uID, Partner.uID AS PuID FROM Invoice
 										      INNER JOIN Partner ON Invoice.cBuyerName = Partner.cName
 										      WHERE ((cType='RAKBE' AND uSellerPartnerID='00000000-0000-0000-0000-000000000000'))");
