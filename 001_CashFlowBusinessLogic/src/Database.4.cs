@@ -22,10 +22,10 @@ namespace CashFlow.BusinessLogic
 				string sql = string.Empty;
 				SqlHelpers.BeginTransaction();
 
-				// The default date comes from the current culture's DateTime string, cut to its
-				// first ten characters. It is then embedded as a quoted literal below, so the
-				// stored value depends on the machine's date format.
-				string DefaultDate = new DateTime(1900,1,1).ToString().Substring(0,10);
+				// The default date is written in the fixed yyyy-MM-dd form with the invariant
+				// culture. It is then embedded as a quoted literal below, so the stored value does
+				// not depend on the machine's date format.
+				string DefaultDate = new DateTime(1900,1,1).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 
 				//Rögzitett számlák
 				sql = "ALTER TABLE Invoice ADD dPriceCheckDate DateTime";
