@@ -466,10 +466,11 @@ namespace CashFlow
         frmPartnerSelect frm = new frmPartnerSelect();
 				frm.SelectMode = true;
 				frm.ShowDialog();
-				m_PartnerID = frm.SelectedItemID;
+				Guid selectedID = frm.SelectedItemID;
         // An empty ID means nothing was picked, and the list is not reloaded.
-        if (m_PartnerID == Guid.Empty)
+        if (selectedID == Guid.Empty)
           return;
+        m_PartnerID = selectedID;
 
         DataSet ds = m.SelectByID(m_PartnerID);
 				if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
