@@ -1071,9 +1071,11 @@ namespace CashFlow
 
 				frmPartnerSelect.SelectMode = true;
 				frmPartnerSelect.ShowDialog();
-				m_PartnerID = frmPartnerSelect.SelectedItemID;
+				Guid selectedPartnerID = frmPartnerSelect.SelectedItemID;
 
-				if(m_PartnerID == Guid.Empty) return;
+				if(selectedPartnerID == Guid.Empty) return;
+
+				m_PartnerID = selectedPartnerID;
 
 				proDs = proPartner.SelectByID(m_PartnerID);
 				if(proDs.Tables.Count > 0 && proDs.Tables[0].Rows.Count > 0)
@@ -1124,9 +1126,11 @@ namespace CashFlow
 				frmProductSelect.ActionsEndDate = dtpActionsEnd.Value;
 				frmProductSelect.ShowDialog();
 
-				m_ProductID = frmProductSelect.SelectedItemID;
+				Guid selectedProductID = frmProductSelect.SelectedItemID;
 
-				if(m_ProductID == Guid.Empty) return;
+				if(selectedProductID == Guid.Empty) return;
+
+				m_ProductID = selectedProductID;
 
 				m_Updating = true;
 
@@ -1570,7 +1574,6 @@ namespace CashFlow
 								proExist = (CashFlow.BusinessLogic.Actions.ActionsItem)m_ActionsItems[j];
 								if(proExist.ProductID == m_ProductID)
 								{
-									RemoveSelectedItemID();
 									m_ActionsItems.RemoveAt(j);
 									if(m_ItemsHash.ContainsKey(proExist.ItemID)) m_ItemsHash.Remove(proExist.ItemID);
 
@@ -2202,10 +2205,10 @@ namespace CashFlow
 							actionstype,
 							cmbActionsType.Text,
 							Helpers.ConvertToInt(nePayment.Text.ToString()),
-							cbReturns.Checked.ToString(),
+							(cbReturns.Checked ? "Igen" : "Nem"),
 							row["cProductCode"].ToString(),
 							row["cBarCode"].ToString(),
-							cbShowImage.Checked.ToString()
+							(cbShowImage.Checked ? "Igen" : "Nem")
 							);
 
 						m_ActionsItems.Add(proItem);
