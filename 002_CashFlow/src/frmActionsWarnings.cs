@@ -490,7 +490,14 @@ namespace CashFlow
             // combo; any change rebuilds the whole list.
             if (m_Updating) return;
 
-            load_data();
+            try
+            {
+                load_data();
+            }
+            catch (Exception ex)
+            {
+                ErrorHandler.DisplayError("Nem várt hiba lépett fel.", ex);
+            }
         }
 
         private void btnPartner_Click(object sender, System.EventArgs e)
@@ -502,10 +509,9 @@ namespace CashFlow
                 frmPartnerSelect f = new frmPartnerSelect();
                 f.SelectMode = true;
                 f.ShowDialog();
-                m_PartnerID = f.SelectedItemID;
-
                 // An empty ID returns before any lookup or reload.
-                if (m_PartnerID == Guid.Empty) return;
+                if (f.SelectedItemID == Guid.Empty) return;
+                m_PartnerID = f.SelectedItemID;
                     
                 DataSet ds = partner.SelectByID(m_PartnerID);
 
