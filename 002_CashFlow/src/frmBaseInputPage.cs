@@ -48,14 +48,18 @@ namespace CashFlow
         private ErrorProvider errorProvider;
 
                 /// <summary>
-                /// The setter swaps the object being edited but not the Cancel snapshot. That
-                /// snapshot stays the one taken in the constructor, so Cancel would write the old
-                /// starting values into the new object.
+                /// The setter swaps the object being edited and takes a new Cancel snapshot from
+                /// it, so Cancel restores the values the new object held when it was set.
                 /// </summary>
                 public InputItem inputItem
 		{
 			get{ return _inputItem; }
-			set{ _inputItem = value; }
+			set
+			{
+				_inputItem = value;
+				if (value != null)
+					_initInputItem = value.clone();
+			}
 		}
 
 
