@@ -440,17 +440,18 @@ namespace CashFlow
                 string search = string.Empty;
 
                 tm = table.TableModel;
+                int col = Math.Max(cmbSort.SelectedIndex, 0) + 3;
                 foreach (XPTable.Models.Row r in tm.Rows)
                 {
                     // Searches the column chosen in cmbSort, with the same +3 offset the sort
                     // uses.
-                    if (r.Cells[cmbSort.SelectedIndex + 3].Text == null)
+                    if (r.Cells[col].Text == null)
                     {
                         continue;
                     }
                     else
                     {
-                        search = r.Cells[cmbSort.SelectedIndex + 3].Text.ToString().ToLower();
+                        search = r.Cells[col].Text.ToString().ToLower();
                         int x = search.IndexOf(txtFind.Text.ToLower());
                         if (x == 0)
                         {
