@@ -1054,20 +1054,21 @@ namespace CashFlow
 			{
 				CashFlow.BusinessLogic.Commission com = new CashFlow.BusinessLogic.Commission();
 
-				Guid selectedID = Helpers.GetSelectedID(this.table);
-
-				if (selectedID == System.Guid.Empty)
-					return;
-
-				string strCommission = Helpers.GetTableData(this.table, 4);
-				double Commission = Helpers.ConvertToDouble(strCommission);
-
-				//Check Commission
-				string changed = Helpers.GetTableData(this.table, 1);
-				// Column 1 is the hidden flag that table_EditingStopped sets to "True". Rows
-				// loaded by FillTable start as "False" and are not saved.
-				if (changed != "False")
+				// Every row of the table is checked, so edits made on rows that are no longer
+				// selected are saved too.
+				for (int r = 0; r < this.table.TableModel.Rows.Count; r ++)
 				{
+					XPTable.Models.Row actRow = this.table.TableModel.Rows[r];
+
+					// Column 1 is the hidden flag that table_EditingStopped sets to "True". Rows
+					// loaded by FillTable start as "False" and are not saved.
+					if (actRow.Cells[1].Text == "False")
+						continue;
+
+					Guid selectedID = new Guid(actRow.Cells[0].Text);
+
+					double Commission = Helpers.ConvertToDouble(Convert.ToString(actRow.Cells[4].Data));
+
 					//Get agentLevel ID
 					string AgentLevelID	= Helpers.SQLOneValue("uAgentLevelID", "CommissionAgent", "uID = " + Helpers.SQLstr(selectedID.ToString()));
 					// Sums the commission of the other agents of the same level in this segment.
@@ -1091,11 +1092,11 @@ namespace CashFlow
 						XPTable.Models.Row myRow		= new XPTable.Models.Row();
 						XPTable.Models.TableModel myTab	= new XPTable.Models.TableModel();
 						myTab							= this.table.TableModel;
-						myRow							= myTab.Rows[this.table.SelectedIndicies[0]];
+						myRow							= myTab.Rows[r];
 						// The grid cell is reset to 0 and nothing is written, so the stored value
 						// stays whatever it was before this edit.
 						myRow.Cells[4].Text				= "0";
-						return;
+						continue;
 					}
 
 					
