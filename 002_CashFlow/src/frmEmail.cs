@@ -806,9 +806,10 @@ namespace CashFlow
 							this.txtQuantChkEmailSubj.Text += " - " + sInvNo;
 							this.txtAllowTransferMailSubj.Text += " - " + sInvNo;
 						}
-						// new Guid throws on an empty or malformed value. The lookup then ends in
-						// the catch below with the checker fields left blank.
-						Guid uPartnerID = new Guid(dsInvoice.Tables[0].Rows[0]["uSellerPartnerID"].ToString());
+						// An empty value leaves the ID empty, so the checker lookup is skipped and
+						// the checker fields stay blank.
+						string sSellerPartnerID = dsInvoice.Tables[0].Rows[0]["uSellerPartnerID"].ToString();
+						Guid uPartnerID = sSellerPartnerID == string.Empty ? System.Guid.Empty : new Guid(sSellerPartnerID);
 						if (uPartnerID != System.Guid.Empty)
 						{
 							BusinessLogic.Partner partners = new CashFlow.BusinessLogic.Partner();
@@ -890,7 +891,8 @@ namespace CashFlow
 					}
 					// These read row 0 outside the row-count check above, so they need the invoice
 					// row to exist. Otherwise the exception is handled by the catch below.
-					m_accDate = Convert.ToDateTime(dsInvoice.Tables[0].Rows[0]["dAccomplishDate"].ToString());
+					string sAccDate = dsInvoice.Tables[0].Rows[0]["dAccomplishDate"].ToString();
+					if (sAccDate != string.Empty) m_accDate = Convert.ToDateTime(sAccDate);
 					m_createDate = Convert.ToDateTime(dsInvoice.Tables[0].Rows[0]["dRecordingDate"].ToString().Substring(0,10));
 					m_invNr = dsInvoice.Tables[0].Rows[0]["cInvoiceNumber"].ToString();
 				}
