@@ -869,10 +869,10 @@ namespace CashFlow
 				}
 
 			}
-			catch( Exception ex )
+			catch( Exception )
 			{
 				this.DialogResult = DialogResult.None;
-				ErrorHandler.DisplayError( "Nem várt hiba lépett fel.", ex );
+				throw;
 			}
 		}
 
