@@ -651,6 +651,9 @@ namespace CashFlow
 					{
 						string productGroupCode=string.Empty;
 
+						dr["bIsActiveProduct"] = "1";
+						dr["bIsTransportable"] = "1";
+
 						// a node-ban található attribútumok(Field name="...") aktuális név-érték párossal feltöltjük a hash-t
 						foreach (XmlNode xmlnd1 in nodes1)
 						{
@@ -666,9 +669,6 @@ namespace CashFlow
 							// átvesszük field tulajdonság értékét
 							if (xmlnd1.Attributes.Item(1) != null)
 								val = xmlnd1.Attributes.Item(1).InnerText;
-
-							dr["bIsActiveProduct"] = "1";
-							dr["bIsTransportable"] = "1";
 
 							// The field name is lowercased and all product keys are lowercase, so
 							// product field names match regardless of case.
@@ -754,7 +754,7 @@ namespace CashFlow
 									dr["bIsTransportable"] = Helpers.CheckForSqlChar(val)=="N"?"0":"1";
 									break;
 								case "20" : 
-									dr["cPlace"] = Helpers.CheckForSqlChar(val)=="N"?"0":"1";
+									dr["cPlace"] = Helpers.CheckForSqlChar(val);
 									break;
 							}
 
