@@ -20,6 +20,7 @@ namespace CashFlow
 		private bool				m_bNewEntity;
 		private System.Collections.Hashtable	m_CheckedItems = new System.Collections.Hashtable();
 		private string				m_Status = "1";
+		private bool				m_bAllGroups = false;
 
 		private CashFlow.Windows.Controls.InfoBarLite pHeader;
 		private System.Windows.Forms.Panel panel1;
@@ -818,6 +819,19 @@ namespace CashFlow
 			else
 			{
 				CashFlow.BusinessLogic.Inventory myInventory = new CashFlow.BusinessLogic.Inventory();
+				// The grid is refilled with every product of the count, so the counts hidden by the
+				// group filters are saved too; the shown counts are kept for the refill.
+				foreach (XPTable.Models.Row shownRow in table.TableModel.Rows)
+					m_CheckedItems[shownRow.Cells[0].Text] = shownRow.Cells[7].Text;
+				m_bAllGroups = true;
+				try
+				{
+					FillDatagrid(System.Guid.Empty);
+				}
+				finally
+				{
+					m_bAllGroups = false;
+				}
 
 				if(m_bNewEntity) // új leltár létrehozása
 				{
@@ -997,9 +1011,9 @@ namespace CashFlow
 				string bufferString= string.Empty;
 				string bufferString2= string.Empty; 
 				string bufferString3 = string.Empty; 
-				if (cmbProductGroup.Items.Count>0) 
+				if (cmbProductGroup.Items.Count>0 && !m_bAllGroups) 
 					bufferString2=cmbProductGroup.SelectedValue.ToString(); 
-				if (cmbProductType.Items.Count>0) 
+				if (cmbProductType.Items.Count>0 && !m_bAllGroups) 
 					bufferString3=cmbProductType.SelectedValue.ToString();
 				this.Cursor = Cursors.WaitCursor;
 				Application.DoEvents();
@@ -1265,9 +1279,11 @@ namespace CashFlow
 			{
 				// Enter commits the typed count into column 7 of the selected row and moves to the
 				// next row. Whitespace-only input leaves the cell unchanged but still advances.
-				// With no row selected, SelectedIndicies[0] throws, and the exception is rethrown.
+				// With no row selected, Enter does nothing.
 				if (e.KeyChar == '\r')
 				{
+					if (table.SelectedIndicies.Length == 0)
+						return;
 					int selIndex= table.SelectedIndicies[0];
 					XPTable.Models.TableModel tm = new TableModel();
 					XPTable.Models.Row r = new Row();
