@@ -464,9 +464,10 @@ namespace CashFlow
 				LoadCombos();
 				FillDatagrid(Guid.Empty);
 
-                // Cancel is hidden only after a successful load. If loading throws, it stays
-                // visible.
-                btnCancel.Visible = false;
+                // Select and Cancel are shown only in select mode, after a successful load. If
+                // loading throws, Cancel stays visible.
+                btnSelect.Visible = m_IsSelectMode;
+                btnCancel.Visible = m_IsSelectMode;
 			}
 			catch(Exception ex)
 			{
@@ -694,6 +695,9 @@ namespace CashFlow
 
 		private void mnuInsert_Click(object sender, System.EventArgs e)
 		{
+			if (!Helpers.OfficeAccess())
+				return;
+
 			Insert();
 		}
 
