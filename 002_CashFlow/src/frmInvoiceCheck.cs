@@ -1293,7 +1293,7 @@ namespace CashFlow
                         // compared as text against the first ten characters of each date with
                         // spaces removed, and a match becomes an empty cell. The empty cell is
                         // what the buttons and SetRowColor read as not done yet.
-                        string zeroDate = new DateTime(1900, 1, 1).ToString().Substring(0, 10);
+                        string zeroDate = new DateTime(1900, 1, 1).ToString().Replace(" ", "").Substring(0, 10);
 
                         string testPriceDate = ds.Tables[0].Rows[i]["dPriceCheckDate"].ToString().Replace(" ", "").Substring(0, 10);
                         string testQuantityDate = ds.Tables[0].Rows[i]["dQuantityCheckDate"].ToString().Replace(" ", "").Substring(0, 10);
@@ -1584,7 +1584,7 @@ namespace CashFlow
                 {
                     FillDatagrid(Guid.Empty);
                     // This runs after FillDatagrid. For status 0 it enables all six buttons,
-                    // whatever per-partner enabling happened during the reload. Declined invoices
+                    // then reapplies the per-partner enabling for the selected row. Declined invoices
                     // can't be checked, approved or declined again.
                     if (cmbStatus.SelectedIndex == 0)
                     {
@@ -1594,6 +1594,7 @@ namespace CashFlow
                         btnIsQuantityDeclined.Enabled = true;
                         btnAllowed.Enabled = true;
                         btnDeclined.Enabled = true;
+                        table_SelectionChanged(table, null);
                     }
                     else
                     {
