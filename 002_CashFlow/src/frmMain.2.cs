@@ -285,9 +285,9 @@ namespace CashFlow {
                 // then reopens the banner until the user clicks it.
                 if( CashFlow.BusinessLogic.Info.NewArrived )
                     {
-                    // Called directly from the timer thread, so the banner image is assigned off
-                    // the UI thread here.
-                    ctx.m_frmMain.expMenuInfoSelect_Click( null, null );
+                    // Marshalled from the timer thread to the UI thread, so the banner image is
+                    // assigned there.
+                    ctx.m_frmMain.BeginInvoke( new EventHandler( ctx.m_frmMain.expMenuInfoSelect_Click ), new object[] { null, EventArgs.Empty } );
                     // Újonnan lett beolvasva. Hagyjuk kinyitva a kiértesítést miután minden más visszaállt                                                                             
                     ctx.m_frmMain.m_BannerCollapse = false;
                     }
