@@ -455,6 +455,7 @@ namespace CashFlow
 						// A new group is not stored until Save, and Save closes the dialog, so
 						// subgroup editing stays off for this instance.
 						btnInsert.Enabled = false;
+						mnuInsert.Enabled = false;
 						btnModify.Enabled = false;
 						btnDelete.Enabled = false;							 
 					}
