@@ -712,7 +712,7 @@ namespace CashFlow
 			{
 				if (m_IsSelectMode)
 					SelectItem();
-				else
+				else if (btnModify.Enabled)
 					Modify();
 			}
 			catch(Exception ex)
@@ -960,6 +960,7 @@ namespace CashFlow
 		{
 			try
 			{
+				if (!Helpers.WareHouseAccess())	return;
 				Insert();
 			}
 			catch(Exception ex)
@@ -1245,9 +1246,17 @@ namespace CashFlow
 
 					dr[0] = r.Cells[1].Text;			// azonosító
 					dr[1] = r.Cells[2].Text;			// megnevezés
-					dr[2] = Helpers.ConvertToDouble(r.Cells[3].Text);
-					dr[3] = Helpers.ConvertToDouble(r.Cells[4].Text);
-					dr[4] = Helpers.ConvertToDouble(r.Cells[5].Text);
+					if (CashFlow.BusinessLogic.Helpers.ApplicationType.Equals("INV"))
+					{
+						dr[3] = Helpers.ConvertToDouble(r.Cells[3].Text);
+						dr[4] = Helpers.ConvertToDouble(r.Cells[4].Text);
+					}
+					else
+					{
+						dr[2] = Helpers.ConvertToDouble(r.Cells[3].Text);
+						dr[3] = Helpers.ConvertToDouble(r.Cells[4].Text);
+						dr[4] = Helpers.ConvertToDouble(r.Cells[5].Text);
+					}
 
 					dt.Rows.Add(dr);
 				}
