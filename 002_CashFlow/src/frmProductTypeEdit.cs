@@ -531,20 +531,24 @@ namespace CashFlow
                 dtTemp = ds.Tables[0];
                 // The current choice is kept so the same entry can be reselected once the list is
                 // rebuilt from the database.
-                sTemp = this.cmbKsh.SelectedValue.ToString();
+                if (this.cmbKsh.SelectedValue != null)
+                    sTemp = this.cmbKsh.SelectedValue.ToString();
 
                 cmbKsh.LoadListItem(dtTemp, "uID", "cKshNumber", false);
 
-                this.cmbKsh.SelectedValue = sTemp;
+                if (sTemp.Length > 0)
+                    this.cmbKsh.SelectedValue = sTemp;
 
                 sTemp = string.Empty;
                 ds = clVtszsKsh.SelectAll();
                 dtTemp = ds.Tables[0];
-                sTemp = this.cmbKshRemark.SelectedValue.ToString();
+                if (this.cmbKshRemark.SelectedValue != null)
+                    sTemp = this.cmbKshRemark.SelectedValue.ToString();
 
                 cmbKshRemark.LoadListItem(dtTemp, "uID", "cRemark", false);
 
-                this.cmbKshRemark.SelectedValue = sTemp;
+                if (sTemp.Length > 0)
+                    this.cmbKshRemark.SelectedValue = sTemp;
 
             }
             catch (System.Exception ex)
