@@ -742,7 +742,9 @@ namespace CashFlow
 				frmPartnerSelect frm = new frmPartnerSelect();
 				frm.SelectMode = true;
 				frm.ShowDialog();
-				// The dialog's result always replaces m_PartnerID. Guid.Empty means no partner
+				if (frm.SelectedItemID == System.Guid.Empty)
+					return;
+				// A picked partner replaces m_PartnerID; closing the picker without one keeps the
 				// filter. The name is filled only when the lookup returns a row, so the text box
 				// can keep an earlier name.
 				m_PartnerID = frm.SelectedItemID;
@@ -775,6 +777,8 @@ namespace CashFlow
 				// the result goes to m_SupplierID and txtSupplier.
 				frm.PartnerType = "SUPPLIER";
 				frm.ShowDialog();
+				if (frm.SelectedItemID == System.Guid.Empty)
+					return;
 				m_SupplierID = frm.SelectedItemID;
 				if (m_SupplierID != System.Guid.Empty)
 				{
@@ -815,6 +819,8 @@ namespace CashFlow
 				frmProductSelect frm = new frmProductSelect();
 				frm.SelectMode = true;
 				frm.ShowDialog();
+				if (frm.SelectedItemID == System.Guid.Empty)
+					return;
 				m_ProductID = frm.SelectedItemID;
 				if (m_ProductID != System.Guid.Empty)
 				{
