@@ -460,6 +460,7 @@ namespace CashFlow
 		{
 			try 
 			{
+				if(!Helpers.WareHouseAccess()) return;
 				Insert();
 			}
 			catch (Exception err)
