@@ -619,6 +619,7 @@ namespace CashFlow
 				string message					= string.Empty;
 				string relationNr				= string.Empty;
 				if (m_PrintingType == "INVOICE_SAVE"
+					|| m_PrintingType == "ORDER_IN_SAVE"
 					|| m_PrintingType == "INVOICE_IN_SAVE"
 					|| m_PrintingType == "INVOICE_OUT_STORNO"
 					|| m_PrintingType == "CARRY_SAVE"
@@ -662,6 +663,7 @@ namespace CashFlow
 					// Maps the printing type to the document type that is saved and used below for
 					// the related numbers.
 					if (m_PrintingType == "ORDER_SAVE"
+						|| m_PrintingType == "ORDER_IN_SAVE"
 						|| m_PrintingType == "ORDER_IN_STORNO")
 						invoicetype							= "ORDER";
 					else if (m_PrintingType == "INVOICE_IN_SAVE")
@@ -839,6 +841,7 @@ namespace CashFlow
 				// Same set as the save check above. Only these close the form with OK after
 				// printing.
 				if (m_PrintingType == "INVOICE_SAVE"
+					|| m_PrintingType == "ORDER_IN_SAVE"
 					|| m_PrintingType == "INVOICE_IN_SAVE"
 					|| m_PrintingType == "INVOICE_OUT_STORNO"
 					|| m_PrintingType == "CARRY_SAVE"
