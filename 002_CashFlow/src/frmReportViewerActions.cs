@@ -49,6 +49,7 @@ namespace CashFlow
         private string m_Remark = string.Empty;
 
         private ReportClass m_Report = null;
+        private bool m_Saved = false;
 
         #endregion
 
@@ -406,7 +407,7 @@ namespace CashFlow
                     string saveMessage = string.Empty;
                     // On a failed save SaveData has already shown the error, so the form just
                     // closes with Cancel and nothing is printed.
-                    if (!SaveData())
+                    if (!m_Saved && !SaveData())
                     {
                         DialogResult = DialogResult.Cancel;
                         Close();
@@ -417,6 +418,7 @@ namespace CashFlow
                     
                             // SaveData replaces m_ActionsNumber with the number it returns, so the
                             // value set in set_params is overwritten here before printing.
+                            m_Saved = true;
                             Helpers.SetParameter(m_Report, "ActionsNumber", m_ActionsNumber);
 
                             int invoicePrinterNumber = 0;
