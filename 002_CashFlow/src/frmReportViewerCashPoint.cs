@@ -306,6 +306,7 @@ namespace CashFlow
 					if (denData.Tables.Count > 0 && denData.Tables[0].Rows.Count > 0)
 					{
 						DataRow row = denData.Tables[0].Rows[0]; 
+						if (row["MinDate"].ToString() != "")
 						minmaxDate = 
 							row["MinDate"].ToString().Substring(0,10)
 							+ " - " +
