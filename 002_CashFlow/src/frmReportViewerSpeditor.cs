@@ -368,6 +368,7 @@ namespace CashFlow
                     invoiceNumber = invoice.GetNextSpeditorCondInNumber();
                 else
                     invoiceNumber = invoice.GetNextSpeditorInNumber();
+                Helpers.SetParameter((ReportClass)this.reportViewer.ReportSource, "invoiceNumber", invoiceNumber);
 
 				for (int i = 0; i < m_SpeditorItems.Count; i++)
 				{
@@ -402,8 +403,8 @@ namespace CashFlow
                         Helpers.SQLstr(item.Inspector) + ", " +
                         Helpers.ConvertToInt(item.Count.ToString()) +", " +
                         Helpers.ConvertToInt(item.BoxNumber.ToString()) +", " +
-                        Helpers.ConvertToDouble(item.Netto.ToString()) + ", " +
-				        Helpers.ConvertToDouble(item.Brutto.ToString()) + ", " +
+                        Helpers.ConvertToDouble(item.Netto.ToString()).ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " +
+				        Helpers.ConvertToDouble(item.Brutto.ToString()).ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " +
                         Helpers.dSQLstr(System.DateTime.Now.ToString()) + ", " +
                         Helpers.SQLstr(Helpers.actUser.UserName) + ", " +
                         Helpers.SQLstr(m_SpeditorOut ? "OUT" : "IN") + ", " +
