@@ -527,9 +527,9 @@ namespace CashFlow
 
 				for (int i = 0; i < m_tableData.TableModel.Rows.Count; i++)
 				{
-					// The current payment must be a plain integer here; any parse failure ends in
-					// the catch and returns false.
-					int actPay = int.Parse(m_tableData.TableModel.Rows[i].Cells[5].Text);
+					// The current payment must be an integer once grouping spaces are removed; any
+					// parse failure ends in the catch and returns false.
+					int actPay = int.Parse(m_tableData.TableModel.Rows[i].Cells[5].Text.Replace(" ", ""));
 					if(actPay == 0)
 					{
 						Guid uInvoiceId = new Guid(m_tableData.TableModel.Rows[i].Cells[0].Text);
