@@ -352,8 +352,7 @@ namespace CashFlow
 						this.lbEmail1.Items.Add(new EmailItem((int)table.Rows[x]["EmailID"],table.Rows[x]["Email"].ToString()));
 						break;
 					case 2:
-						// label21.Tag is shared with type 5 below. Whichever of the two types has
-						// the smaller EmailID ends up in the Tag.
+						// label21.Tag holds the smallest EmailID of type 2.
 						if (label21.Tag == null)
 							this.label21.Tag = (int)table.Rows[x]["EmailID"];
 						else if ((int)table.Rows[x]["EmailID"] < (int)label21.Tag)
@@ -375,12 +374,11 @@ namespace CashFlow
 						this.lbEmail4.Items.Add(new EmailItem((int)table.Rows[x]["EmailID"],table.Rows[x]["Email"].ToString()));
 						break;
 					case 5:
-						// Type 5 writes its smallest EmailID into label21.Tag, the same label that
-						// type 2 uses, so the two types share one stored ID.
-						if (label21.Tag == null)
-							this.label21.Tag = (int)table.Rows[x]["EmailID"];
-						else if ((int)table.Rows[x]["EmailID"] < (int)label21.Tag)
-							this.label21.Tag = (int)table.Rows[x]["EmailID"];
+						// Type 5 writes its smallest EmailID into labEmail.Tag.
+						if (labEmail.Tag == null)
+							this.labEmail.Tag = (int)table.Rows[x]["EmailID"];
+						else if ((int)table.Rows[x]["EmailID"] < (int)labEmail.Tag)
+							this.labEmail.Tag = (int)table.Rows[x]["EmailID"];
 						this.lbEmail3.Items.Add(new EmailItem((int)table.Rows[x]["EmailID"],table.Rows[x]["Email"].ToString()));
 						break;
 				}
@@ -469,18 +467,20 @@ namespace CashFlow
 			checkRight();
 
             txtActionsDayLimit.Text = CFSettings.ActionsDayLimit.ToString();
-			// This overwrites the logo path that LoadFormData put in the text box with "0". Saving
-			// without picking a new file writes "0" as InvoiceLogoFile.
-			txtCompanyLogo.Text="0";
+			// This sets the text box again to the logo path loaded from the invoice settings.
+			txtCompanyLogo.Text=_invoiceSetting.InvoiceLogoFile;
 
             txtCostCheckDueMessage.Text = CFSettings.CostCheckDueInDayMessage;
 			numCostCheckDueMessageResend.Value=CFSettings.CostCheckDueInDayMessageReSend;
 
 			// A TabControl built in InitializeComponent has seven pages, indices 0 to 6, so
-			// TabPages[7] and TabPages[8] throw ArgumentOutOfRangeException here. TabPage.Visible
+			// the two lines below run only when more pages exist. TabPage.Visible
 			// also does not hide a tab header.
-			tabPage.TabPages[7].Visible=CFSettings.ReceiverOne;
-			tabPage.TabPages[8].Visible=!CFSettings.ReceiverOne;
+			if (tabPage.TabPages.Count > 8)
+			{
+				tabPage.TabPages[7].Visible=CFSettings.ReceiverOne;
+				tabPage.TabPages[8].Visible=!CFSettings.ReceiverOne;
+			}
 			
 			// With ReceiverOne false these five fields stay empty on screen, and SaveFormData
 			// skips them as well, so the stored values are left as they were.
@@ -549,10 +549,8 @@ namespace CashFlow
 						lbEmail1.Items.Add(new EmailItem(num,table.Rows[x]["Email"].ToString()));
 						lbEmail1.SelectedIndex=0;
 						txtEmail1.Clear();
-                        // After a successful add the Tag holds the double 0.0. Its ToString gives
-                        // "0" or "0,0" depending on culture, and only "0" parses on the next
-                        // int.Parse of the Tag.
-                        txtEmail1.Tag=0.0;
+                        // After a successful add the Tag holds 1, the email type of this group.
+                        txtEmail1.Tag=1;
 					}
 				}
 			}
@@ -567,8 +565,7 @@ namespace CashFlow
 			if (txtEmail2.Validate())
 			{
 				int num;
-				// label21.Tag is shared with btnAddEmail3, so an ID stored by one handler is the
-				// one the other updates.
+				// label21.Tag is the row ID for lbEmail2, the list loaded from EmailTypeID 2.
 				if (this.label21.Tag == null)
 				{
 					num=Emails.Insert(int.Parse(txtEmail2.Tag.ToString()),txtEmail2.Text);
@@ -596,7 +593,7 @@ namespace CashFlow
 						lbEmail2.Items.Add(new EmailItem(num,table.Rows[x]["Email"].ToString()));
 						lbEmail2.SelectedIndex=0;
 						txtEmail2.Clear();
-                        txtEmail2.Tag=0.0;
+                        txtEmail2.Tag=2;
                     }
 				}
 			}
@@ -609,23 +606,22 @@ namespace CashFlow
 			if (txtEmail3.Validate())
 			{
 				int num;
-				// This handler uses label21.Tag, the same as btnAddEmail2, while the list it fills
-				// is lbEmail3.
-				if (this.label21.Tag == null)
+				// labEmail.Tag is the row ID for lbEmail3, the list loaded from EmailTypeID 5.
+				if (this.labEmail.Tag == null)
 				{
 					num=Emails.Insert(int.Parse(txtEmail3.Tag.ToString()),txtEmail3.Text);
-					this.label21.Tag = num;
+					this.labEmail.Tag = num;
 				}
 				else
 				{
-					num=Emails.Update((int)label21.Tag,int.Parse(txtEmail3.Tag.ToString()),txtEmail3.Text);
+					num=Emails.Update((int)labEmail.Tag,int.Parse(txtEmail3.Tag.ToString()),txtEmail3.Text);
 					if (num==0)
 					{
 						//még nem létezett az adat, insert
 						num=Emails.Insert(int.Parse(txtEmail3.Tag.ToString()),txtEmail3.Text);
-						this.label21.Tag = num;
+						this.labEmail.Tag = num;
 						if (lbEmail3.Items.Count==0)
-							label21.Tag=null;
+							labEmail.Tag=null;
 
 					}
 				}
@@ -638,7 +634,7 @@ namespace CashFlow
 						lbEmail3.Items.Add(new EmailItem(num,table.Rows[x]["Email"].ToString()));
 						lbEmail3.SelectedIndex=0;
 						txtEmail3.Clear();
-                        txtEmail3.Tag=0.0;
+                        txtEmail3.Tag=5;
                     }
 				}
 			}
@@ -679,7 +675,7 @@ namespace CashFlow
 						lbEmail4.Items.Add(new EmailItem(num,table.Rows[x]["Email"].ToString()));
 						lbEmail4.SelectedIndex=0;
 						txtEmail4.Clear();
-                        txtEmail4.Tag=0.0;
+                        txtEmail4.Tag=4;
                     }
 				}
 			}
@@ -720,16 +716,15 @@ namespace CashFlow
 						lbEmail5.Items.Add(new EmailItem(num,table.Rows[x]["Email"].ToString()));
 						lbEmail5.SelectedIndex=0;
 						txtEmail5.Clear();
-                        txtEmail5.Tag = 0.0;
+                        txtEmail5.Tag = 3;
                     }
 				}
 			}
 		}
 		private void lbEmail1_DoubleClick(object sender, System.EventArgs e)
 		{
-            // The count check does not ensure a selection. With no selected item the cast gives
-            // null, and reading EmailID throws NullReferenceException.
-            if (lbEmail1.Items.Count > 0)
+            // Nothing happens unless an item is selected.
+            if (lbEmail1.SelectedItem != null)
             {
                 // The row is deleted from the database at once, before Save is pressed, so Cancel
                 // does not undo it.
@@ -743,7 +738,7 @@ namespace CashFlow
         }
 		private void lbEmail2_DoubleClick(object sender, System.EventArgs e)
 		{
-            if (lbEmail2.Items.Count > 0)
+            if (lbEmail2.SelectedItem != null)
             {
                 Emails.Delete(((EmailItem)lbEmail2.SelectedItem).EmailID);
                 if (lbEmail2.Items.Count == 1)
@@ -753,18 +748,18 @@ namespace CashFlow
         }
 		private void lbEmail3_DoubleClick(object sender, System.EventArgs e)
 		{
-            if (lbEmail3.Items.Count > 0)
+            if (lbEmail3.SelectedItem != null)
             {
                 Emails.Delete(((EmailItem)lbEmail3.SelectedItem).EmailID);
-                // lbEmail3 clears label21.Tag, the same Tag that lbEmail2 uses.
+                // lbEmail3 clears labEmail.Tag, the Tag that holds its row ID.
                 if (lbEmail3.Items.Count == 1)
-                    this.label21.Tag = null;
+                    this.labEmail.Tag = null;
                 lbEmail3.Items.Remove(lbEmail3.SelectedItem);
             } 
         }
 		private void lbEmail4_DoubleClick(object sender, System.EventArgs e)
 		{
-            if (lbEmail4.Items.Count > 0)
+            if (lbEmail4.SelectedItem != null)
             {
                 Emails.Delete(((EmailItem)lbEmail4.SelectedItem).EmailID);
                 if (lbEmail4.Items.Count == 1)
@@ -774,7 +769,7 @@ namespace CashFlow
         }
 		private void lbEmail5_DoubleClick(object sender, System.EventArgs e)
 		{
-            if (lbEmail5.Items.Count > 0)
+            if (lbEmail5.SelectedItem != null)
             {
                 Emails.Delete(((EmailItem)lbEmail5.SelectedItem).EmailID);
                 if (lbEmail5.Items.Count == 1)
@@ -843,9 +838,9 @@ namespace CashFlow
 			{
 				invSetting.ActionsText = txtActionsFooter.Text.Trim();
 				invSetting.SpeditorText = txtSpeditorFooter.Text.Trim();
-				// decimal.Parse uses the current culture and throws FormatException on an empty
-				// box.
-				invSetting.Nyito = decimal.Parse(txtNyito.Text);
+				// decimal.Parse uses the current culture. An empty box keeps the stored value.
+				if (txtNyito.Text.Trim().Length > 0)
+					invSetting.Nyito = decimal.Parse(txtNyito.Text);
 				invSetting.TransportAllowText = txtTrAllowFooter.Text.Trim();
 				invSetting.TransportSuggText =txtTrSuggFooter.Text.Trim();
 				
@@ -870,7 +865,8 @@ namespace CashFlow
 			// Tételek egysorosak vagy több soros legyen
 			invSetting.IsInvItemOneRow = chkIsInvItemOneRow.Checked;
 			// Euro árfolyam
-			invSetting.EuroRate = Convert.ToDouble(txtEuroRate.Text);
+			if (txtEuroRate.Text.Trim().Length > 0)
+				invSetting.EuroRate = Convert.ToDouble(txtEuroRate.Text);
 			// Végösszeg euro-ban
 			invSetting.IsTotalInEuro = chkTotalInEuro.Checked;
 			// Valutás számlán érték típus megjegyzés
