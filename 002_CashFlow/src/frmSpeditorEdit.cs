@@ -952,11 +952,12 @@ namespace CashFlow
 				pselform.SelectMode = true;
 				pselform.ShowDialog();
 				
-				m_PartnerID = pselform.SelectedItemID;
+				Guid selectedPartnerID = pselform.SelectedItemID;
 				// An empty ID means nothing was picked, and the displayed partner fields are left
 				// as they were.
-				if(m_PartnerID == Guid.Empty)
+				if(selectedPartnerID == Guid.Empty)
 					return;
+				m_PartnerID = selectedPartnerID;
 
 				partners = partner.SelectByID(m_PartnerID);
 				if(partners.Tables.Count>0 && partners.Tables[0].Rows.Count>0)
