@@ -406,7 +406,7 @@ namespace CashFlow
                 this.SelectSupplier();
                 // SelectSupplier handles its own errors, so this line runs after every selection
                 // attempt.
-                this.lnkSupplierFilterEnd.Visible = true;
+                this.lnkSupplierFilterEnd.Visible = this.m_SupplierID != Guid.Empty;
             }
             catch(Exception ex){
                 this.DialogResult = DialogResult.None;
@@ -490,14 +490,15 @@ namespace CashFlow
                 frm.PartnerType = "SUPPLIER";
                 frm.ShowDialog();
 
-                // SelectedItemID is read however the dialog was closed. The supplier name is
-                // filled in only when the lookup returns a row.
-                this.m_SupplierID = frm.SelectedItemID;
+                // SelectedItemID is read however the dialog was closed. The supplier ID and
+                // name are stored only when the lookup returns a row.
+                Guid selectedID = frm.SelectedItemID;
 
-                if (this.m_SupplierID != Guid.Empty){
-                    ds = p.SelectByID(m_SupplierID);
+                if (selectedID != Guid.Empty){
+                    ds = p.SelectByID(selectedID);
                     if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0) {
                         DataRow dr = ds.Tables[0].Rows[0];
+                        this.m_SupplierID = selectedID;
                         this.txtSupplier.Text = dr["cName"].ToString();
                     }
                 }
