@@ -876,10 +876,11 @@ namespace CashFlow
 
 				frmClient.SelectMode = true;
 				frmClient.ShowDialog();
-				m_PartnerID = frmClient.SelectedItemID;
+				Guid selectedPartnerID = frmClient.SelectedItemID;
 
-				if (m_PartnerID != Guid.Empty)
+				if (selectedPartnerID != Guid.Empty)
 				{
+					m_PartnerID = selectedPartnerID;
 					bool IsSlave = CashFlow.BusinessLogic.Helpers.IsSlave();
 
 					dsPartner = PartnerBL.SelectByID(m_PartnerID);
@@ -994,10 +995,11 @@ namespace CashFlow
                 frmProduct.LastSelectedItemId = m_LastProductID;
 
                 frmProduct.ShowDialog();
-                m_ProductID = frmProduct.SelectedItemID;
+                Guid selectedProductID = frmProduct.SelectedItemID;
 
-                if (m_ProductID != Guid.Empty)
+                if (selectedProductID != Guid.Empty)
                 {
+                    m_ProductID = selectedProductID;
                     m_LastProductID = m_ProductID;
 
                     dsProduct = ProductBL.SelectByID(m_ProductID);
@@ -1520,6 +1522,11 @@ namespace CashFlow
 				// button on an empty product ID.
 				m_ProductID = ipi.ProductID;
 
+				m_quantityunit = ipi.QuantitativeUnit;
+				m_vat = ipi.Vat;
+				m_ksh = ipi.Ksh;
+				m_barcode = ipi.Barcode;
+
 				this.CalcItemNettoPrice();
 
 				txtProdQuantity.Focus();
@@ -2010,6 +2017,8 @@ namespace CashFlow
 		private void txtProdQuantity_TextChanged(object sender, System.EventArgs e)
 		{
 			if (m_updating) return;
+
+			m_updating = true;
 			try
 			{
 				CalcItemNettoPrice();
