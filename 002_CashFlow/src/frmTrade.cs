@@ -544,9 +544,9 @@ namespace CashFlow
                 newForm = new frmPartnerSelect();
                 newForm.SelectMode = true;
                 newForm.ShowDialog();
-                m_PartnerID = newForm.SelectedItemID;
                 // An empty ID means nothing was selected, so no lookup is made.
-                if (m_PartnerID == Guid.Empty) return;
+                if (newForm.SelectedItemID == Guid.Empty) return;
+                m_PartnerID = newForm.SelectedItemID;
                 DataSet dsTemp = partner.SelectByID(m_PartnerID);
                 if (dsTemp.Tables.Count > 0)
                     if (dsTemp.Tables[0].Rows.Count > 0)
