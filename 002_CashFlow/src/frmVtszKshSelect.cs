@@ -640,8 +640,11 @@ namespace CashFlow
         {
             try
             {
-                // This menu path calls Insert directly, without the WareHouseAccess check that the
-                // button performs.
+                // This menu path performs the same WareHouseAccess check as the button before
+                // calling Insert.
+				if (! Helpers.WareHouseAccess())
+					return;
+
                 Insert();   
             }
             catch(Exception ex)
