@@ -656,11 +656,11 @@ namespace CashFlow
 				f.SelectMode = true;
 				f.ShowDialog();
 
-				m_PartnerID = f.SelectedItemID;
-
-				// With no selection the list is not reloaded.
-				if(m_PartnerID == System.Guid.Empty)
+				// With no selection the filter and the list stay as they were.
+				if(f.SelectedItemID == System.Guid.Empty)
 					return;
+
+				m_PartnerID = f.SelectedItemID;
 
 				DataSet ds = partner.SelectByID(m_PartnerID);
 
