@@ -549,7 +549,7 @@ namespace CashFlow
 			{
 				if (m_IsSelectMode)
 					SelectItem();
-				else
+				else if (btnModify.Enabled)
 					Modify();
 			}
 			catch(Exception ex)
@@ -563,6 +563,7 @@ namespace CashFlow
 		{
 			try
 			{
+				if (!Helpers.WareHouseAccess()) return;
 				Insert();
 			}
 			catch(Exception ex)
