@@ -452,6 +452,8 @@ namespace CashFlow.Tests
 			Guid group;
 			Guid[] p = NewProducts(out group, "IZ-1", 15, 0, "IZ-2", 7, 5);
 			Guid count = NewCount("Év végi leltár " + group, p, "12", "4");
+			Guid otherGroup;
+			NewProducts(out otherGroup, "IZ-3", 1, 0);
 			using (frmInventoryEdit edit = new frmInventoryEdit(count))
 			{
 				edit.Show();
@@ -460,6 +462,9 @@ namespace CashFlow.Tests
 				TextBox number = Find<TextBox>(edit, "txtInventoryNumber");
 				number.Text = "13";
 				Call(edit, "txtInventoryNumber_KeyPress", number, new KeyPressEventArgs('\r'));
+				// closed while the group filter hides the counted products
+				Find<ComboBox>(edit, "cmbProductGroup").SelectedValue = otherGroup.ToString();
+				Assert.Equal(0, table.TableModel.Rows.Count);
 				Find<Button>(edit, "btnClose").PerformClick();
 			}
 			Assert.Equal("4", State(count));
