@@ -271,6 +271,8 @@ namespace CashFlow.Tests
 				Assert.Equal("Akciós ajánlat", frm.Text);
 				Assert.True(Find<Control>(frm, "btnCalendar").Visible);
 				Find<ComboBox>(frm, "cmbActionsType").SelectedValue = type.ToString();
+				// The boxes checked before the load go with every product of the entry.
+				Find<CheckBox>(frm, "cbReturns").Checked = Find<CheckBox>(frm, "cbShowImage").Checked = true;
 				Click(frm, "btnCalendar", f =>
 				{
 					if (!(f is frmActionsCalendarEdit))
@@ -288,6 +290,8 @@ namespace CashFlow.Tests
 			DataRow offer = SqlHelpers.RunSqlReturnDataSet("SELECT cActionsNumber, bIsOffer FROM Actions WHERE uPartnerID = ?", partner.ToString()).Tables[0].Rows[0];
 			Assert.StartsWith(DateTime.Now.Year + "/XW", offer["cActionsNumber"].ToString());
 			Assert.Equal("True", offer["bIsOffer"].ToString());
+			DataRow item = SqlHelpers.RunSqlReturnDataSet("SELECT cProductReturn, cShowImage FROM ActionsItem WHERE uProductID = ?", biscuit.ToString()).Tables[0].Rows[0];
+			Assert.Equal("True|True", item["cProductReturn"] + "|" + item["cShowImage"]);
 		}
 
 		[Fact]
@@ -616,9 +620,13 @@ namespace CashFlow.Tests
 					Assert.Contains("túllépi az ügynöki szintnél beállított (10)", seen[0]);
 					Edit(table, belaRow, 4, 4);
 					Assert.Empty(Run(() => Protected(table, "OnLeave", EventArgs.Empty)));
+					// Anna's edit is saved although Béla's row is the selected one when the table is left.
+					Edit(table, annaRow, 4, 5);
+					table.TableModel.Selections.SelectCell(belaRow, 4);
+					Assert.Empty(Run(() => Protected(table, "OnLeave", EventArgs.Empty)));
 				}
 				string main = One("SELECT uID FROM CommissionMain WHERE uPartnerID = ?", partner.ToString());
-				Assert.Equal(6, Convert.ToDouble(One("SELECT nCommission FROM CommissionAgent WHERE uCommissionMainID = ? AND uAgentID = ?", main, anna.ToString())));
+				Assert.Equal(5, Convert.ToDouble(One("SELECT nCommission FROM CommissionAgent WHERE uCommissionMainID = ? AND uAgentID = ?", main, anna.ToString())));
 				Assert.Equal(4, Convert.ToDouble(One("SELECT nCommission FROM CommissionAgent WHERE uCommissionMainID = ? AND uAgentID = ?", main, bela.ToString())));
 			}
 			finally
