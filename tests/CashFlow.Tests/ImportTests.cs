@@ -259,9 +259,9 @@ namespace CashFlow.Tests
 				ParadoxFile.Write(Path.Combine(dir, "PART.DB"), new[] { "partaz:I", "pnev:A40", "varos:A30", "arcsoport:A1" },
 					new object[] { 9201, "Régi Árvíztűrő Kft.", "Győr", "1" },
 					new object[] { 9202, "Régi Viszonteladó Bt.", "Eger", "2" });
-				ParadoxFile.Write(Path.Combine(dir, "TERM.DB"), new[] { "termekaz:I", "tnev1:A40", "termekkod:A20", "csoportkod:A30", "vtsz:A10", "menyegys:A10", "afa:A4", "egysar1:N" },
-					new object[] { 9301, "Régi csavar", "RC-1", "Vasáru", "7318", "db", "27", 12.0 },
-					new object[] { 9302, "Régi szög", "RC-2", "Vasáru", "7317", "kg", "27", 800.0 });
+				ParadoxFile.Write(Path.Combine(dir, "TERM.DB"), new[] { "termekaz:I", "tnev1:A40", "termekkod:A20", "csoportkod:A30", "vtsz:A10", "menyegys:A10", "afa:A4", "egysar1:N", "aktivt:A1", "szallithato:A1", "tarhely:A20" },
+					new object[] { 9301, "Régi csavar", "RC-1", "Vasáru", "7318", "db", "27", 12.0, "N", "I", "B polc 3" },
+					new object[] { 9302, "Régi szög", "RC-2", "Vasáru", "7317", "kg", "27", 800.0, "I", "I", "" });
 				string first = Click(form, "btnImport").Single();
 				Assert.Contains("Partnerek száma összesen: 2\nSikeresen beolvasva:2", first);
 				Assert.Contains("Termék összesen: 2\nSikeresen beolvasva:2", first);
@@ -270,6 +270,9 @@ namespace CashFlow.Tests
 				// price group 2 is a reseller's
 				Assert.Equal("RESELLER", One("SELECT cPartnerType FROM Partner WHERE nCashID = 9202"));
 				Assert.Equal("800", One("SELECT P.nSalePriceNetto1 FROM Product P INNER JOIN ProductGroup G ON G.uID = P.uProductGroupID WHERE P.nCashID = 9302 AND G.cName = 'Vasáru'"));
+				// an inactive product stays inactive though later fields follow, and its storage place is kept as text
+				Assert.Equal("False", One("SELECT bIsActiveProduct FROM Product WHERE nCashID = ?", 9301));
+				Assert.Equal("B polc 3", One("SELECT cPlace FROM Product WHERE nCashID = ?", 9301));
 
 				// the cash IDs already taken in are not imported again
 				string second = Click(form, "btnImport").Single();
