@@ -134,31 +134,31 @@ namespace CashFlow.BusinessLogic
 
 				res = SqlHelpers.RunSql(strSql);
 
-				// Cell 0 holds the product id, cell 6 the counted number and cell 7 the
-				// difference. Reordering the grid columns breaks this mapping.
+				// Cell 0 holds the product id, cell 6 the stock before the count and cell 7 the
+				// counted number. Reordering the grid columns breaks this mapping.
 				if(rows.Count > 0)
 				{
 					for(int i=0; i<rows.Count; i++)
 					{
-						string strDifference = Helpers.ConvertToDouble(rows[i].Cells[7].Text).ToString();
+						string strActualNumber = Helpers.ConvertToDouble(rows[i].Cells[7].Text).ToString();
 						// The numbers are formatted with the current culture. Swapping a decimal
 						// comma for a point keeps the SQL literal valid, for example "2,5" becomes
 						// "2.5".
-						strDifference = strDifference.Replace(",", ".");
-
-						string strActualNumber = Helpers.ConvertToDouble(rows[i].Cells[6].Text).ToString();
 						strActualNumber = strActualNumber.Replace(",", ".");
 
-						// The value named strDifference goes into nActualNumber and
-						// strActualNumber goes into nItemNumberBefore. That order decides what the
+						string strNumberBefore = Helpers.ConvertToDouble(rows[i].Cells[6].Text).ToString();
+						strNumberBefore = strNumberBefore.Replace(",", ".");
+
+						// The value named strActualNumber goes into nActualNumber and
+						// strNumberBefore goes into nItemNumberBefore. That order decides what the
 						// stock update below copies.
 						strSql = string.Format(@"insert into InventoryItem (uID, uInventoryID, uProductID, nActualNumber,nItemNumberBefore)
 							values	('{0}','{1}','{2}',{3},{4})", 
 							System.Guid.NewGuid().ToString(),
 							id.ToString(),
 							EscapeSqlText(rows[i].Cells[0].Text),// ProductID
-							strDifference,
-							strActualNumber);
+							strActualNumber,
+							strNumberBefore);
 
 						res = SqlHelpers.RunSql(strSql);
 					}
@@ -242,21 +242,21 @@ namespace CashFlow.BusinessLogic
 					for(int i=0; i<dsRows.Tables[0].Rows.Count; i++)
 					{
 						DataRow row = dsRows.Tables[0].Rows[i];
-						// Column 0 holds the product id, column 6 the counted number and column 7
-						// the difference, the same layout as the grid cells.
-						string strDifference = Helpers.ConvertToDouble(row[7].ToString()).ToString();
-						strDifference = strDifference.Replace(",", ".");
-
-						string strActualNumber = Helpers.ConvertToDouble(row[6].ToString()).ToString();
+						// Column 0 holds the product id, column 6 the stock before the count and
+						// column 7 the counted number, the same layout as the grid cells.
+						string strActualNumber = Helpers.ConvertToDouble(row[7].ToString()).ToString();
 						strActualNumber = strActualNumber.Replace(",", ".");
+
+						string strNumberBefore = Helpers.ConvertToDouble(row[6].ToString()).ToString();
+						strNumberBefore = strNumberBefore.Replace(",", ".");
 
 						strSql = string.Format(@"insert into InventoryItem (uID, uInventoryID, uProductID, nActualNumber,nItemNumberBefore)
 							values	('{0}','{1}','{2}',{3},{4})", 
 							System.Guid.NewGuid().ToString(),
 							id.ToString(),
 							EscapeSqlText(row[0].ToString()),
-							strDifference,
-							strActualNumber);
+							strActualNumber,
+							strNumberBefore);
 
 						res = SqlHelpers.RunSql(strSql);
 					}
@@ -356,19 +356,19 @@ namespace CashFlow.BusinessLogic
 				{
 					for(int i=0; i<rows.Count; i++)
 					{
-						string strDifference = Helpers.ConvertToDouble(rows[i].Cells[7].Text).ToString();
-						strDifference = strDifference.Replace(",", ".");
-
-						string strActualNumber = Helpers.ConvertToDouble(rows[i].Cells[6].Text).ToString();
+						string strActualNumber = Helpers.ConvertToDouble(rows[i].Cells[7].Text).ToString();
 						strActualNumber = strActualNumber.Replace(",", ".");
+
+						string strNumberBefore = Helpers.ConvertToDouble(rows[i].Cells[6].Text).ToString();
+						strNumberBefore = strNumberBefore.Replace(",", ".");
 
 						strSql = string.Format(@"insert into InventoryItem (uID, uInventoryID, uProductID, nActualNumber,nItemNumberBefore)
 							values	('{0}','{1}','{2}',{3},{4})", 
 							System.Guid.NewGuid().ToString(),
 							id.ToString(),
 							EscapeSqlText(rows[i].Cells[0].Text),// ProductID
-							strDifference,
-							strActualNumber);
+							strActualNumber,
+							strNumberBefore);
 
 						res = SqlHelpers.RunSql(strSql);
 					}
@@ -457,19 +457,19 @@ namespace CashFlow.BusinessLogic
 					for(int i=0; i<dsRows.Tables[0].Rows.Count; i++)
 					{
 						DataRow row = dsRows.Tables[0].Rows[i];
-						string strDifference = Helpers.ConvertToDouble(row[7].ToString()).ToString();
-						strDifference = strDifference.Replace(",", ".");
-
-						string strActualNumber = Helpers.ConvertToDouble(row[6].ToString()).ToString();
+						string strActualNumber = Helpers.ConvertToDouble(row[7].ToString()).ToString();
 						strActualNumber = strActualNumber.Replace(",", ".");
+
+						string strNumberBefore = Helpers.ConvertToDouble(row[6].ToString()).ToString();
+						strNumberBefore = strNumberBefore.Replace(",", ".");
 
 						strSql = string.Format(@"insert into InventoryItem (uID, uInventoryID, uProductID, nActualNumber,nItemNumberBefore)
 							values	('{0}','{1}','{2}',{3},{4})", 
 							System.Guid.NewGuid().ToString(),
 							id.ToString(),
 							EscapeSqlText(row[0].ToString()),
-							strDifference,
-							strActualNumber);
+							strActualNumber,
+							strNumberBefore);
 
 						res = SqlHelpers.RunSql(strSql);
 					}
