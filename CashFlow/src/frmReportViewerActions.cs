@@ -416,9 +416,10 @@ namespace CashFlow
                     else
                     {
                     
+                            // A second Print after a failed print only prints again.
+                            m_Saved = true;
                             // SaveData replaces m_ActionsNumber with the number it returns, so the
                             // value set in set_params is overwritten here before printing.
-                            m_Saved = true;
                             Helpers.SetParameter(m_Report, "ActionsNumber", m_ActionsNumber);
 
                             int invoicePrinterNumber = 0;
