@@ -613,6 +613,8 @@ namespace CashFlow.Tests
 
 					int annaRow = RowOf(table, 3, "Jutalék Anna"), belaRow = RowOf(table, 3, "Jutalék Béla");
 					Edit(table, annaRow, 4, 6);
+					// Anna's edit is saved although Béla's row is the selected one when the table is left.
+					table.TableModel.Selections.SelectCell(belaRow, 4);
 					Assert.Empty(Run(() => Protected(table, "OnLeave", EventArgs.Empty)));
 					Edit(table, belaRow, 4, 5);
 					string[] seen = Run(() => Protected(table, "OnLeave", EventArgs.Empty));
@@ -620,13 +622,9 @@ namespace CashFlow.Tests
 					Assert.Contains("túllépi az ügynöki szintnél beállított (10)", seen[0]);
 					Edit(table, belaRow, 4, 4);
 					Assert.Empty(Run(() => Protected(table, "OnLeave", EventArgs.Empty)));
-					// Anna's edit is saved although Béla's row is the selected one when the table is left.
-					Edit(table, annaRow, 4, 5);
-					table.TableModel.Selections.SelectCell(belaRow, 4);
-					Assert.Empty(Run(() => Protected(table, "OnLeave", EventArgs.Empty)));
 				}
 				string main = One("SELECT uID FROM CommissionMain WHERE uPartnerID = ?", partner.ToString());
-				Assert.Equal(5, Convert.ToDouble(One("SELECT nCommission FROM CommissionAgent WHERE uCommissionMainID = ? AND uAgentID = ?", main, anna.ToString())));
+				Assert.Equal(6, Convert.ToDouble(One("SELECT nCommission FROM CommissionAgent WHERE uCommissionMainID = ? AND uAgentID = ?", main, anna.ToString())));
 				Assert.Equal(4, Convert.ToDouble(One("SELECT nCommission FROM CommissionAgent WHERE uCommissionMainID = ? AND uAgentID = ?", main, bela.ToString())));
 			}
 			finally
