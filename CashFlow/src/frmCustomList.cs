@@ -776,6 +776,10 @@ namespace CashFlow
 					for(int i = 3; i < tm.Table.ColumnCount; i++)
 					{
 						dcol = new DataColumn(tm.Table.ColumnModel.Columns[i].Text);
+						// Partners sharing a first word share a header text, so a taken name gets
+						// the partner's place in the list.
+						if(dt.Columns.Contains(dcol.ColumnName))
+							dcol.ColumnName += " (" + ((i - 3) / 2 + 1) + ")";
 						dt.Columns.Add(dcol);
 					}
 

@@ -499,6 +499,18 @@ namespace CashFlow.Tests
 			string path = Path.Combine(Path.GetTempPath(), "egyedi_" + Guid.NewGuid().ToString("N") + ".xls");
 			// The folder the save dialog starts in (the form names it but does not make it).
 			Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Excel"));
+			string[] Export(frmCustomList frm)
+			{
+				SaveFileDialog dialog = Field<SaveFileDialog>(frm, "saveFileDialog");
+				return Run(Field<MenuItem>(frm, "mnuExcelSave").PerformClick, f =>
+				{
+					if (f.GetType().Name != "DialogForm")
+						return false;
+					Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+					f.BeginInvoke((MethodInvoker)delegate { Field<Button>(dialog, "openSaveButton").PerformClick(); });
+					return true;
+				});
+			}
 			using (frmCustomList frm = new frmCustomList())
 			{
 				frm.IsPartnerList = false;
@@ -509,16 +521,7 @@ namespace CashFlow.Tests
 				Assert.Equal(new[] { "Elemzett Bolt Bt.", "AK-7", "599AK-7", "Akciós lé", "EF-LE", "420,5", "600" },
 					Enumerable.Range(0, 7).Select(i => table.TableModel.Rows[0].Cells[i].Text).ToArray());
 
-				SaveFileDialog dialog = Field<SaveFileDialog>(frm, "saveFileDialog");
-				string[] seen = Run(Field<MenuItem>(frm, "mnuExcelSave").PerformClick, f =>
-				{
-					if (f.GetType().Name != "DialogForm")
-						return false;
-					Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
-					f.BeginInvoke((MethodInvoker)delegate { Field<Button>(dialog, "openSaveButton").PerformClick(); });
-					return true;
-				});
-				Assert.Contains(seen, s => s.Contains("Az adatok sikeresen mentésre kerültek!"));
+				Assert.Contains(Export(frm), s => s.Contains("Az adatok sikeresen mentésre kerültek!"));
 			}
 			using (FileStream stream = File.OpenRead(path))
 			{
@@ -529,6 +532,8 @@ namespace CashFlow.Tests
 				Assert.Equal(600.0, sheet.GetRow(1).GetCell(6).NumericCellValue);
 			}
 			File.Delete(path);
+			// A third partner whose name starts with the shop's first word
+			CustomPrice(NewPartner("Elemzett Raktár Kft.", "", Guid.Empty), water, 95, 150);
 
 			using (frmCustomList frm = new frmCustomList())
 			{
@@ -545,7 +550,17 @@ namespace CashFlow.Tests
 				Assert.Equal("", juiceRow.Cells[payerPrice].Text);
 				Assert.Equal("90", waterRow.Cells[payerPrice].Text);
 				Assert.Equal("EF-VIZ", waterRow.Cells[payerPrice + 1].Text);
+
+				Assert.Contains(Export(frm), s => s.Contains("Az adatok sikeresen mentésre kerültek!"));
 			}
+			using (FileStream stream = File.OpenRead(path))
+			{
+				NPOI.SS.UserModel.IRow header = new NPOI.HSSF.UserModel.HSSFWorkbook(stream).GetSheetAt(0).GetRow(0);
+				List<string> names = Enumerable.Range(0, header.LastCellNum).Select(i => header.GetCell(i).StringCellValue).ToList();
+				Assert.Equal(1, names.Count(s => s == "Elemzett e.ár"));
+				Assert.Equal(1, names.Count(s => s.StartsWith("Elemzett e.ár (")));
+			}
+			File.Delete(path);
 		}
 
 		[Fact]
