@@ -563,6 +563,9 @@ namespace CashFlow
                             newRow["InvoiceImage"] = br.ReadBytes((int)br.BaseStream.Length);
                         dsRpt.Tables.Add(tbl);
                     }
+                    // The logo file is closed once read, so the next print can open it again.
+                    if (br != null)
+                        br.Close();
                 }
 
                 // The data source is set before the parameters; the parameter values below are
@@ -969,15 +972,15 @@ namespace CashFlow
         /// <returns></returns>
         static public void SetParameter(ReportClass report, string name, string value)
         {
-            // Adds the value to the parameter's current values and reapplies them; name must match
-            // a parameter defined in the report, otherwise the lookup throws.
+            // Applies the value as the parameter's only value, so a second call replaces the first;
+            // name must match a parameter defined in the report, otherwise the lookup throws.
             try
             {
                 ParameterFieldDefinition pfdMyParam = report.DataDefinition.ParameterFields[name];
                 ParameterDiscreteValue pdvMyParam = new ParameterDiscreteValue();
                 pdvMyParam.Value = value;
                 ParameterValues pvMyParamValues;
-                pvMyParamValues = pfdMyParam.CurrentValues;
+                pvMyParamValues = new ParameterValues();
                 pvMyParamValues.Add(pdvMyParam);
                 pfdMyParam.ApplyCurrentValues(pvMyParamValues);
             }

@@ -58,18 +58,25 @@ namespace CashFlow.Tests
 			row["invoiceItemNumber"] = "2";
 			header.Rows.Add(row);
 
-			// printed in two copies, as the settings say
+			// printed in two copies, as the settings say, with the company logo, after an earlier print with it
 			BusinessLogic.Settings settings = new BusinessLogic.Settings();
-			string copies = settings.ReadInvoiceSetting("InvoiceOutPrintNumber");
+			string copies = settings.ReadInvoiceSetting("InvoiceOutPrintNumber"), showLogo = settings.ReadInvoiceSetting("ShowCompanyLogo");
 			settings.SaveInvoiceSetting("InvoiceOutPrintNumber", "2");
+			string logo = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "logo_" + Guid.NewGuid().ToString("N") + ".png");
+			using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(4, 4))
+				bitmap.Save(logo, System.Drawing.Imaging.ImageFormat.Png);
+			settings.SaveInvoiceSetting("ShowCompanyLogo", "1");
+			settings.SaveInvoiceSetting("CompanyLogoPath", logo);
 			ReportClass report;
 			try
 			{
+				Helpers.CreateInvoiceReport(items, invoiceData, "SZLAKI", "PREVIEW", new CashFlow.Report.rptInvoice(), false);
 				report = Helpers.CreateInvoiceReport(items, invoiceData, "SZLAKI", "PREVIEW", new CashFlow.Report.rptInvoice(), false);
 			}
 			finally
 			{
 				settings.SaveInvoiceSetting("InvoiceOutPrintNumber", copies);
+				settings.SaveInvoiceSetting("ShowCompanyLogo", showLogo);
 			}
 
 			using (frmReports form = new frmReports())
@@ -121,6 +128,7 @@ namespace CashFlow.Tests
 
 				DataTable printData = tables.Find(t => t.TableName == "PrintData");
 				Assert.Equal("Köszönjük a vásárlást!", printData.Rows[0]["EndRemark"]);
+				Assert.Equal(System.IO.File.ReadAllBytes(logo), printData.Rows[0]["InvoiceImage"]);
 			}
 		}
 	}
