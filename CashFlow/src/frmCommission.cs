@@ -519,9 +519,9 @@ namespace CashFlow
                     {
                         // Reads Data rather than Text, because the cell holds a number.
                         dcommission = Helpers.ConvertToDouble(r.Cells[6].Data.ToString());
-                        // A row is stored only when it is flagged and its value is above zero. A
-                        // value edited down to 0 is never stored.
-                        if (r.Cells[2].Text.ToString() != "False" && dcommission > 0)
+                        // A flagged row is stored when its value is above zero or it has a stored
+                        // commission, so a value edited down to 0 replaces the stored one.
+                        if (r.Cells[2].Text.ToString() != "False" && (dcommission > 0 || r.Cells[0].Text.ToString() != ""))
                         {
                             guid = Guid.Empty;
                             fguid = new Guid(r.Cells[1].Text.ToString());

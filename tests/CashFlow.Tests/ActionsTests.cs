@@ -583,7 +583,11 @@ namespace CashFlow.Tests
 				frm.Show();
 				XPTable.Models.Table table = Table(frm, "table");
 				Assert.Equal(3.5m, Convert.ToDecimal(table.TableModel.Rows[RowOf(table, 3, "AK-9")].Cells[6].Data));
+				// edited down to zero, the stored base is replaced
+				Edit(table, RowOf(table, 3, "AK-9"), 6, 0m);
+				Assert.Empty(Click(frm, "btnSave"));
 			}
+			Assert.Equal(0.0, Convert.ToDouble(One("SELECT nCommission FROM Commission WHERE uProductID = ?", edited.ToString())));
 		}
 
 		[Fact]
